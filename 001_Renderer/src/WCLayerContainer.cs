@@ -1,0 +1,13 @@
+namespace Renderer
+{
+	public partial class WCLayerContainer : LayerControllerBase
+	{
+		public override LayerData Data
+		{
+			get
+			{
+				return data;
+			}
+		}
+	}
+}

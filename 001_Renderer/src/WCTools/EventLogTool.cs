@@ -1,0 +1,10 @@
+namespace WCTools
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class EventLogTool
+    {
+
+    }
+}

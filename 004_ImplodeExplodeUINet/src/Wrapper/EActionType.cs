@@ -1,0 +1,14 @@
+using System.Windows;
+using ImplodeExplodeUINet.View;
+
+namespace ImplodeExplodeUINet.Wrapper
+{
+    /// <summary>
+    /// Distinguishes a modal window being opened from one being closed.
+    /// </summary>
+    public enum EActionType
+    {
+        ModalWindowOpen,
+        ModalWindowClose
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Windows.Data;
+using System.Globalization;
+using WindowsStyle.Controls;
+using WindowsStyle.Controls.SnapContent;
+using Renderer.BackForegroundData;
+using Renderer.BackForegroundData.TranslationRotation;
+
+namespace AlhenaUINet.Converter
+{
+    /// <summary>
+    /// Maps the renderer's snap positions to the control's snap places and back. The two switches
+    /// must stay exact inverses, or a value will not round-trip through a two-way binding.
+    /// </summary>
+    class ConverterSnap : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // Only a WESnapPosition bound to a SnapContentPlace target is translated. Any other
+            // pairing, and null, pass through unchanged.
+            if (value != null && value is WESnapPosition && targetType.Equals(typeof(SnapContentPlace)))
+            {
+                WESnapPosition SnapIn = (WESnapPosition)value;
+                switch (SnapIn)
+                {
+                    case WESnapPosition.CLOSERTOCENTER:
+                        return SnapContentPlace.VIEW_CLOSERTOCENTER;
+                    case WESnapPosition.FARTOCENTER:
+                        return SnapContentPlace.VIEW_FARTOCENTER;
+                    case WESnapPosition.INSIDECENTER:
+                        return SnapContentPlace.VIEW_INSIDECENTER;
+
+                    // Right-hand positions map to the MODEL_ places, left-hand ones to CAMERA_,
+                    // and the centre ones to VIEW_. Keep ConvertBack in step when this split
+                    // changes.
+                    case WESnapPosition.TOPRIGHT:
+                        return SnapContentPlace.MODEL_TOPRIGHT;
+                    case WESnapPosition.CENTERRIGHT:
+                        return SnapContentPlace.MODEL_CENTERRIGHT;
+                    case WESnapPosition.BOTTOMRIGHT:
+                        return SnapContentPlace.MODEL_BOTTOMRIGHT;
+
+                    case WESnapPosition.TOPLEFT:
+                        return SnapContentPlace.CAMERA_TOPLEFT;
+                    case WESnapPosition.CENTERLEFT:
+                        return SnapContentPlace.CAMERA_CENTERLEFT;
+                    case WESnapPosition.BOTTOMLEFT:
+                        return SnapContentPlace.CAMERA_BOTTOMLEFT;
+
+                    case WESnapPosition.CENTER:
+                        return SnapContentPlace.CENTERCAMERA;
+                }
+            }
+
+            // An enum member with no case, or any non-matching input, is returned as is. A
+            // WESnapPosition added without a case reaches the target with the wrong type.
+            return value;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // This mirrors Convert: only a SnapContentPlace going back to a WESnapPosition target
+            // is translated.
+            if (value != null && value is SnapContentPlace && targetType.Equals(typeof(WESnapPosition)))
+            {
+                SnapContentPlace SnapIn = (SnapContentPlace)value;
+                switch (SnapIn)
+                {
+                    case SnapContentPlace.VIEW_CLOSERTOCENTER:
+                        return WESnapPosition.CLOSERTOCENTER;
+                    case SnapContentPlace.VIEW_FARTOCENTER:
+                        return WESnapPosition.FARTOCENTER;
+                    case SnapContentPlace.VIEW_INSIDECENTER:
+                        return WESnapPosition.INSIDECENTER;
+
+                    case SnapContentPlace.MODEL_TOPRIGHT:
+                        return WESnapPosition.TOPRIGHT;
+                    case SnapContentPlace.MODEL_CENTERRIGHT:
+                        return WESnapPosition.CENTERRIGHT;
+                    case SnapContentPlace.MODEL_BOTTOMRIGHT:
+                        return WESnapPosition.BOTTOMRIGHT;
+
+                    case SnapContentPlace.CAMERA_TOPLEFT:
+                        return WESnapPosition.TOPLEFT;
+                    case SnapContentPlace.CAMERA_CENTERLEFT:
+                        return WESnapPosition.CENTERLEFT;
+                    case SnapContentPlace.CAMERA_BOTTOMLEFT:
+                        return WESnapPosition.BOTTOMLEFT;
+
+                    case SnapContentPlace.CENTERCAMERA:
+                        return WESnapPosition.CENTER;
+                }
+            }
+
+            return value;
+        }
+    }
+}

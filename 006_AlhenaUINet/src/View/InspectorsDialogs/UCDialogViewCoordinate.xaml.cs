@@ -1,0 +1,20 @@
+using System.Windows.Controls;
+using Renderer;
+using Renderer.Engine;
+using Renderer.SubInspector;
+using AlhenaUINet.ViewModel.SubInspectors;
+using AlhenaUINet.ViewModel;
+
+namespace AlhenaUINet.View.InspectorsDialogs
+{
+    public partial class UCDialogViewCoordinate : WindowsStyle.Controls.DialogControl
+    {
+        /// <summary>
+        /// Dialog with a target toggle and a Z reference field.
+        /// </summary>
+        public UCDialogViewCoordinate()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,245 @@
+using WindowsStyle.Commands;
+using WindowsStyle.Tools;
+using AlhenaUINet.Wrapper;
+using System.Windows.Input;
+using Renderer;
+
+namespace AlhenaUINet.ViewModel.Inspectors
+{
+    /// <summary>
+    /// Edits settings of a rotating VR object render. Setters write into the engine's container
+    /// data and then ask the engine to apply the named action.
+    /// </summary>
+    public class VMVRObjectInspector : VMBaseInspector
+    {
+        private WCVRObjectContainer _VRContainer;
+
+
+        public string ViewName
+        {
+            // Getters fall back to empty values when no container has arrived; setters assume one
+            // has and use it without a null check.
+            get { return (_VRContainer != null) ? _VRContainer.Data.mViewNameString : ""; }
+            set
+            {
+                if (_UpdateInProgress)
+                    return;
+                _VRContainer.Data.mViewNameString = value;
+                _VRContainer.Data.mUndoable = Undoable;
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_CHANGE_VIEW_NAME);
+            }
+        }
+
+        public string FocalLabelString
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mFocalLabelString : ""; }
+        }
+
+        public double FocaleValue
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mFocalValue : 0; }
+            set
+            {
+                if (_UpdateInProgress)
+                    return;
+                // The slider supplies a double but the data holds whole numbers; the cast
+                // truncates toward zero, so 12.9 becomes 12 and -3.7 becomes -3.
+                _VRContainer.Data.mFocalValue = (int)value;
+                _VRContainer.Data.mUndoable = Undoable;
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_CHANGE_FOCAL);
+            }
+        }
+
+        public double FocaleMax
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mFocalMax : 0; }
+        }
+
+        public double FocaleMin
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mFocalMin : 0; }
+        }
+
+        public bool FocalState
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mFocalState : false; }
+        }
+
+
+        public VRObjectData.WENavigationType Navigation
+        {
+            // One-way navigation is shown until the engine sends real data.
+            get { return (_VRContainer != null) ? _VRContainer.Data.mNavigation : VRObjectData.WENavigationType.WE_NAVIGATION_ONE_WAY; }
+            set
+            {
+                if (_UpdateInProgress)
+                    return;
+                _VRContainer.Data.mNavigation = value;
+                _VRContainer.Data.mUndoable = Undoable;
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_SELECT_VRNAVIGATION);
+            }
+        }
+
+        public bool NavigationState
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mNavigationState : false; }
+        }
+
+        public double HpanStep
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mHpanStep : 0; }
+            set
+            {
+                if (_UpdateInProgress)
+                    return;
+                _VRContainer.Data.mHpanStep = (int)value;
+                _VRContainer.Data.mUndoable = Undoable;
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_CHANGE_HPAN);
+            }
+        }
+
+        public bool HpanStepState
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mHpanStepState : false; }
+        }
+
+        public double VpanStep
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mVpanStep : 0; }
+            set
+            {
+                if (_UpdateInProgress)
+                    return;
+                _VRContainer.Data.mVpanStep = (int)value;
+                _VRContainer.Data.mUndoable = Undoable;
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_CHANGE_VPAN);
+            }
+        }
+
+        public bool VpanStepState
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mVpanStepState : false; }
+        }
+
+        public double HorizontalShift
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mHorizontalShift : 0; }
+            set
+            {
+                if (_UpdateInProgress)
+                    return;
+                _VRContainer.Data.mHorizontalShift = (int)value;
+                _VRContainer.Data.mUndoable = Undoable;
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_CHANGE_HORIZONTAL_SHIFT);
+            }
+        }
+
+        public double HorizontalAngle
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mHorizontalAngle : 0; }
+            set
+            {
+                if (_UpdateInProgress)
+                    return;
+                _VRContainer.Data.mHorizontalAngle = (int)value;
+                _VRContainer.Data.mUndoable = Undoable;
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_CHANGE_HORIZONTAL_ANGLE);
+            }
+        }
+
+        public double Radius
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mRadius : 0; }
+            set
+            {
+                if (_UpdateInProgress)
+                    return;
+                // Radius is the only numeric setting stored without truncation.
+                _VRContainer.Data.mRadius = value;
+                _VRContainer.Data.mUndoable = Undoable;
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_CHANGE_RADIUS);
+            }
+        }
+
+
+        public string ImagesString
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mImagesString : ""; }
+        }
+
+        public string NBTotalImagesString
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mNBTotalImagesString : ""; }
+        }
+
+        #region ICommands
+
+        public ICommand OpenSubInspectorToneOption
+        {
+            get
+            {
+                return new RelayCommand((x) =>
+                {
+                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.WE_SUBINSPECTOR_TYPE_TONE_OPTION);
+                });
+            }
+        }
+
+        public ICommand OpenSubInspectorFilterOption
+        {
+            get
+            {
+                return new RelayCommand((x) =>
+                {
+                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.WE_SUBINSPECTOR_TYPE_EFFECT_OPTION);
+                });
+            }
+        }
+
+        public ICommand OpenSubInspectorRendererOption
+        {
+            get
+            {
+                return new RelayCommand((x) =>
+                {
+                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.WE_SUBINSPECTOR_TYPE_RENDERING_OPTION);
+                });
+            }
+        }
+
+        public ICommand HelpClick
+        {
+            get
+            {
+                return new RelayCommand((x) =>
+                {
+                    AppManager.Instance.LaunchHelp(WHelpType.WE_HELPTYPE_VR);
+                });
+            }
+        }
+        #endregion
+
+        public override void Initialise()
+        {
+            base.Initialise();
+            InspectorType = WEInspectorKind.WE_INSPECTOR_KIND_VR;
+            Engine.Instance.UIUpdateVRObjectData += new Engine.UpdateVRObjectDataHandler(Instance_UIUpdateVRObjectData);
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            Engine.Instance.UIUpdateVRObjectData -= new Engine.UpdateVRObjectDataHandler(Instance_UIUpdateVRObjectData);
+        }
+
+        private void Instance_UIUpdateVRObjectData(WCVRObjectContainer Container)
+        {
+            // Unlike the panorama list, this runs directly on the calling thread with no
+            // dispatcher hop. The flag blocks binding echoes from being sent back as edits.
+            _UpdateInProgress = true;
+            _VRContainer = Container;
+            OnPropertyChanged();
+            _UpdateInProgress = false;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace WCTools
+{
+	/// <summary>
+	/// No members are defined here.
+	/// </summary>
+	public class TmpFolder
+	{
+	}
+}

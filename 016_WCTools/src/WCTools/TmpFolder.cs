@@ -1,0 +1,9 @@
+namespace WCTools
+{
+    /// <summary>
+    /// Empty class with no members or behaviour of its own.
+    /// </summary>
+    public class TmpFolder
+    {
+    }
+}
