@@ -29,7 +29,7 @@ namespace ExportDWFUI
 
         public ePluginType GetPluginType()
         {
-            return ePluginType.WCToolSetPlugin;
+            return ePluginType.kFileExport;
         }
 
         public string GetExtensionsType()

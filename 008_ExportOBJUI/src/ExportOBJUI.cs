@@ -32,7 +32,7 @@ namespace ExportOBJUI
         
         public WCPlugins.Plugins.ePluginType GetPluginType()
         {
-            return WCPlugins.Plugins.ePluginType.FILE;
+            return WCPlugins.Plugins.ePluginType.kFileExport;
         }
                 
         #endregion

@@ -27,7 +27,7 @@ namespace ExportSKPUI
 
         public ePluginType GetPluginType()
         {
-            return ePluginType.MODEL_EXPORT;
+            return ePluginType.kFileExport;
         }
 
         public string GetExtensionsType()

@@ -28,7 +28,7 @@ namespace ImportOBJUI
 
         public ePluginType GetPluginType()
         {
-            return ePluginType.PT_IMPORT;
+            return ePluginType.kFileImport;
         }
 
         public string GetExtensionsType()

@@ -32,7 +32,7 @@ namespace ImportDWFUI
 
         public ePluginType GetPluginType()
         {
-            return ePluginType.eImporter;
+            return ePluginType.kFileImport;
         }
         public string GetExtensionsType()
         {

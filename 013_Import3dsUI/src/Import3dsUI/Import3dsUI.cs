@@ -44,7 +44,7 @@ namespace Import3dsUI
         /// <returns></returns>
         public ePluginType GetPluginType()
         {
-            return ePluginType.PLUGIN_IMPORT;
+            return ePluginType.kFileImport;
         }
 
         /// <summary>

@@ -99,7 +99,7 @@ namespace ImportDWGUI
 
         public ePluginType GetPluginType()
         {
-            return WCPlugins.Plugins.ePluginType.FILE_H;
+            return WCPlugins.Plugins.ePluginType.kFileImport;
         }
 
         public string GetExtensionsType()

@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interactivity;
+using EventTrigger = System.Windows.Interactivity.EventTrigger;
 
 namespace WindowsStyle.Behaviors
 {
