@@ -443,7 +443,7 @@ namespace PROTECTION_ProtectionWrapper
 	/// Singleton that forwards native callbacks about protection objects and activation to the
 	/// interface as events.
 	/// </summary>
-	public class WCProtectionMgr
+	public partial class WCProtectionMgr
 	{
 		/// <summary>
 		/// Created eagerly when the type initialises, so Instance is never null.
@@ -642,7 +642,7 @@ namespace PROTECTION_ProtectionWrapper
 		}
 	}
 
-	public class WCEngine
+	public partial class WCEngine
 	{
 		private static WCEngine instance = new WCEngine();
 
