@@ -92,7 +92,7 @@ namespace ProtectionUINet.ViewModel
                         if (_WCPAContainer.Data.mSerialNumber != value)
                         {
                             _WCPAContainer.Data.mSerialNumber = value;
-                            _WCPAContainer.ValidateChange(ProtectionActivationData.WEProtectionActivationAction.kPAAction_Verify);
+                            _WCPAContainer.ValidateChange(ProtectionActivationData.WEProtectionActivationAction.kChangeSerialNumber);
                         }
 
                         OnPropertyChanged( "SerialEncodedForWebRequest" );
@@ -254,7 +254,7 @@ namespace ProtectionUINet.ViewModel
                     // Register.
                     if (ActivationFlag)
                     {
-                        _WCPAContainer.ValidateChange(ProtectionActivationData.WEProtectionActivationAction.kPAAction_Verify);
+                        _WCPAContainer.ValidateChange(ProtectionActivationData.WEProtectionActivationAction.kChangeSerialNumber);
                     }
 
                     // The window closes only when Register reports success; otherwise it stays
@@ -277,7 +277,7 @@ namespace ProtectionUINet.ViewModel
                     {
                         // Manual path: Activate is validated before Register, and the window
                         // closes only on success.
-                        _WCPAContainer.ValidateChange(ProtectionActivationData.WEProtectionActivationAction.kPAAction_Activate);
+                        _WCPAContainer.ValidateChange(ProtectionActivationData.WEProtectionActivationAction.kChangeSerialEncodedFromWebRequest);
                         if (_WCPAContainer.Register())
                         {
                             IsOpen = false;

@@ -90,18 +90,18 @@ namespace ProtectionUINet.ViewModel
             { 
                 return _AlertType;
             }
-            // The three SC alert types map to Warning, the three NotEnough types to Error and
+            // The three critical alert types map to Warning, the three error types to Error and
             // every other type to Info. Setting InfoType afterwards overrides this.
             set 
             {
                 _AlertType = value;
-                if (_AlertType == PROTECTION_ProtectionWrapper.WCEngine.WEAlertType.eAlertTypeItem_SCEmptyContent
-                    || _AlertType == PROTECTION_ProtectionWrapper.WCEngine.WEAlertType.eAlertTypeItem_SCMissing
-                    || _AlertType == PROTECTION_ProtectionWrapper.WCEngine.WEAlertType.eAlertTypeItem_SCNotMesh)
+                if (_AlertType == PROTECTION_ProtectionWrapper.WCEngine.WEAlertType.eTypeCriticalOk
+                    || _AlertType == PROTECTION_ProtectionWrapper.WCEngine.WEAlertType.eTypeCriticalYesNo
+                    || _AlertType == PROTECTION_ProtectionWrapper.WCEngine.WEAlertType.eTypeCriticalQuit)
                 { _InfoType = InfoTypes.Warning; }
-                else if (_AlertType == PROTECTION_ProtectionWrapper.WCEngine.WEAlertType.eAlertTypeItem_PlugInNotEnough
-                    || _AlertType == PROTECTION_ProtectionWrapper.WCEngine.WEAlertType.eAlertTypeItem_LightNotEnough
-                    || _AlertType == PROTECTION_ProtectionWrapper.WCEngine.WEAlertType.eAlertTypeItem_MaterialNotEnough)
+                else if (_AlertType == PROTECTION_ProtectionWrapper.WCEngine.WEAlertType.eTypeErrorOk
+                    || _AlertType == PROTECTION_ProtectionWrapper.WCEngine.WEAlertType.eTypeErrorYesNo
+                    || _AlertType == PROTECTION_ProtectionWrapper.WCEngine.WEAlertType.eTypeErrorQuit)
                 { _InfoType = InfoTypes.Error; }
                 else
                 { _InfoType = InfoTypes.Info; }
@@ -117,7 +117,7 @@ namespace ProtectionUINet.ViewModel
             {
                 return new RelayCommand(x =>
                 {
-                    Result = PROTECTION_ProtectionWrapper.WCEngine.WEAlertAnswer.eAlertAnswer_Yes;
+                    Result = PROTECTION_ProtectionWrapper.WCEngine.WEAlertAnswer.eAnswerYes;
                     AppManager.Instance.CloseWindowAlert();
                 });
             }
@@ -128,7 +128,7 @@ namespace ProtectionUINet.ViewModel
             {
                 return new RelayCommand(x =>
                 {
-                    Result = PROTECTION_ProtectionWrapper.WCEngine.WEAlertAnswer.eAlertAnswer_No;
+                    Result = PROTECTION_ProtectionWrapper.WCEngine.WEAlertAnswer.eAnswerNo;
                     AppManager.Instance.CloseWindowAlert();
                 });
             }
@@ -139,7 +139,7 @@ namespace ProtectionUINet.ViewModel
             {
                 return new RelayCommand(x =>
                 {
-                    Result = PROTECTION_ProtectionWrapper.WCEngine.WEAlertAnswer.eAlertAnswer_OK;
+                    Result = PROTECTION_ProtectionWrapper.WCEngine.WEAlertAnswer.eAnswerOk;
                     AppManager.Instance.CloseWindowAlert();
                 });
             }
@@ -150,7 +150,7 @@ namespace ProtectionUINet.ViewModel
             {
                 return new RelayCommand(x =>
                 {
-                    Result = PROTECTION_ProtectionWrapper.WCEngine.WEAlertAnswer.eAlertAnswer_Cancel;
+                    Result = PROTECTION_ProtectionWrapper.WCEngine.WEAlertAnswer.eAnswerCancel;
                     AppManager.Instance.CloseWindowAlert();
                 });
             }

@@ -10,6 +10,7 @@ namespace ProtectionUINet.Wrapper
     using System.Windows;
     using System.Windows.Input;
     using System.Windows.Threading;
+    using Version = System.Version;
     using WCTools;
     using WindowsStyle.Commands;
     using WindowsStyle.EventCommunication;
@@ -441,7 +442,7 @@ namespace ProtectionUINet.Wrapper
         public void ResetToDefault()
         {
             Instance.Alert(
-                WCEngine.WEAlertType.Information,
+                WCEngine.WEAlertType.eTypeOk,
                 WCEngine.Instance.GetPlatformString("str_Label_Preferences_Restart"),
                 "",
                 false
