@@ -2,7 +2,7 @@ using System;
 
 namespace BATCH_BatchWrapper
 {
-	public class WCBatchRendererWrapper
+	public partial class WCBatchRendererWrapper
 	{
 		public bool IsWorking{ get; set; }
 

@@ -6,7 +6,7 @@ namespace BATCH_BatchWrapper
     /// One shared instance connects the native queue and the interface. Methods that take a native
     /// pointer call into the native side; the other methods only raise interface events.
     /// </summary>
-    public class WCBatchTaskMgr
+    public partial class WCBatchTaskMgr
     {
         public enum WEBatchManagerMsg
         {

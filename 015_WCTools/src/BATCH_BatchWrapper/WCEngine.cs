@@ -7,7 +7,7 @@ namespace BATCH_BatchWrapper
 	/// Singleton facade that relays native engine callbacks to whichever UI handlers are
 	/// subscribed; every relay tolerates a missing subscriber.
 	/// </summary>
-	public class WCEngine
+	public partial class WCEngine
 	{
 		public WCTools.WIConfig WManagedConfig { get; set; }
 
