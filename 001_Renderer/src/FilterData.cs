@@ -499,7 +499,7 @@ namespace Renderer
 	/// Filter controller that forwards default handling and focus picking to native dialog
 	/// functions through the Inspector pointer.
 	/// </summary>
-	public class WCFilterContainer : FilterControllerBase
+	public partial class WCFilterContainer : FilterControllerBase
 	{
 		bool m_IsOpen;
 		

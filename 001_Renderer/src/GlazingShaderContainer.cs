@@ -92,7 +92,7 @@ namespace Renderer
     /// Only a getter is overridden, so assigning Data still runs the base setter and writes the
     /// shared field.
     /// </summary>
-    public class WCGlazingShaderContainer : GlazingShaderAdapter
+    public partial class WCGlazingShaderContainer : GlazingShaderAdapter
     {
         private WCShaderContainer mShaderContainer;
 

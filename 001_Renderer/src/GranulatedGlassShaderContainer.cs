@@ -91,7 +91,7 @@ namespace Renderer
     /// <summary>
     /// The Data override adds only a getter, so the base setter still stores the value.
     /// </summary>
-    public class WCGranulatedGlassShaderContainer : GranulatedGlassShaderAdapter
+    public partial class WCGranulatedGlassShaderContainer : GranulatedGlassShaderAdapter
     {
         private WCShaderContainer mShaderContainer;
 

@@ -96,7 +96,7 @@ namespace Renderer
 		public abstract bool ValidateChange(int Action);
 	};
 
-	public class WCKeyServerContainer : KeyServerInspectorBase
+	public partial class WCKeyServerContainer : KeyServerInspectorBase
     {
         private bool isOpen;
 

@@ -180,7 +180,7 @@ namespace Renderer
 
 	}
 
-	public class WCModelInfoDialogContainer : ModelInfoDialogBase
+	public partial class WCModelInfoDialogContainer : ModelInfoDialogBase
 	{
 		private bool isOpen;
 

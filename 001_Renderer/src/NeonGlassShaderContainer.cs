@@ -90,7 +90,7 @@ namespace Renderer
     /// <summary>
     /// Overrides only the getter; assignments to Data still reach the base setter.
     /// </summary>
-    public class WCNeonGlassShaderContainer : NeonGlassShaderAdapter
+    public partial class WCNeonGlassShaderContainer : NeonGlassShaderAdapter
     {
         private WCShaderContainer mShaderContainer;
 

@@ -91,7 +91,7 @@ namespace Renderer
     /// <summary>
     /// Overrides only the getter, so setting Data still goes through the base setter.
     /// </summary>
-    public class WCNeonLightShaderContainer : NeonLightShaderAdapter
+    public partial class WCNeonLightShaderContainer : NeonLightShaderAdapter
     {
         private WCShaderContainer mShaderContainer;
 

@@ -358,9 +358,9 @@ namespace Renderer
             {
                 createObjectContainer.OkState = OkState;
                 createObjectContainer.CancelState = CancelState;
-                // The argument is 0 rather than a data pointer. ToManaged on this holder is called
+                // The argument is null rather than a data pointer. ToManaged on this holder is called
                 // without engine data, here and in UpdateReaffectMaterialParam.
-                createObjectContainer.ToManaged(0);
+                createObjectContainer.ToManaged(null);
 
                 UpdateCreateObjectParamHandler eventHandler = this.UIUpdateCreateObjectParam;
                 if (eventHandler != null)
@@ -637,7 +637,7 @@ namespace Renderer
         {
             if (reaffectMaterialContainer.mIsOpen == true)
             {
-                reaffectMaterialContainer.ToManaged(0);
+                reaffectMaterialContainer.ToManaged(null);
                 UpdateReaffectMaterialParamHandler eventHandler = this.UIUpdateReaffectMaterialParam;
                 if (eventHandler != null)
                 {

@@ -536,7 +536,7 @@ namespace Renderer
 	/// Adds an open flag to the test inspector. Data is overridden with a getter only; C# keeps the
 	/// base setter, so assigning Data still stores through the base class.
 	/// </summary>
-	public class WCTestContainer : TestDataInspectorBase
+	public partial class WCTestContainer : TestDataInspectorBase
     {
         private bool isOpen;
 

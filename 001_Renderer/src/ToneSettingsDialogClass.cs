@@ -122,7 +122,7 @@ namespace Renderer
 	/// The isOpen flag is a one-byte bool on the native side. Data is read back through the
 	/// protected accessor.
 	/// </summary>
-	public class WCToneSettingsContainer : ToneSettingsInspectorBase
+	public partial class WCToneSettingsContainer : ToneSettingsInspectorBase
     {
         private bool isOpen;
 

@@ -6,7 +6,7 @@ namespace Renderer
 	/// Links the altitude inspector to a nested shader container that drives the shared shader part
 	/// of the same native inspector.
 	/// </summary>
-	public class WCAltitudeShaderContainer : AltitudeShaderBase
+	public partial class WCAltitudeShaderContainer : AltitudeShaderBase
 	{
 		private WCShaderContainer shaderContainer;
 

@@ -5,7 +5,7 @@ namespace Renderer
 	/// <summary>
 	/// Animation path wrapper. The read-only override still uses the base setter for storage.
 	/// </summary>
-	public class WCAnimationParameterContainer : AnimationParameterEditorBase
+	public partial class WCAnimationParameterContainer : AnimationParameterEditorBase
 	{
 		private bool isOpen;
 		

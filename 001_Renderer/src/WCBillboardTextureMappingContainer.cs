@@ -6,7 +6,7 @@ namespace Renderer
 	/// Exposes the stored data without a setter override; the base property still accepts
 	/// assignment.
 	/// </summary>
-	public class WCBillboardTextureMappingContainer : BillboardTextureMappingBase
+	public partial class WCBillboardTextureMappingContainer : BillboardTextureMappingBase
 	{
 		public override BillboardTextureMappingData Data
 		{

@@ -5,7 +5,7 @@ namespace Renderer
 	/// <summary>
 	/// Cloud dialog wrapper. The read-only override still lets the base setter store the model.
 	/// </summary>
-	public class WCCloudContainer : CloudEditorBase
+	public partial class WCCloudContainer : CloudEditorBase
 	{
 		private bool isOpen;
 		

@@ -6,7 +6,7 @@ namespace Renderer
 	/// Container for the default shader: stores the inspector pointer and settings, and hands both
 	/// to a shared WCShaderContainer.
 	/// </summary>
-	public class WCDefaultShaderContainer : DefaultShaderBase
+	public partial class WCDefaultShaderContainer : DefaultShaderBase
 	{
 	// Attribute
 		private WCShaderContainer ShaderContainer { get; set; }

@@ -6,7 +6,7 @@ namespace Renderer
 	/// <summary>
 	/// Links the Diffus Fresnel settings to the shared WCShaderContainer inspector logic.
 	/// </summary>
-	public class WCDiffusFresnelShaderContainer : DiffusFresnelShaderBase
+	public partial class WCDiffusFresnelShaderContainer : DiffusFresnelShaderBase
 	{
 	// Attribute
 		private WCShaderContainer ShaderContainer { get; set; }

@@ -6,7 +6,7 @@ namespace Renderer
 	/// <summary>
 	/// Links the Dosch Fresnel settings and inspector to the shared WCShaderContainer.
 	/// </summary>
-	public class WCDoschFresnelShaderContainer : DoschFresnelShaderBase
+	public partial class WCDoschFresnelShaderContainer : DoschFresnelShaderBase
 	{
 	// Attribute
 		private WCShaderContainer ShaderContainer { get; set; }

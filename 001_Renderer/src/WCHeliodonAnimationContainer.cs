@@ -6,7 +6,7 @@ namespace Renderer
 	/// Sun/wind animation wrapper. The model can only be set through the base setter or
 	/// InitInspector.
 	/// </summary>
-	public class WCHeliodonAnimationContainer : HeliodonEditorBase
+	public partial class WCHeliodonAnimationContainer : HeliodonEditorBase
 	{
 		private bool isOpen;
 		

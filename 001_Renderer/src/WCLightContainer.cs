@@ -1,10 +1,10 @@
 namespace Renderer
 {
 	/// <summary>
-	/// Abstract ToManaged and ValidateChange are not overridden here, so this type cannot be
-	/// instantiated as written.
+	/// ToManaged and ValidateChange are overridden in the other half of this class
+	/// (WCLightContainer.Native.cs).
 	/// </summary>
-	public class WCLightContainer : LightEditorBase
+	public partial class WCLightContainer : LightEditorBase
 	{
 		/// <summary>
 		/// Overriding only get leaves the base setter in place, so the value can still be assigned.

@@ -329,7 +329,7 @@ namespace Renderer
 	/// <summary>
 	/// The isOpen flag is a one-byte bool. Data is read back through the protected accessor.
 	/// </summary>
-	public class WCLightCoordinatesContainer : LightCoordinatesInspectorBase
+	public partial class WCLightCoordinatesContainer : LightCoordinatesInspectorBase
     {
         private bool isOpen;
 

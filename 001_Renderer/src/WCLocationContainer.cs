@@ -6,7 +6,7 @@ namespace Renderer
 	/// Location inspector wrapper. Data is read-only here; the inherited setter still stores the
 	/// model, for example through InitInspector.
 	/// </summary>
-	public class WCLocationContainer : LocationContainerBase
+	public partial class WCLocationContainer : LocationContainerBase
 	{
 		private bool isOpen;
 		

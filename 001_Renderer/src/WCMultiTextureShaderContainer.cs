@@ -612,7 +612,7 @@ namespace Renderer
     /// The concrete multi-texture container. It also builds a general shader container and links it
     /// to the same panel.
     /// </summary>
-    public class WCMultiTextureShaderContainer : MultiTextureShaderContainerBase
+    public partial class WCMultiTextureShaderContainer : MultiTextureShaderContainerBase
     { 
         private WCShaderContainer shaderContainer;
 

@@ -4,7 +4,7 @@ namespace Renderer
 	/// Object inspector wrapper. The read-only override still stores the model through the base
 	/// setter.
 	/// </summary>
-	public class WCObjectBaseContainer : ObjectUpdatableEditorBase
+	public partial class WCObjectBaseContainer : ObjectUpdatableEditorBase
 	{
 		public override ObjectBaseData Data
 		{

@@ -6,7 +6,7 @@ namespace Renderer
  /// Container that forwards default and size-scaling commands to the native dialog held in
  /// Inspector; it leaves ToManaged and ValidateChange abstract, so it cannot be created directly.
  /// </summary>
- public class WCRenderParamContainer : RenderParamBase
+ public partial class WCRenderParamContainer : RenderParamBase
     {
         public bool mIsOpen { [return: MarshalAs(UnmanagedType.U1)] get; [param: MarshalAs(UnmanagedType.U1)] set; }
 

@@ -550,7 +550,7 @@ namespace Renderer
     /// The concrete Wang tiles container. It also builds a general shader container on the same
     /// panel.
     /// </summary>
-    public class WCWangTilesShaderContainer : WangTilesShaderContainerBase
+    public partial class WCWangTilesShaderContainer : WangTilesShaderContainerBase
     { 
         private WCShaderContainer shaderContainer;
 

@@ -1,0 +1,36 @@
+namespace Renderer
+{
+	public partial class WCTextureMappingContainer
+	{
+		/// <summary>
+		/// Copies every field of the native data at Source into Data and keeps the pointer in DataBase.
+		/// </summary>
+		public unsafe void ToManaged(XCTextureMappingData* Source)
+		{
+			DataBase = Source;
+			Data.mSizeState = Source->mSizeState;
+			Data.mWidth = Source->mWidth;
+			Data.mHeight = Source->mHeight;
+			Data.mWidthHeightLinked = Source->mWidthHeightLinked;
+			Data.mScaleMin = Source->mScaleMin;
+			Data.mScaleMax = Source->mScaleMax;
+			Data.mScaleValue = Source->mScaleValue;
+			Data.mScaleSliderState = Source->mScaleSliderState;
+			Data.mAutoAdjustState = Source->mAutoAdjustState;
+			Data.mHRepeat = Source->mHRepeat;
+			Data.mVRepeat = Source->mVRepeat;
+			Data.mRepeatState = Source->mRepeatState;
+			Data.mXMirror = Source->mXMirror;
+			Data.mYMirror = Source->mYMirror;
+			Data.mXMirrorState = Source->mXMirrorState;
+			Data.mYMirrorState = Source->mYMirrorState;
+			Data.mHFlip = Source->mHFlip;
+			Data.mVFlip = Source->mVFlip;
+			Data.mFlipState = Source->mFlipState;
+			Data.mHSpacing = Source->mHSpacing;
+			Data.mVSpacing = Source->mVSpacing;
+			Data.mSpacingLinked = Source->mSpacingLinked;
+			Data.mSpacingState = Source->mSpacingState;
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace Renderer
+{
+	/// <summary>
+	/// The texture mapping part of the shaders inspector. Its native data is the same
+	/// XCTextureMappingData as the texture dimension dialog's, so it shares TMDimensionData.
+	/// </summary>
+	public partial class WCTextureMappingContainer
+	{
+		public TMDimensionData Data { get; set; } = new TMDimensionData();
+
+		public unsafe XCTextureMappingData* DataBase { get; set; }
+	}
+}

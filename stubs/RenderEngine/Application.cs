@@ -1,0 +1,163 @@
+// Stands in for the render engine's application and engine objects that the managed side holds by
+// pointer: the application (WCApplication4 on XCBaseApplication4), a window handle, the final
+// renderer, the unit manager, the contextual menu manager, the undo manager, the 3D view's display
+// modes, and the event responder and device data of Melravan.Alhena.
+using System.Runtime.InteropServices;
+
+namespace Renderer
+{
+	/// <summary>
+	/// A window handle; only its address is used.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct HWND__ { public int unused; }
+
+	[StructLayout(LayoutKind.Sequential)]
+	public unsafe struct XCBaseApplication4
+	{
+		public HWND__* Window;
+	}
+
+	/// <summary>
+	/// The application: its window, the views of its document (for the thumbnails), and the last
+	/// key sent to the overlay of the 2D view.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public unsafe struct WCApplication4
+	{
+		public XCBaseApplication4 Base;
+		public XCViewInfoForList* Views;
+		public int ViewCount;
+		public int OverlayKey;
+		public int OverlayKeyCount;
+
+		public void KeyDownOverlay(int Key)
+		{
+			OverlayKey = Key;
+			OverlayKeyCount++;
+		}
+	}
+
+	/// <summary>
+	/// The final renderer: the window it draws in and its size. It must fit in the 1512 bytes that
+	/// CameraFinal allocates for it.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public unsafe struct WCFinalRenderer
+	{
+		public HWND__* Window;
+		public int Width;
+		public int Height;
+	}
+
+	[StructLayout(LayoutKind.Sequential)]
+	public struct XC3DView
+	{
+		/// <summary>
+		/// The same values as Camera.WEDisplayMode.
+		/// </summary>
+		public enum EDisplayMode
+		{
+			eAutoSwitch = 1,
+			eStandard = 2,
+			eDraft = 4,
+			eOpenGL = 8
+		}
+	}
+
+	[StructLayout(LayoutKind.Sequential)]
+	public struct av_UnitManager
+	{
+		/// <summary>
+		/// The same values as Renderer.WEUnit.
+		/// </summary>
+		public enum EUnit
+		{
+			eUnitWithout = 0,
+			eUnitMillimeter = 1,
+			eUnitCentimeter = 2,
+			eUnitMeter = 3,
+			eUnitInch = 4,
+			eUnitFoot = 5
+		}
+
+		public EUnit Unit;
+		public int Precision;
+	}
+
+	/// <summary>
+	/// The manager of the contextual menus: the option the user chose last.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct XCContextualMenuManager
+	{
+		public int SelectedOption;
+	}
+
+	/// <summary>
+	/// The undo manager: how many steps can be undone and redone. Each move tells the managed
+	/// UndoRedo through UpdateUndoRedo, as the engine did.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct XCUndoManager
+	{
+		public int UndoCount;
+		public int RedoCount;
+
+		/// <summary>
+		/// Records a new step; it clears what could be redone.
+		/// </summary>
+		public void Push()
+		{
+			UndoCount++;
+			RedoCount = 0;
+			Changed();
+		}
+
+		public void Undo()
+		{
+			if (UndoCount == 0) { return; }
+			UndoCount--;
+			RedoCount++;
+			Changed();
+		}
+
+		public void Redo()
+		{
+			if (RedoCount == 0) { return; }
+			RedoCount--;
+			UndoCount++;
+			Changed();
+		}
+
+		private static void Changed()
+		{
+			UndoRedo Managed = Engine.Instance.WUndoRedo;
+			if (Managed != null) { Managed.UpdateUndoRedo(); }
+		}
+	}
+}
+
+namespace Melravan.Alhena
+{
+	/// <summary>
+	/// A view that receives events; it knows whether something is dragged over it.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct XCEventResponder
+	{
+		public bool Dragging;
+	}
+
+	/// <summary>
+	/// An event of an external device (space mouse); only the engine reads its content.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct XCExternalDeviceData
+	{
+	}
+}
+
+namespace WidgetCore_NET
+{
+}
