@@ -4,9 +4,9 @@ using System.Security.Cryptography;
 namespace WCTools
 {
     /// <summary>
-    /// Empty class that holds no members and has no behaviour of its own.
+    /// File-dialog filters of the file types that the programs read and write.
     /// </summary>
-    public class ExtensionTool
+    public partial class ExtensionTool
     {
 
     }

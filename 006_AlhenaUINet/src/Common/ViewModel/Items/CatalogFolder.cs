@@ -157,19 +157,19 @@ namespace Common.ViewModel.Items
         /// The default constructor gives a fresh CurrentGuid and no parent, which makes the folder
         /// a root.
         /// </summary>
-        public CatalogFolder() : this(string.Empty, string.Empty, CatalogTool.WEMediaType.kUndefined, Guid.NewGuid(), Guid.Empty)
+        public CatalogFolder() : this(string.Empty, string.Empty, CatalogTool.WEMediaType.kUndefinedCode, Guid.NewGuid(), Guid.Empty)
         {
         }
 
-        public CatalogFolder(string Name, string Path) : this(Name, Path, CatalogTool.WEMediaType.kUndefined, Guid.NewGuid(), Guid.Empty)
+        public CatalogFolder(string Name, string Path) : this(Name, Path, CatalogTool.WEMediaType.kUndefinedCode, Guid.NewGuid(), Guid.Empty)
         {
         }
 
-        public CatalogFolder(string Name, string Path,Guid ParentGuid) : this(Name, Path, CatalogTool.WEMediaType.kUndefined, Guid.NewGuid(), ParentGuid)
+        public CatalogFolder(string Name, string Path,Guid ParentGuid) : this(Name, Path, CatalogTool.WEMediaType.kUndefinedCode, Guid.NewGuid(), ParentGuid)
         {
         }
 
-        public CatalogFolder(string Name, string Path, Guid CurrentGuid,Guid ParentGuid) : this(Name, Path, CatalogTool.WEMediaType.kUndefined, CurrentGuid, ParentGuid)
+        public CatalogFolder(string Name, string Path, Guid CurrentGuid,Guid ParentGuid) : this(Name, Path, CatalogTool.WEMediaType.kUndefinedCode, CurrentGuid, ParentGuid)
         {
         }
 
@@ -190,7 +190,7 @@ namespace Common.ViewModel.Items
             // DisplayName.
             try
             {
-                if (MediaType != CatalogTool.WEMediaType.kUndefined)
+                if (MediaType != CatalogTool.WEMediaType.kUndefinedCode)
                 {
                     DisplayName = AppMgr.GetLocalizedSubCategoryName(MediaType);
                 }
@@ -213,7 +213,7 @@ namespace Common.ViewModel.Items
         {
             try
             {
-                MediaType = CatalogTool.WEMediaType.kUndefined;
+                MediaType = CatalogTool.WEMediaType.kUndefinedCode;
                 if (!String.IsNullOrEmpty(Name))
                 {
                     MediaType = (CatalogTool.WEMediaType)Enum.Parse(typeof(CatalogTool.WEMediaType), String.Format("k{0}", Name), true);
@@ -287,7 +287,7 @@ namespace Common.ViewModel.Items
 
             foreach (CatalogFolder Child in Children)
             {
-                if (Child.MediaType == CatalogTool.WEMediaType.kUndefined)
+                if (Child.MediaType == CatalogTool.WEMediaType.kUndefinedCode)
                 {
 
                     List<string> bob = Child.GetImages();
@@ -373,8 +373,8 @@ namespace Common.ViewModel.Items
         {
             try
             {
-                CatalogTool.WEMediaType cat = CatalogTool.WEMediaType.kUndefined;
-                CatalogTool.WEMediaType SubCat = CatalogTool.WEMediaType.kUndefined;
+                CatalogTool.WEMediaType cat = CatalogTool.WEMediaType.kUndefinedCode;
+                CatalogTool.WEMediaType SubCat = CatalogTool.WEMediaType.kUndefinedCode;
 
                 System.Windows.Media.Imaging.BitmapDecoder t = System.Windows.Media.Imaging.BitmapDecoder.Create(new WindowsStyle.Tools.URL(ImageFile), System.Windows.Media.Imaging.BitmapCreateOptions.None, System.Windows.Media.Imaging.BitmapCacheOption.OnLoad);
                 System.Windows.Media.Imaging.BitmapMetadata Metadata = (System.Windows.Media.Imaging.BitmapMetadata)t.Frames[0].Metadata;
@@ -406,7 +406,7 @@ namespace Common.ViewModel.Items
                         continue;
                     }
 
-                    if (SubCat != CatalogTool.WEMediaType.kUndefined)
+                    if (SubCat != CatalogTool.WEMediaType.kUndefinedCode)
                     {
                         foreach (CatalogFolder SubCatFolder in CatFolder.Children)
                         {
