@@ -33,5 +33,13 @@ namespace WindowsStyle.Tools
             else
                 UIDispatcher.Invoke(Action);
         }
+
+        /// <summary>
+        /// Runs the action with its argument on the interface thread and waits for it.
+        /// </summary>
+        public static void LaunchDispatcherAction<T>(Action<T> Action, T Arg)
+        {
+            LaunchDispatcherAction(() => Action(Arg), false);
+        }
     }
 }
