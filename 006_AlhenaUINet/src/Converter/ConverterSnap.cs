@@ -3,8 +3,7 @@ using System.Windows.Data;
 using System.Globalization;
 using WindowsStyle.Controls;
 using WindowsStyle.Controls.SnapContent;
-using Renderer.BackForegroundData;
-using Renderer.BackForegroundData.TranslationRotation;
+using static Renderer.BackForegroundData;
 
 namespace AlhenaUINet.Converter
 {

@@ -13,7 +13,7 @@ using WindowsStyle.Tools;
 
 using Renderer;
 using Renderer.Debug;
-using Renderer.SubInspector;
+using static Renderer.SubInspector;
 
 using AlhenaUINet.Wrapper;
 using AlhenaUINet.ViewModel.Snapshot;

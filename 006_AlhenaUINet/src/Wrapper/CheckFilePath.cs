@@ -1,5 +1,6 @@
 using System.IO;
-using Renderer.Engine;
+using static Renderer.Engine;
+using Renderer;
 using WindowsStyle.Tools;
 
 namespace AlhenaUINet.Wrapper

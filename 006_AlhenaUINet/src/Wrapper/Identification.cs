@@ -52,23 +52,23 @@ namespace AlhenaUINet.Wrapper
             _Values.Add(_OLanguage, Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName);
             _Values.Add(_ALanguage, AppManager.Instance.PreferencesManager.GetLang());
             _Values.Add(_AName, AppManager.Instance.GetArtlantisName().ToLower().Replace(" ", "_"));
-            _Values.Add(_AVersion, Renderer.Engine.Engine.Instance.GetVersionNumber());
-            _Values.Add(_Muid, Renderer.Engine.Engine.Instance.GetMuid().ToString());
+            _Values.Add(_AVersion, Renderer.Engine.Instance.GetVersionNumber());
+            _Values.Add(_Muid, Renderer.Engine.Instance.GetMuid().ToString());
 
             // The engine's licence status is used unless the key server is connected, in which
             // case it is replaced by 5 and the serial number comes from the key server.
-            var licenstStatus = (int)Renderer.Engine.Engine.Instance.GetLicenseStatus();
+            var licenstStatus = (int)Renderer.Engine.Instance.GetLicenseStatus();
             string clientkey, clientcustomername, clientserialnumber;
-            if (Renderer.Engine.Engine.Instance.IsConnectedToKeyServer())
+            if (Renderer.Engine.Instance.IsConnectedToKeyServer())
             {
                 licenstStatus = 5;
-                Renderer.Engine.Engine.Instance.GetKeyServerInfo(out clientkey,
+                Renderer.Engine.Instance.GetKeyServerInfo(out clientkey,
                     out clientcustomername, out clientserialnumber);
                 _Values.Add(_SNumber, clientserialnumber);
             }
             else
             {
-                _Values.Add(_SNumber, Renderer.Engine.Engine.Instance.GetSerialNumber());
+                _Values.Add(_SNumber, Renderer.Engine.Instance.GetSerialNumber());
             }
 
             _Values.Add(_LStatus, licenstStatus.ToString());

@@ -11,6 +11,7 @@ using Microsoft.Win32;
 
 using WindowsStyle.Tools;
 using WCTools;
+using Convert = System.Convert;
 
 namespace AlhenaUINet.Wrapper {
     /// <summary>

@@ -2,12 +2,11 @@ using System.Windows.Input;
 using WindowsStyle.Tools;
 using AlhenaUINet.View;
 using AlhenaUINet.ViewModel;
-using Renderer.Document;
-using Renderer.Camera2D;
+using static Renderer.Document;
+using static Renderer.Camera2D;
 using Renderer;
 using WindowsStyle.EventCommunication;
 using System;
-using AlhenaUINet.Preferences;
 using AlhenaUINet.View.Windows;
 namespace AlhenaUINet.Wrapper
 {
@@ -771,7 +770,7 @@ namespace AlhenaUINet.Wrapper
 			// Rename goes through the messenger instead of the engine. Whoever subscribes to
 			// EActionType.Rename performs it.
 			if (CanRename())
-                Messager<AlhenaUINet.EActionType>.Publish(new MessagerArg<AlhenaUINet.EActionType>(AlhenaUINet.EActionType.Rename));
+                Messager<EActionType>.Publish(new MessagerArg<EActionType>(EActionType.Rename));
 		}
 		#endregion Edit
 		#region File
@@ -994,7 +993,7 @@ namespace AlhenaUINet.Wrapper
 			// The bottom and left panel toggles are published as messages. They are gated only on
 			// an open document, not on modals.
 			if (CanBottomPanel())
-                Messager<AlhenaUINet.EActionType>.Publish(new MessagerArg<AlhenaUINet.EActionType>(AlhenaUINet.EActionType.BottomPanel));
+                Messager<EActionType>.Publish(new MessagerArg<EActionType>(EActionType.BottomPanel));
 		}
 		/// <summary>
 		/// Method LeftPanel
@@ -1002,7 +1001,7 @@ namespace AlhenaUINet.Wrapper
 		public void LeftPanel()
 		{
 			if (CanLeftPanel())
-                Messager<AlhenaUINet.EActionType>.Publish(new MessagerArg<AlhenaUINet.EActionType>(AlhenaUINet.EActionType.LeftPanel));
+                Messager<EActionType>.Publish(new MessagerArg<EActionType>(EActionType.LeftPanel));
 		}
 		#endregion Palettes
 		#region Preview
@@ -1041,7 +1040,7 @@ namespace AlhenaUINet.Wrapper
 			// Fit is sent as a PreviewFit message, not as a PreviewKey, so it reaches whichever
 			// component subscribes to that action.
 			if (CanFit())
-                Messager<AlhenaUINet.EActionType>.Publish(new MessagerArg<AlhenaUINet.EActionType>(AlhenaUINet.EActionType.PreviewFit));
+                Messager<EActionType>.Publish(new MessagerArg<EActionType>(EActionType.PreviewFit));
 		}
 		/// <summary>
 		/// Method Pan

@@ -1,6 +1,6 @@
 using AlhenaUINet.Wrapper;
 using Renderer;
-using WCTools.CatalogTool;
+using static WCTools.CatalogTool;
 using WindowsStyle.EventCommunication;
 using Common.ViewModel.Items;
 

@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
 
-using Renderer.Engine;
+using static Renderer.Engine;
 using Renderer;
 
 namespace AlhenaUINet.View.Behavior

@@ -12,7 +12,7 @@ using AlhenaUINet.ViewModel.Containers;
 using AlhenaUINet.ViewModel.InspectorsLists;
 
 using Renderer;
-using Renderer.Engine;
+using static Renderer.Engine;
 
 
 namespace AlhenaUINet.View.InspectorsDialogs

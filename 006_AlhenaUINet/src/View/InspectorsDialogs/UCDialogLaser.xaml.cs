@@ -1,8 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
 using Renderer;
-using Renderer.Engine;
-using Renderer.SubInspector;
+using static Renderer.Engine;
+using static Renderer.SubInspector;
 using AlhenaUINet.ViewModel;
 using AlhenaUINet.ViewModel.SubInspectors;
 

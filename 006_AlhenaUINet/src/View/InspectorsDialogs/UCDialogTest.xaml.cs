@@ -1,6 +1,5 @@
 using System.Windows;
 using WindowsStyle.Controls;
-using AlhenaUINet.Common;
 using AlhenaUINet.Connectivity;
 
 using System.Windows.Controls.Primitives;

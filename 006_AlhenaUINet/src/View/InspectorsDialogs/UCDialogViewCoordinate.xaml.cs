@@ -1,7 +1,7 @@
 using System.Windows.Controls;
 using Renderer;
-using Renderer.Engine;
-using Renderer.SubInspector;
+using static Renderer.Engine;
+using static Renderer.SubInspector;
 using AlhenaUINet.ViewModel.SubInspectors;
 using AlhenaUINet.ViewModel;
 

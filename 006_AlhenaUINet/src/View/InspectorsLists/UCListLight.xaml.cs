@@ -17,7 +17,7 @@ using AlhenaUINet.ViewModel.InspectorsLists;
 using AlhenaUINet.ViewModel.Items;
 
 using Renderer;
-using Renderer.Engine;
+using static Renderer.Engine;
 
 namespace AlhenaUINet.View.InspectorsLists
 {

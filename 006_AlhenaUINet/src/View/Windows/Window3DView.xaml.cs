@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Interop;
 using Dp = System.Drawing;
 using System.Windows.Forms;
-using Renderer.Engine;
+using static Renderer.Engine;
 using Renderer;
 using AlhenaUINet.ViewModel.Windows;
 using WindowsStyle;

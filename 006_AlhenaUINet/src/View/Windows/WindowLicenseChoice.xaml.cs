@@ -1,6 +1,6 @@
 using System.Windows.Controls;
-using Renderer.Engine;
-using Renderer.SubInspector;
+using static Renderer.Engine;
+using static Renderer.SubInspector;
 using AlhenaUINet.ViewModel.Windows;
 using AlhenaUINet.Wrapper;
 

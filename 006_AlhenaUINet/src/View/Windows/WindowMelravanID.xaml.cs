@@ -2,8 +2,8 @@ using System.Windows;
 using AlhenaUINet.Wrapper;
 using WindowsStyle.Controls;
 using Renderer;
-using Renderer.Engine;
-using Renderer.SubInspector;
+using static Renderer.Engine;
+using static Renderer.SubInspector;
 using System.Windows.Interop;
 
 namespace AlhenaUINet.View.Windows

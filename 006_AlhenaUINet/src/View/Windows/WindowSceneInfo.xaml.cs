@@ -3,7 +3,7 @@ using System;
 using WindowsStyle.Controls;
 
 using Renderer;
-using Renderer.SubInspector;
+using static Renderer.SubInspector;
 
 /* SceneInfoDialog Toolbox WindowsTool Render View */
 

@@ -49,7 +49,7 @@ namespace AlhenaUINet.View.Windows
 
 			// The message may come from another thread, so closing is marshalled to this window's
 			// dispatcher.
-			Messager<EActionType>.Subscribe(EActionType.CloseSplashScreen,
+			Messager<EActionType>.Subscribe(EActionType.SplahScreenExit,
 				(arg) => Dispatcher.Invoke(new Action(() => LaunchClose()))
 			);
 		}

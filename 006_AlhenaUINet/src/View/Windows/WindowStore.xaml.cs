@@ -271,7 +271,7 @@ namespace AlhenaUINet.View.Windows
                     if (ashortcut.PrimaryEnabled == false ||
                         ashortcut.Primary == null || (ashortcut.Primary.Key == 0 && ashortcut.Primary.Modifiers == 0) ||
                         (ashortcut.PrimaryEnabled && ashortcut.Primary != null && ashortcut.Primary.Modifiers != 0) ||
-                        (ashortcut.Primary.Key >= 90 && ashortcut.Primary.Key <= 113))
+                        ((int)ashortcut.Primary.Key >= 90 && (int)ashortcut.Primary.Key <= 113))
                     {
                         bPrimaryDefault = true;
                     }
@@ -279,7 +279,7 @@ namespace AlhenaUINet.View.Windows
                     if (ashortcut.SecondaryEnabled == false ||
                         ashortcut.Secondary == null || (ashortcut.Secondary.Key == 0 && ashortcut.Secondary.Modifiers == 0) ||
                         (ashortcut.SecondaryEnabled && ashortcut.Secondary != null && ashortcut.Secondary.Modifiers != 0) ||
-                        (ashortcut.Secondary.Key >= 90 && ashortcut.Secondary.Key <= 113))
+                        ((int)ashortcut.Secondary.Key >= 90 && (int)ashortcut.Secondary.Key <= 113))
                     {
                         bSecondaryDefault = true;
                     }

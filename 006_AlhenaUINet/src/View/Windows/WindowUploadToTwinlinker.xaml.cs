@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using Renderer.Engine;
+using static Renderer.Engine;
 using WindowsStyle.Tools;
 
 namespace AlhenaUINet.View.Windows

@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Input;
 
 using Renderer;
-using Renderer.SubInspector;
+using static Renderer.SubInspector;
 
 using WindowsStyle.Commands;
 using WindowsStyle.Tools;

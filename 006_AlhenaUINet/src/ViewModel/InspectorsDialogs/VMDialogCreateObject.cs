@@ -1,7 +1,7 @@
 using AlhenaUINet.Wrapper;
 using Renderer;
-using Renderer.Document;
-using Renderer.SubInspector;
+using static Renderer.Document;
+using static Renderer.SubInspector;
 using System;
 using System.Collections;
 using System.Windows.Input;

@@ -2,10 +2,10 @@ using WindowsStyle.Commands;
 using System.Windows.Media;
 using WindowsStyle.ViewModel;
 using Renderer;
-using Renderer.SubInspector;
+using static Renderer.SubInspector;
 using System.Windows.Input;
 using AlhenaUINet.Wrapper;
-using Renderer.TestData;
+using static Renderer.TestData;
 using WindowsStyle;
 
 namespace AlhenaUINet.ViewModel.InspectorsDialogs

@@ -317,7 +317,7 @@ namespace AlhenaUINet.ViewModel.InspectorsLists
                     // Nodes with zero width or height are left untouched here.
                     if (Item.Width != 0 && Item.Height != 0)//item is not a view
                     {
-                        BaseListItem.ReplaceItem<ThumbnailItem>(Thumbnails, Item);
+                        BaseListItem.ReplaceItem<ThumbnailItem>(Thumbnails, Item, null);
                     }
                 });
             }
@@ -355,7 +355,7 @@ namespace AlhenaUINet.ViewModel.InspectorsLists
                 SelectedIndex = -1;
 
                 ObservableCollection<BaseListItem> lPreviousThumbnails = Thumbnails;
-                Thumbnails = BaseListItem.ConstructHierarchicalList<ThumbnailItem, ThumbnailNode>(List);
+                Thumbnails = BaseListItem.ConstructHierarchicalList<ThumbnailItem, ThumbnailNode>(List, null);
 
                 // This loop runs over List.Count and indexes Thumbnails by position, so it assumes
                 // the built list has at least that many top-level items in the same order.

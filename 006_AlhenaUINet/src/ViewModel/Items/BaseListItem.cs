@@ -14,7 +14,7 @@ namespace AlhenaUINet.ViewModel.Items
     /// Tree view-model item wrapping a BaseNode; identity, name, selection and expansion are read
     /// from and written to the node, while font styling is derived locally.
     /// </summary>
-    public class BaseListItem : Notifier, IMultiTreeViewData
+    public partial class BaseListItem : Notifier, IMultiTreeViewData
     {
         /// <summary>
         /// Shared by every instance: set while FindFromParent scans the root list so that nested

@@ -1,6 +1,6 @@
 using System;
 using Renderer;
-using Renderer.LayerData;
+using static Renderer.LayerData;
 using System.Windows.Media.Imaging;
 using System.Windows;
 

@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using AlhenaUINet.ViewModel.Commands;
 using Renderer;
-using Renderer.ShaderData;
+using static Renderer.ShaderData;
 
 namespace AlhenaUINet.ViewModel.Items
 {

@@ -3,7 +3,7 @@ using System.Windows.Media.Imaging;
 using Alhena;
 using AlhenaUINet.ViewModel.Commands;
 using Renderer;
-using Renderer.ShaderData;
+using static Renderer.ShaderData;
 using WindowsStyle.Tools;
 
 namespace AlhenaUINet.ViewModel.Items

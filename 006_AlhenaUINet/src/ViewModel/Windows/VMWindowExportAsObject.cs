@@ -11,8 +11,8 @@ using WindowsStyle.Tools;
 
 using AlhenaUINet.Wrapper;
 using Renderer;
-using Renderer.Engine;
-using Renderer.Document;
+using static Renderer.Engine;
+using static Renderer.Document;
 
 namespace AlhenaUINet.ViewModel.Windows
 {

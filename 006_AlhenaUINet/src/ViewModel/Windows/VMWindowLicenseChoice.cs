@@ -1,7 +1,7 @@
 using System;
 using AlhenaUINet.Wrapper;
 using Renderer;
-using Renderer.Engine;
+using static Renderer.Engine;
 using WindowsStyle.Commands;
 
 namespace AlhenaUINet.ViewModel.Windows

@@ -6,8 +6,8 @@ using System.Windows.Input;
 using WindowsStyle.Commands;
 using AlhenaUINet.Wrapper;
 using Renderer;
-using Renderer.SubInspector;
-using Renderer.ModelInfoDialogData;
+using static Renderer.SubInspector;
+using static Renderer.ModelInfoDialogData;
 
 
 /* SceneInfoDialog Toolbox Render Viewmodel */
