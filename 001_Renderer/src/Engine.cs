@@ -15,7 +15,7 @@ namespace Renderer
     /// therefore always receive a shared, reused object, not a snapshot; anything a handler keeps
     /// is overwritten by the next notification.
     /// </summary>
-    public class Engine
+    public partial class Engine
     {
         /// <summary>
         /// Created once when the type is initialised and exposed through Instance. The public

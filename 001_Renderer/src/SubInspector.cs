@@ -8,7 +8,7 @@ namespace Renderer
     /// has its own Update method and event. An update reaches the interface only while that
     /// holder's mIsOpen flag is true.
     /// </summary>
-    public class SubInspector
+    public partial class SubInspector
     {
         /// <summary>
         /// The action values are not read anywhere in this class. Their meaning lies with the

@@ -19,8 +19,8 @@ namespace Renderer
 	}
 
 	/// <summary>
-	/// The application: its window, the views of its document (for the thumbnails), and the last
-	/// key sent to the overlay of the 2D view.
+	/// The application: its window, the views of its document (for the thumbnails), its undo
+	/// manager, and the last key sent to the overlay of the 2D view.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
 	public unsafe struct WCApplication4
@@ -28,6 +28,7 @@ namespace Renderer
 		public XCBaseApplication4 Base;
 		public XCViewInfoForList* Views;
 		public int ViewCount;
+		public XCUndoManager UndoManager;
 		public int OverlayKey;
 		public int OverlayKeyCount;
 
@@ -95,8 +96,9 @@ namespace Renderer
 	}
 
 	/// <summary>
-	/// The undo manager: how many steps can be undone and redone. Each move tells the managed
-	/// UndoRedo through UpdateUndoRedo, as the engine did.
+	/// The undo manager: how many steps of the scene's history (XCScene) can be undone and redone.
+	/// Undo and redo put the step's data back; each move tells the managed UndoRedo through
+	/// UpdateUndoRedo, as the engine did.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
 	public struct XCUndoManager
@@ -119,6 +121,7 @@ namespace Renderer
 			if (UndoCount == 0) { return; }
 			UndoCount--;
 			RedoCount++;
+			XCScene.Revert(true);
 			Changed();
 		}
 
@@ -127,6 +130,7 @@ namespace Renderer
 			if (RedoCount == 0) { return; }
 			RedoCount--;
 			UndoCount++;
+			XCScene.Revert(false);
 			Changed();
 		}
 

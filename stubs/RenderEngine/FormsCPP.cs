@@ -17,6 +17,6 @@ internal static unsafe class FormsCPP
 	{
 		XCLightCoordinatesDialogData* Data = (XCLightCoordinatesDialogData*)Dialog->Base.Data;
 		Data->mPickingState = !Data->mPickingState;
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 }

@@ -143,7 +143,7 @@ internal static unsafe class Module1
 	{
 		XCFilterData* Data = (XCFilterData*)Dialog->Base.Data;
 		Data->mDofPickingFlag = !Data->mDofPickingFlag;
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 
 	// Model information dialog: the anchor of the model moves from face to face of its bounding box
@@ -163,11 +163,12 @@ internal static unsafe class Module1
 	{
 		XCModelInfoDialogData* Data = (XCModelInfoDialogData*)Dialog->Base.Data;
 		Data->mModelOrigin = ((XCModelInfoDialogData*)Dialog->Base.Current)->mModelOrigin;
+		Dialog->Base.Preview();
 	}
 
 	public static void clrApplyNewAnchor(XCModelInfoDialog* Dialog)
 	{
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 
 	private static void MoveAnchor(XCModelInfoDialog* Dialog, int Step)
@@ -177,6 +178,7 @@ internal static unsafe class Module1
 		XCModelInfoDialogData* Data = (XCModelInfoDialogData*)Dialog->Base.Data;
 		int Face = ((int)Data->mModelOrigin - 1 + Step + Count) % Count;
 		Data->mModelOrigin = (ModelInfoDialogData.WEModelOrigin)(Face + 1);
+		Dialog->Base.Preview();
 	}
 
 	// Fog dialog
@@ -185,7 +187,7 @@ internal static unsafe class Module1
 	{
 		XCFogData* Data = (XCFogData*)Dialog->Base.Data;
 		Data->mFogPickingFlag = !Data->mFogPickingFlag;
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 
 	// Ground dialog
@@ -204,7 +206,7 @@ internal static unsafe class Module1
 	{
 		XCGroundData* Data = (XCGroundData*)Dialog->Base.Data;
 		Data->mGroundPickingState = !Data->mGroundPickingState;
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 
 	// Insertion dialog
@@ -224,15 +226,18 @@ internal static unsafe class Module1
 		{
 			Data->mStep++;
 		}
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 
 	/// <summary>
-	/// The heliodon made from the background's EXIF data belongs to the scene, which is not kept
-	/// here; the dialog itself does not change.
+	/// Makes a heliodon of the scene on the date of the background's EXIF data, when the background
+	/// has valid ones; it becomes the selected heliodon.
 	/// </summary>
 	public static void bchy(XCInsertionBaseDialog* Dialog)
 	{
+		XCBackgroundExifData Exif = ((XCInsertionData*)Dialog->Base.Data)->mBackgroundExif;
+		if (!Exif.mValid) { return; }
+		XCScene.AddHeliodon(Exif.mDay, Exif.mMonth, Exif.mYear);
 	}
 
 	// Laser dialog
@@ -241,14 +246,14 @@ internal static unsafe class Module1
 	{
 		XCLaserData* Data = (XCLaserData*)Dialog->Base.Data;
 		Data->mPickingPlaneState = !Data->mPickingPlaneState;
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 
 	public static void bcic(XCLaserDialog* Dialog)
 	{
 		XCLaserData* Data = (XCLaserData*)Dialog->Base.Data;
 		Data->mPickingDistanceState = !Data->mPickingDistanceState;
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 
 	// Location dialog
@@ -268,7 +273,7 @@ internal static unsafe class Module1
 		}
 		Data->mTownPopupIndex = Towns.IndexOf(Town);
 		Data->mDeleteAvailable = Data->mTownPopupIndex >= 0;
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 
 	/// <summary>
@@ -285,13 +290,13 @@ internal static unsafe class Module1
 			Data->mTownPopupIndex = Math.Min(Data->mTownPopupIndex, Towns.Count - 1);
 		}
 		Data->mDeleteAvailable = Data->mTownPopupIndex >= 0;
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 
 	public static void bcik(XCLocationDialog* Dialog, bool Flag)
 	{
 		((XCLocationData*)Dialog->Base.Data)->mEditFlag = Flag;
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 
 	// Material reassignment dialog
@@ -299,19 +304,19 @@ internal static unsafe class Module1
 	public static void bckm(XCReaffectMaterialDialog* Dialog, XCReaffectMaterialDialog.ESelectionMode Mode)
 	{
 		((XCReaffectMaterialData*)Dialog->Base.Data)->mSelectionMode = (ReaffectMaterialData.WESelectionMode)Mode;
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 
 	public static void bckl(XCReaffectMaterialDialog* Dialog, bool Duplicate)
 	{
 		((XCReaffectMaterialData*)Dialog->Base.Data)->mDuplicateMaterial = Duplicate;
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 
 	public static void bckj(XCReaffectMaterialDialog* Dialog, uint Index)
 	{
 		((XCReaffectMaterialData*)Dialog->Base.Data)->mMaterialListIndex = (int)Index;
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 
 	/// <summary>
@@ -320,7 +325,7 @@ internal static unsafe class Module1
 	public static void bcki(XCReaffectMaterialDialog* Dialog)
 	{
 		((XCReaffectMaterialData*)Dialog->Base.Data)->mMaterialListIndex = -1;
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 
 	/// <summary>
@@ -339,7 +344,7 @@ internal static unsafe class Module1
 		Materials.Add(Name);
 		Data->mMaterialList.Set(Materials);
 		Data->mMaterialListIndex = Materials.Count - 1;
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 		return true;
 	}
 
@@ -351,7 +356,7 @@ internal static unsafe class Module1
 		XCReaffectMaterialData* Data = (XCReaffectMaterialData*)Dialog->Base.Data;
 		Data->mNewMaterialName.Set(null);
 		Data->mDuplicateMaterial = false;
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 
 	// Render parameters dialog
@@ -371,7 +376,7 @@ internal static unsafe class Module1
 		XCRenderParameter* Data = (XCRenderParameter*)Dialog->Base.Data;
 		Data->mWidth *= 2;
 		Data->mHeight *= 2;
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 
 	public static void WCRenderParamDialog_DivideSize(XCRenderParamDialog* Dialog)
@@ -379,7 +384,7 @@ internal static unsafe class Module1
 		XCRenderParameter* Data = (XCRenderParameter*)Dialog->Base.Data;
 		Data->mWidth = Math.Max(Data->mWidth / 2, 1);
 		Data->mHeight = Math.Max(Data->mHeight / 2, 1);
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 
 	// View coordinates dialog
@@ -388,6 +393,6 @@ internal static unsafe class Module1
 	{
 		XCViewCoordinatesDialogData* Data = (XCViewCoordinatesDialogData*)Dialog->Base.Data;
 		Data->mPickingState = !Data->mPickingState;
-		Dialog->Base.Sync();
+		Dialog->Base.Notify();
 	}
 }

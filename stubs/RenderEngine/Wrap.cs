@@ -1,5 +1,5 @@
 // Stands in for the render engine's window functions (RenderWindow.Wrap): the application shared with
-// the windows, whether it may start, and the window it draws in.
+// the windows, whether it may start (the licence check), and the window it draws in.
 using System;
 using Renderer;
 
@@ -19,12 +19,29 @@ namespace RenderWindow
 
 		/// <summary>
 		/// Whether the application may start up, which the engine decides from its protection. The
-		/// stand-in has no protection and holds no licence, so it always refuses: no licence check
-		/// may pass here.
+		/// stand-in has no protection and finds no licence, so the answer is no: the user is told
+		/// through the licence choice (Engine.UIShowLicenseChoiceDialog), without the demo, since
+		/// nothing here knows of a trial. The key server refuses and an activation finds no licence,
+		/// so after either the question comes again; any other answer ends the check. No licence
+		/// check may pass here.
 		/// </summary>
 		public static bool SlCanStart(XCBaseApplication4* Application)
 		{
-			return false;
+			string Message = "No licence was found for this computer.";
+			while (true)
+			{
+				switch (Engine.Instance.ShowLicenseChoiceDialog(false, Message))
+				{
+					case Engine.WELicenseAnswer.eKeyServer:
+						Message = "The key server gave no licence.";
+						break;
+					case Engine.WELicenseAnswer.eActivated:
+						Message = "No licence was found for this computer after the activation.";
+						break;
+					default:
+						return false;
+				}
+			}
 		}
 
 		public static void SlInitializeHandle(WCApplication4* Application, HWND__* Window)

@@ -78,7 +78,53 @@ namespace Renderer
 		{
 			if (!HasDefaults) { return; }
 			Buffer.MemoryCopy(Defaults, Data, DataSize, DataSize);
+			Notify();
+		}
+
+		/// <summary>
+		/// Takes the data that a command of the dialog changed as applied, and sends it back.
+		/// </summary>
+		public void Notify()
+		{
 			Sync();
+			fixed (XCDialog* Self = &this)
+			{
+				XCScene.Notify(Self);
+			}
+		}
+
+		/// <summary>
+		/// Sends the data as it is now, not applied yet.
+		/// </summary>
+		public void Preview()
+		{
+			fixed (XCDialog* Self = &this)
+			{
+				XCScene.Push(Self);
+			}
+		}
+
+		/// <summary>
+		/// Opens the dialog as the sub-inspector of the given type: the engine announces the opening
+		/// and sends its data.
+		/// </summary>
+		public void Open(int Type)
+		{
+			fixed (XCDialog* Self = &this)
+			{
+				XCScene.Open(Self, Type);
+			}
+		}
+
+		/// <summary>
+		/// Closes the dialog with the given closing action (SubInspector.WEDialogClosingAction).
+		/// </summary>
+		public void Close(int Action)
+		{
+			fixed (XCDialog* Self = &this)
+			{
+				XCScene.Close(Self, Action);
+			}
 		}
 
 		/// <summary>

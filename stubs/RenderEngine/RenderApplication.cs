@@ -1,0 +1,614 @@
+// Stands in for the render engine's application as it was created: it made the managed engine's
+// objects (document, cameras, sub-inspector, undo/redo, list managers, preferences), every
+// container with its native dialog or inspector and its data, and a document whose scene is a few
+// views, lights, heliodons, materials, layers with objects and a panorama; then it sent the first
+// data (Engine.Update*Data, the lists, UpdateInspector, the units). Engine.Init calls it once.
+using System.Collections;
+using Renderer;
+using WCTools;
+
+namespace RenderWindow
+{
+	internal static unsafe class RenderApplication
+	{
+		public static void Start()
+		{
+			WCApplication4* Application = (WCApplication4*)Module1.@new((ulong)sizeof(WCApplication4));
+			*Application = new WCApplication4();
+			Wrap.Application = Application;
+
+			Engine E = Engine.Instance;
+			E.WDocument = new Document();
+			E.WDocument.WCatalogManager = new WCCatalogManager();
+			E.WCamera = new Camera();
+			E.WCamera2D = new Camera2D(Application);
+			E.WCameraFinal = new CameraFinal();
+			E.WSubInspector = new SubInspector();
+			E.WUndoRedo = new UndoRedo(&Application->UndoManager);
+			E.WThumbnailMgr = new ThumbnailMgr();
+			E.WHeliodonMgr = new HeliodonMgr();
+			E.WContextualMenuMgr = new ContextualMenuMgr();
+			E.WShaderMgr = new ShaderMgr();
+			E.WObjectMgr = new ObjectMgr();
+			E.WLightMgr = new LightMgr();
+			E.WPanoramaV2Mgr = new PanoramaV2Mgr();
+			XCDialog.Apply = XCScene.Apply;
+
+			StartPreferences();
+			StartViews();
+			StartLights();
+			StartShaders();
+			StartObjects();
+			StartDialogs();
+
+			// The first data
+			foreach (SceneDialog Entry in Inspectors)
+			{
+				Entry.Send();
+			}
+			XCScene.Lights.Send();
+			XCScene.Heliodons.Send();
+			XCScene.Shaders.Send();
+			XCScene.Objects.Send();
+			XCScene.Panoramas.Send();
+			XCScene.Show(XCScene.CurrentView);
+			XCPreferencesData* Preferences = (XCPreferencesData*)E.PreferencesContainer.Inspector->Base.Data;
+			E.UpdateUnitType(Preferences->mEditFieldUnits);
+			E.UpdateUnitAngleType(Preferences->mFocalInDegrees);
+		}
+
+		/// <summary>
+		/// The dialogs of the main inspectors, whose data the start sends.
+		/// </summary>
+		private static readonly System.Collections.Generic.List<SceneDialog> Inspectors = new System.Collections.Generic.List<SceneDialog>();
+
+		/// <summary>
+		/// Makes a native dialog T holding a D, which the engine knows; it first holds its own
+		/// settings, filled by Fill.
+		/// </summary>
+		private static SceneDialog Dialog<T, D>(out T* Native, SceneDialog.DataHandler Push, SceneDialog.DataHandler Fill) where T : unmanaged where D : unmanaged
+		{
+			Native = XCDialog.New<T, D>();
+			SceneDialog Entry = XCScene.Register((XCDialog*)Native);
+			Entry.Push = Push;
+			Entry.Shown = XCScene.Item<D>(Entry, null, 0, 0, Fill);
+			Entry.Write(Entry.Shown.Values);
+			return Entry;
+		}
+
+		/// <summary>
+		/// An inspector of the main window: its data is sent at start, it shows the items of a list.
+		/// </summary>
+		private static SceneDialog Inspector<T, D>(out T* Native, SceneDialog.DataHandler Push, WEInspectorKind Kind, SceneDialog.DataHandler Fill) where T : unmanaged where D : unmanaged
+		{
+			SceneDialog Entry = Dialog<T, D>(out Native, Push, Fill);
+			Entry.Inspector = Kind;
+			Inspectors.Add(Entry);
+			return Entry;
+		}
+
+		/// <summary>
+		/// The dialog holds the item's data, as for the item selected when the document opened.
+		/// </summary>
+		private static SceneItem Hold(SceneItem Item)
+		{
+			Item.Dialog.Shown = Item;
+			Item.Dialog.Write(Item.Values);
+			return Item;
+		}
+
+		private static ArrayList Popup(params string[] Items)
+		{
+			return new ArrayList(Items);
+		}
+
+		private static void StartPreferences()
+		{
+			Engine E = Engine.Instance;
+			XCPreferences4* Preferences;
+			SceneDialog Entry = Dialog<XCPreferences4, XCPreferencesData>(out Preferences, null, Data =>
+			{
+				XCPreferencesData* Values = (XCPreferencesData*)Data;
+				Values->mEditFieldUnits = WEUnit.WE_UNIT_METER;
+				Values->mUnitsPopup.Set(Popup("-", "mm", "cm", "m", "inch", "foot"));
+				Values->mListDefaultOrderMenu.Set(Popup("Standard", "Alphabetical"));
+				Values->mAutoSaveFrequency = 10;
+				Values->mAutoSaveNbrFile = 3;
+			});
+			// The unit of the edit fields is the unit manager's.
+			Entry.Applied = Data => Preferences->UnitManager.Unit = (av_UnitManager.EUnit)((XCPreferencesData*)Data)->mEditFieldUnits;
+			Entry.InHistory = false;
+			Preferences->UnitManager.Unit = av_UnitManager.EUnit.eUnitMeter;
+			Preferences->UnitManager.Precision = 2;
+			E.PreferencesContainer = new WCPreferencesContainer();
+			E.PreferencesContainer.InitInspector(Preferences, new PreferencesData());
+			E.PreferencesContainer.ToManaged(null);
+		}
+
+		// The views (each view kind has its inspector), the panoramas and the heliodons
+
+		private static void View(SceneDialog Entry)
+		{
+			Entry.GetName = Data => ((XCViewDataBase*)Data)->mViewNameString.Get();
+			Entry.SetName = (Data, Name) => ((XCViewDataBase*)Data)->mViewNameString.Set(Name);
+			Entry.Undoable = Data => ((XCViewDataBase*)Data)->mUndoable;
+		}
+
+		private static void Camera(void* Data, double X, double Y)
+		{
+			XCViewDataBase* View = (XCViewDataBase*)Data;
+			View->mFocalState = true;
+			View->mFocalMin = 10;
+			View->mFocalMax = 200;
+			View->mFocalValue = 35;
+			View->mCoordinatesState = true;
+			View->mPositionX = X;
+			View->mPositionY = Y;
+			View->mPositionZ = 1.7;
+		}
+
+		private static void StartViews()
+		{
+			Engine E = Engine.Instance;
+			XCScene.Views = new ViewList();
+			XCScene.Panoramas = new PanoramaList();
+			XCScene.Heliodons = new HeliodonList();
+
+			WCPerspectiveInspector* Perspective;
+			SceneDialog PerspectiveEntry = Inspector<WCPerspectiveInspector, XCPerspectiveData>(out Perspective, Data => E.UpdatePerspectiveData((XCPerspectiveData*)Data), WEInspectorKind.kWEInspectorPerspective, null);
+			View(PerspectiveEntry);
+			E.PerspectiveContainer = new WCPerspectiveContainer();
+			E.PerspectiveContainer.InitInspector(Perspective, new PerspectiveData());
+
+			WCParallelInspector* Parallel;
+			SceneDialog ParallelEntry = Inspector<WCParallelInspector, XCParallelViewData>(out Parallel, Data => E.UpdateParallelData((XCParallelViewData*)Data), WEInspectorKind.kWEInspectorOrtho, null);
+			View(ParallelEntry);
+			E.ParallelContainer = new WCParallelContainer();
+			E.ParallelContainer.InitInspector(Parallel, new ParallelData());
+
+			WCAnimationInspector* Animation;
+			SceneDialog AnimationEntry = Inspector<WCAnimationInspector, XCAnimationData>(out Animation, Data => E.UpdateAnimationData((XCAnimationData*)Data), WEInspectorKind.kWEInspectorAnimation, null);
+			View(AnimationEntry);
+			E.AnimationContainer = new WCAnimationContainer();
+			E.AnimationContainer.InitInspector(Animation, new AnimationData());
+
+			WCVRObjectInspector* VRObject;
+			SceneDialog VRObjectEntry = Inspector<WCVRObjectInspector, XCVRObjectData>(out VRObject, Data => E.UpdateVRObjectData((XCVRObjectData*)Data), WEInspectorKind.kWEInspectorObjectVR, null);
+			View(VRObjectEntry);
+			E.VRObjectContainer = new WCVRObjectContainer();
+			E.VRObjectContainer.InitInspector(VRObject, new VRObjectData());
+
+			WCInsertionInspector* Insertion;
+			SceneDialog InsertionEntry = Inspector<WCInsertionInspector, XCInsertionViewData>(out Insertion, Data => E.UpdateInsertionViewData((XCInsertionViewData*)Data), WEInspectorKind.kWEInspectorPerspective, null);
+			View(InsertionEntry);
+			E.InsertionContainer = new WCInsertionViewContainer();
+			E.InsertionContainer.InitInspector(Insertion, new InsertionViewData());
+
+			WCPanoramaV2Inspector* Panorama;
+			SceneDialog PanoramaEntry = Inspector<WCPanoramaV2Inspector, XCPanoramaV2Data>(out Panorama, Data => E.UpdatePanoramaV2Data((XCPanoramaV2Data*)Data), WEInspectorKind.kWEInspectorPanorama, null);
+			View(PanoramaEntry);
+			E.PanoramaV2Container = new WCPanoramaV2Container();
+			E.PanoramaV2Container.InitInspector(Panorama, new PanoramaV2Data());
+
+			WCHeliodonInspector* Heliodon;
+			SceneDialog HeliodonEntry = Inspector<WCHeliodonInspector, XCHeliodonData>(out Heliodon, Data => E.UpdateHeliodonData((XCHeliodonData*)Data), WEInspectorKind.kWEInspectorHeliodon, null);
+			HeliodonEntry.GetName = Data => ((XCHeliodonData*)Data)->mName.Get();
+			HeliodonEntry.SetName = (Data, Name) => ((XCHeliodonData*)Data)->mName.Set(Name);
+			HeliodonEntry.Undoable = Data => ((XCHeliodonData*)Data)->mUndoable;
+			E.HeliodonContainer = new WCHeliodonContainer();
+			E.HeliodonContainer.InitInspector(Heliodon, new HeliodonData());
+
+			int PerspectiveType = (int)WEInspectorKind.kWEInspectorPerspective;
+			SceneItem First = XCScene.Views.Add(XCScene.Item<XCPerspectiveData>(PerspectiveEntry, "Perspective 1", PerspectiveType, 0, Data => Camera(Data, 0, -10)));
+			SceneItem Second = XCScene.Views.Add(XCScene.Item<XCPerspectiveData>(PerspectiveEntry, "Perspective 2", PerspectiveType, 0, Data => Camera(Data, 10, -10)));
+			SceneItem Front = XCScene.Views.Add(XCScene.Item<XCParallelViewData>(ParallelEntry, "Parallel 1", (int)WEInspectorKind.kWEInspectorOrtho, 0, Data => ((XCParallelViewData*)Data)->mModelWidth = 20));
+			SceneItem Walk = XCScene.Views.Add(XCScene.Item<XCAnimationData>(AnimationEntry, "Animation 1", (int)WEInspectorKind.kWEInspectorAnimation, 0, Data => Camera(Data, 0, -20)));
+			SceneItem Turn = XCScene.Views.Add(XCScene.Item<XCVRObjectData>(VRObjectEntry, "VR Object 1", (int)WEInspectorKind.kWEInspectorObjectVR, 0, Data => ((XCVRObjectData*)Data)->mRadius = 15));
+			First.IsSelected = true;
+			XCScene.CurrentView = Hold(First);
+			Hold(Front);
+			Hold(Walk);
+			Hold(Turn);
+
+			int Node = (int)PanoramaV2Data.WEListItemType.ePanoramaV2Node;
+			SceneItem Pano = XCScene.Panoramas.Add(XCScene.Item<XCPanoramaV2Data>(PanoramaEntry, "Panorama 1", (int)PanoramaV2Data.WEListItemType.ePanoramaV2, 0, null));
+			SceneItem Station = XCScene.Panoramas.Add(XCScene.Item<XCPanoramaV2Data>(PanoramaEntry, "Node 1", Node, Pano.ID, Data => ((XCPanoramaV2Data*)Data)->mIsPanoNode = true));
+			XCScene.Panoramas.Add(XCScene.Item<XCPanoramaV2Data>(PanoramaEntry, "Node 2", Node, Pano.ID, Data => ((XCPanoramaV2Data*)Data)->mIsPanoNode = true));
+			Station.IsSelected = true;
+			Hold(Station);
+
+			SceneDialog.DataHandler Sun = Data =>
+			{
+				XCHeliodonData* Values = (XCHeliodonData*)Data;
+				Values->mLocationType = HeliodonData.HeliodonPlacement.kByDateAndPlace;
+				Values->mDateDay = 21;
+				Values->mDateMonth = 6;
+				Values->mDateYear = 2020;
+			};
+			int ViewNode = (int)HeliodonData.WEHeliodonNodeType.eViewNode;
+			SceneItem Summer = XCScene.Heliodons.Add(XCScene.Item<XCHeliodonData>(HeliodonEntry, "Heliodon 1", (int)HeliodonData.WEHeliodonNodeType.eHeliodonNode, 0, Sun));
+			SceneItem Other = XCScene.Heliodons.Add(XCScene.Item<XCHeliodonData>(HeliodonEntry, "Heliodon 2", (int)HeliodonData.WEHeliodonNodeType.eHeliodonNode, 0, Sun));
+			foreach (SceneItem View in new[] { First, Front, Walk, Turn })
+			{
+				XCScene.Heliodons.Add(new SceneItem { ID = XCScene.NewID(), ParentID = Summer.ID, Name = View.Name, Type = ViewNode, Link = View });
+			}
+			XCScene.Heliodons.Add(new SceneItem { ID = XCScene.NewID(), ParentID = Other.ID, Name = Second.Name, Type = ViewNode, Link = Second });
+			Summer.IsSelected = true;
+			Hold(Summer);
+		}
+
+		private static void StartLights()
+		{
+			Engine E = Engine.Instance;
+			XCScene.Lights = new LightList();
+			WCLightInspector* Light;
+			SceneDialog Entry = Inspector<WCLightInspector, XCLightData>(out Light, Data => E.UpdateLightData((XCLightData*)Data), WEInspectorKind.kWEInspectorLight, null);
+			Entry.GetName = Data => ((XCLightData*)Data)->mName.Get();
+			Entry.SetName = (Data, Name) => ((XCLightData*)Data)->mName.Set(Name);
+			Entry.Undoable = Data => ((XCLightData*)Data)->mUndoable;
+			E.LightContainer = new WCLightContainer();
+			E.LightContainer.InitInspector(Light, new LightData());
+
+			SceneDialog.DataHandler Lamp = Data =>
+			{
+				XCLightData* Values = (XCLightData*)Data;
+				Values->mNameState = Values->mOnOffState = Values->mOnOff = true;
+				Values->mLightColorState = true;
+				Values->mLightColorRed = Values->mLightColorGreen = Values->mLightColorBlue = 255;
+				Values->mPowerState = true;
+				Values->mPowerMin = Values->mPowerSliderMin = 0;
+				Values->mPowerMax = Values->mPowerSliderMax = 100;
+				Values->mPowerValue = Values->mPowerSliderValue = 50;
+				Values->mShadowBoxState = Values->mShadowBox = true;
+			};
+			SceneItem Group = XCScene.Lights.Add(XCScene.Item<XCLightData>(null, "Group 1", (int)LightData.WEListItemType.eLightGroup, 0, null));
+			SceneItem First = XCScene.Lights.Add(XCScene.Item<XCLightData>(Entry, "Light 1", (int)LightData.WEListItemType.eLight, Group.ID, Lamp));
+			XCScene.Lights.Add(XCScene.Item<XCLightData>(Entry, "Light 2", (int)LightData.WEListItemType.eLight, Group.ID, Lamp));
+			First.IsSelected = true;
+			Hold(First);
+		}
+
+		// The materials: each shader has its inspector, a part of the shader inspector.
+
+		private static SceneDialog Shader<T, D>(out T* Native, SceneDialog.DataHandler Push, string Title, WEUISubMessage? Part) where T : unmanaged where D : unmanaged
+		{
+			SceneDialog.DataHandler Fill = null;
+			if (Part.HasValue) { Fill = Data => ((XCBaseShaderData*)Data)->mActualShader = Part.Value; }
+			SceneDialog Entry = Inspector<T, D>(out Native, Push, WEInspectorKind.kWEInspectorShader, Fill);
+			Entry.Title = Title;
+			Entry.GetName = Data => ((XCBaseShaderData*)Data)->mMaterialName.Get();
+			Entry.SetName = (Data, Name) => ((XCBaseShaderData*)Data)->mMaterialName.Set(Name);
+			Entry.Undoable = Data => ((XCBaseShaderData*)Data)->mUndoable;
+			if (Part.HasValue) { Entry.ShowPart = () => Engine.Instance.UpdateSubShader(Part.Value); }
+			return Entry;
+		}
+
+		private static void StartShaders()
+		{
+			Engine E = Engine.Instance;
+			XCScene.Shaders = new ShaderList();
+
+			WCDefaultShaderInspector* Default;
+			SceneDialog DefaultEntry = Shader<WCDefaultShaderInspector, XCDefaultShaderData>(out Default, Data => E.UpdateDefaultShaderData((XCDefaultShaderData*)Data), "Default", WEUISubMessage.DefaultShaderInspectorIndex);
+			E.DefaultShaderContainer = new WCDefaultShaderContainer();
+			E.DefaultShaderContainer.InitInspector(Default, new DefaultShaderData());
+
+			WCDoschShaderInspector* Dosch;
+			Shader<WCDoschShaderInspector, XCDoschShaderData>(out Dosch, Data => E.UpdateDoschShaderData((XCDoschShaderData*)Data), "Dosch", WEUISubMessage.DoschShaderInspectorIndex);
+			E.DoschShaderContainer = new WCDoschShaderContainer();
+			E.DoschShaderContainer.InitInspector(Dosch, new DoschShaderData());
+
+			WCExpertShaderInspector* Expert;
+			Shader<WCExpertShaderInspector, XCExpertShaderData>(out Expert, Data => E.UpdateExpertShaderData((XCExpertShaderData*)Data), "Expert", WEUISubMessage.ExpertShaderInspectorIndex);
+			E.ExpertShaderContainer = new WCExpertShaderContainer();
+			E.ExpertShaderContainer.InitInspector(Expert, new ExpertShaderData());
+
+			WCFresnelWaterShaderInspector* Water;
+			SceneDialog WaterEntry = Shader<WCFresnelWaterShaderInspector, XCFresnelWaterShaderData>(out Water, Data => E.UpdateFresnelWaterShaderData((XCFresnelWaterShaderData*)Data), "FresnelWater", WEUISubMessage.FresnelWaterShaderInspectorIndex);
+			E.FresnelWaterShaderContainer = new WCFresnelWaterShaderContainer();
+			E.FresnelWaterShaderContainer.InitInspector(Water, new FresnelWaterShaderData());
+
+			WCGlazingShaderInspector* Glazing;
+			Shader<WCGlazingShaderInspector, XCGlazingShaderData>(out Glazing, Data => E.UpdateGlazingShaderData((XCGlazingShaderData*)Data), "Glazing", WEUISubMessage.FresnelGlazingShaderInspectorIndex);
+			E.GlazingShaderContainer = new WCGlazingShaderContainer();
+			E.GlazingShaderContainer.InitInspector(Glazing, new GlazingShaderData());
+
+			WCGranulatedGlassShaderInspector* Granulated;
+			Shader<WCGranulatedGlassShaderInspector, XCGranulatedGlassShaderData>(out Granulated, Data => E.UpdateGranulatedGlassShaderData((XCGranulatedGlassShaderData*)Data), "GranulatedGlass", WEUISubMessage.GranulatedGlassShaderInspectorIndex);
+			E.GranulatedGlassShaderContainer = new WCGranulatedGlassShaderContainer();
+			E.GranulatedGlassShaderContainer.InitInspector(Granulated, new GranulatedGlassShaderData());
+
+			WCNeonGlassShaderInspector* NeonGlass;
+			Shader<WCNeonGlassShaderInspector, XCNeonGlassShaderData>(out NeonGlass, Data => E.UpdateNeonGlassShaderData((XCNeonGlassShaderData*)Data), "NeonGlass", WEUISubMessage.NeonGlassShaderInspectorIndex);
+			E.NeonGlassShaderContainer = new WCNeonGlassShaderContainer();
+			E.NeonGlassShaderContainer.InitInspector(NeonGlass, new NeonGlassShaderData());
+
+			WCNeonLightShaderInspector* NeonLight;
+			Shader<WCNeonLightShaderInspector, XCNeonLightShaderData>(out NeonLight, Data => E.UpdateNeonLightShaderData((XCNeonLightShaderData*)Data), "NeonLight", WEUISubMessage.NeonLightShaderInspectorIndex);
+			E.NeonLightShaderContainer = new WCNeonLightShaderContainer();
+			E.NeonLightShaderContainer.InitInspector(NeonLight, new NeonLightShaderData());
+
+			WCBillboardTextureMappingInspector* Billboard;
+			Shader<WCBillboardTextureMappingInspector, XCBillboardTextureMappingData>(out Billboard, Data => E.UpdateBillboardTextureMappingData((XCBillboardTextureMappingData*)Data), "BillboardTextureMapping", WEUISubMessage.BillboardTextureMappingInspectorIndex);
+			E.BillboardTextureMappingContainer = new WCBillboardTextureMappingContainer();
+			E.BillboardTextureMappingContainer.InitInspector(Billboard, new BillboardTextureMappingData());
+
+			WCDiffusFresnelShaderInspector* Diffus;
+			SceneDialog DiffusEntry = Shader<WCDiffusFresnelShaderInspector, XCDiffusFresnelShaderData>(out Diffus, Data => E.UpdateDiffusFresnelShaderData((XCDiffusFresnelShaderData*)Data), "DiffusFresnel", WEUISubMessage.DiffusFresnelShaderInspectorIndex);
+			E.DiffusFresnelShaderContainer = new WCDiffusFresnelShaderContainer();
+			E.DiffusFresnelShaderContainer.InitInspector(Diffus, new DiffusFresnelShaderData());
+
+			WCTransparentFresnelShaderInspector* Transparent;
+			Shader<WCTransparentFresnelShaderInspector, XCTransparentFresnelShaderData>(out Transparent, Data => E.UpdateTransparentFresnelShaderData((XCTransparentFresnelShaderData*)Data), "TransparentFresnel", WEUISubMessage.TransparentFresnelShaderInspectorIndex);
+			E.TransparentFresnelShaderContainer = new WCTransparentFresnelShaderContainer();
+			E.TransparentFresnelShaderContainer.InitInspector(Transparent, new TransparentFresnelShaderData());
+
+			WCDoschFresnelShaderInspector* DoschFresnel;
+			Shader<WCDoschFresnelShaderInspector, XCDoschFresnelShaderData>(out DoschFresnel, Data => E.UpdateDoschFresnelShaderData((XCDoschFresnelShaderData*)Data), "DoschFresnel", WEUISubMessage.DoschFresnelShaderInspectorIndex);
+			E.DoschFresnelShaderContainer = new WCDoschFresnelShaderContainer();
+			E.DoschFresnelShaderContainer.InitInspector(DoschFresnel, new DoschFresnelShaderData());
+
+			WCAltitudeShaderInspector* Altitude;
+			Shader<WCAltitudeShaderInspector, XCAltitudeShaderData>(out Altitude, Data => E.UpdateAltitudeShaderData((XCAltitudeShaderData*)Data), "Altitude", null);
+			E.AltitudeShaderContainer = new WCAltitudeShaderContainer();
+			E.AltitudeShaderContainer.InitInspector(Altitude, new AltitudeShaderData());
+
+			WCMultiTextureShaderInspector* MultiTexture;
+			Shader<WCMultiTextureShaderInspector, XCMultiTextureShaderData>(out MultiTexture, Data => E.UpdateMultiTextureShaderData((XCMultiTextureShaderData*)Data), "MultiTexture", WEUISubMessage.MultiTextureShaderInspectorIndex);
+			E.MultiTextureShaderContainer = new WCMultiTextureShaderContainer();
+			E.MultiTextureShaderContainer.InitInspector(MultiTexture, new MultiTextureShaderData());
+
+			WCWangTilesShaderInspector* WangTiles;
+			Shader<WCWangTilesShaderInspector, XCWangTilesShaderData>(out WangTiles, Data => E.UpdateWangTilesShaderData((XCWangTilesShaderData*)Data), "WangTiles", WEUISubMessage.WangTilesShaderInspectorIndex);
+			E.WangTilesShaderContainer = new WCWangTilesShaderContainer();
+			E.WangTilesShaderContainer.InitInspector(WangTiles, new WangTilesShaderData());
+
+			WCMaxwellShaderInspector* Maxwell;
+			Shader<WCMaxwellShaderInspector, XCMaxwellShaderData>(out Maxwell, Data => E.UpdateMaxwellShaderData((XCMaxwellShaderData*)Data), "Maxwell", WEUISubMessage.MaxwellShaderInspectorIndex);
+			E.MaxwellShaderContainer = new WCMaxwellShaderContainer();
+			E.MaxwellShaderContainer.InitInspector(Maxwell, new MaxwellShaderData());
+
+			WCMatteShadowShaderInspector* MatteShadow;
+			Shader<WCMatteShadowShaderInspector, XCMatteShadowShaderData>(out MatteShadow, Data => E.UpdateMatteShadowShaderData((XCMatteShadowShaderData*)Data), "MatteShadow", WEUISubMessage.MatteShadowShaderInspectorIndex);
+			E.MatteShadowShaderContainer = new WCMatteShadowShaderContainer();
+			E.MatteShadowShaderContainer.InitInspector(MatteShadow, new MatteShadowShaderData());
+
+			WCGrassShaderInspector* Grass;
+			Shader<WCGrassShaderInspector, XCGrassShaderData>(out Grass, Data => E.UpdateGrassShaderData((XCGrassShaderData*)Data), "Grass", null);
+			E.GrassShaderContainer = new WCGrassShaderContainer();
+			E.GrassShaderContainer.InitInspector(Grass, new GrassShaderData());
+
+			int Material = (int)ShaderData.WEListItemType.eInstance;
+			SceneItem Brick = XCScene.Shaders.Add(XCScene.Item<XCDefaultShaderData>(DefaultEntry, "Brick", Material, 0, Data => ((XCBaseShaderData*)Data)->mActualShader = WEUISubMessage.DefaultShaderInspectorIndex));
+			SceneItem Glass = XCScene.Shaders.Add(XCScene.Item<XCDiffusFresnelShaderData>(DiffusEntry, "Glass", Material, 0, Data => ((XCBaseShaderData*)Data)->mActualShader = WEUISubMessage.DiffusFresnelShaderInspectorIndex));
+			SceneItem Pool = XCScene.Shaders.Add(XCScene.Item<XCFresnelWaterShaderData>(WaterEntry, "Water", Material, 0, Data => ((XCBaseShaderData*)Data)->mActualShader = WEUISubMessage.FresnelWaterShaderInspectorIndex));
+			Brick.IsSelected = true;
+			Hold(Brick);
+			Hold(Glass);
+			Hold(Pool);
+		}
+
+		// The layers and their objects
+
+		private static SceneDialog Object<T, D>(out T* Native, SceneDialog.DataHandler Push, WEUISubMessage Part) where T : unmanaged where D : unmanaged
+		{
+			SceneDialog Entry = Inspector<T, D>(out Native, Push, WEInspectorKind.kWEInspectorObject, Data => ((XCObjectDataBase*)Data)->mActualObject = Part);
+			Entry.GetName = Data => ((XCObjectDataBase*)Data)->mInstanceName.Get();
+			Entry.SetName = (Data, Name) => ((XCObjectDataBase*)Data)->mInstanceName.Set(Name);
+			Entry.Undoable = Data => ((XCObjectDataBase*)Data)->mUndoable;
+			Entry.ShowPart = () => Engine.Instance.UpdateSubObject(Part);
+			return Entry;
+		}
+
+		private static void StartObjects()
+		{
+			Engine E = Engine.Instance;
+			XCScene.Objects = new ObjectList();
+
+			XCLayerInspector* Layer;
+			SceneDialog LayerEntry = Inspector<XCLayerInspector, XCLayerData>(out Layer, Data => E.UpdateLayerData((XCLayerData*)Data), WEInspectorKind.kWEInspectorObject, null);
+			LayerEntry.GetName = Data => ((XCLayerData*)Data)->mLayerName.Get();
+			LayerEntry.SetName = (Data, Name) => ((XCLayerData*)Data)->mLayerName.Set(Name);
+			LayerEntry.Undoable = Data => ((XCLayerData*)Data)->mUndoable;
+			LayerEntry.ShowPart = () => Engine.Instance.UpdateSubObject(WEUISubMessage.Layer);
+			E.LayerContainer = new WCLayerContainer();
+			E.LayerContainer.InitInspector(Layer, new LayerData());
+
+			WCAnimatedObjectInspector* Animated;
+			Object<WCAnimatedObjectInspector, XCAnimatedObjectData>(out Animated, Data => E.UpdateAnimatedObjectData((XCAnimatedObjectData*)Data), WEUISubMessage.InspectorAnimatedObject);
+			E.AnimatedObjectContainer = new WCAnimatedObjectContainer();
+			E.AnimatedObjectContainer.InitInspector(Animated, new AnimatedObjectData());
+
+			WCBillboardObjectInspector* Billboard;
+			SceneDialog BillboardEntry = Object<WCBillboardObjectInspector, XCBillboardObjectData>(out Billboard, Data => E.UpdateBillboardObjectData((XCBillboardObjectData*)Data), WEUISubMessage.InspectorBillboard);
+			E.BillboardObjectContainer = new WCBillboardObjectContainer();
+			E.BillboardObjectContainer.InitInspector(Billboard, new BillboardObjectData());
+
+			WCPlantObjectInspector* Plant;
+			SceneDialog PlantEntry = Object<WCPlantObjectInspector, XCPlantObjectData>(out Plant, Data => E.UpdatePlantObjectData((XCPlantObjectData*)Data), WEUISubMessage.InspectorPlant);
+			E.PlantObjectContainer = new WCPlantObjectContainer();
+			E.PlantObjectContainer.InitInspector(Plant, new PlantObjectData());
+
+			// Last: the object part of the sub-inspector is the standard object's after the start.
+			WCStandardOrLightObjectInspector* Standard;
+			SceneDialog StandardEntry = Object<WCStandardOrLightObjectInspector, XCStandardOrLightObjectData>(out Standard, Data => E.UpdateStandardOrLightObjectData((XCStandardOrLightObjectData*)Data), WEUISubMessage.InspectorStandardOrLight);
+			E.StandardOrLightObjectContainer = new WCStandardOrLightObjectContainer();
+			E.StandardOrLightObjectContainer.InitInspector(Standard, new StandardOrLightObjectData());
+
+			int LayerType = (int)LayerData.WEListItemType.eLayer;
+			int ObjectType = (int)LayerData.WEListItemType.eObject;
+			SceneDialog.DataHandler Active = Data => ((XCLayerData*)Data)->mIsActive = ((XCLayerData*)Data)->mVisibleForCurrentView = true;
+			SceneItem Furniture = XCScene.Objects.Add(XCScene.Item<XCLayerData>(LayerEntry, "Layer 1", LayerType, 0, Active));
+			SceneItem Garden = XCScene.Objects.Add(XCScene.Item<XCLayerData>(LayerEntry, "Layer 2", LayerType, 0, Active));
+			SceneItem Chair = XCScene.Objects.Add(XCScene.Item<XCStandardOrLightObjectData>(StandardEntry, "Chair", ObjectType, Furniture.ID, Data => ((XCObjectDataBase*)Data)->mActualObject = WEUISubMessage.InspectorStandardOrLight));
+			SceneItem Tree = XCScene.Objects.Add(XCScene.Item<XCPlantObjectData>(PlantEntry, "Tree", ObjectType, Garden.ID, Data => ((XCObjectDataBase*)Data)->mActualObject = WEUISubMessage.InspectorPlant));
+			SceneItem Person = XCScene.Objects.Add(XCScene.Item<XCBillboardObjectData>(BillboardEntry, "Person", ObjectType, Garden.ID, Data => ((XCObjectDataBase*)Data)->mActualObject = WEUISubMessage.InspectorBillboard));
+			Chair.IsSelected = true;
+			Hold(Furniture);
+			Hold(Tree);
+			Hold(Person);
+			Hold(Chair);
+		}
+
+		// The dialogs of the sub-inspector: they send their data while open.
+
+		private static void StartDialogs()
+		{
+			SubInspector S = Engine.Instance.WSubInspector;
+
+			WCAnimationParameterDialog* AnimationParameter;
+			Dialog<WCAnimationParameterDialog, XCAnimationParametersData>(out AnimationParameter, Data => S.UpdateAnimationParameterParam((XCAnimationParametersData*)Data), null);
+			S.AnimationParameterContainer = new WCAnimationParameterContainer();
+			S.AnimationParameterContainer.InitInspector(AnimationParameter, new AnimationParameterData());
+
+			WCBackForegroundDialog* BackForeground;
+			Dialog<WCBackForegroundDialog, XCBackForegroundData>(out BackForeground, Data => S.UpdateBackForegroundParam((XCBackForegroundData*)Data), null);
+			S.BackForegroundContainer = new WCBackForegroundContainer();
+			S.BackForegroundContainer.InitInspector(BackForeground, new BackForegroundData());
+
+			WCCreateObjectDialog* CreateObject;
+			SceneDialog CreateObjectEntry = Dialog<WCCreateObjectDialog, XCCreateObjectData>(out CreateObject, Data => S.UpdateCreateObjectParam(((XCCreateObjectData*)Data)->mOkState, ((XCCreateObjectData*)Data)->mCancelState), Data => ((XCCreateObjectData*)Data)->mCancelState = true);
+			CreateObjectEntry.InHistory = false;
+			S.CreateObjectContainer = new WCCreateObjectContainer();
+			S.CreateObjectContainer.InitInspector(CreateObject, new CreateObjectData());
+
+			WCCreateShaderDialog* CreateShader;
+			SceneDialog CreateShaderEntry = Dialog<WCCreateShaderDialog, XCCreateShaderDialogData>(out CreateShader, Data => S.UpdateCreateShaderParam((XCCreateShaderDialogData*)Data), null);
+			CreateShaderEntry.InHistory = false;
+			S.CreateShaderContainer = new WCCreateShaderContainer();
+			S.CreateShaderContainer.InitInspector(CreateShader, new CreateShaderData());
+
+			WCFilterDialog* Filter;
+			Dialog<WCFilterDialog, XCFilterData>(out Filter, Data => S.UpdateFilterParam((XCFilterData*)Data), null);
+			S.FilterContainer = new WCFilterContainer();
+			S.FilterContainer.InitInspector(Filter, new FilterData());
+
+			WCFogDialog* Fog;
+			Dialog<WCFogDialog, XCFogData>(out Fog, Data => S.UpdateFogParam((XCFogData*)Data), Data =>
+			{
+				XCFogData* Values = (XCFogData*)Data;
+				Values->mColorRed = Values->mColorGreen = Values->mColorBlue = 200;
+				Values->mStartDistanceValue = 10;
+				Values->mEndDistanceValue = Values->mEndDistanceSliderValue = 100;
+				Values->mEndDistanceSliderMax = 1000;
+				Values->mAltitudeSliderMax = 100;
+			});
+			S.FogContainer = new WCFogContainer();
+			S.FogContainer.InitInspector(Fog, new FogData());
+
+			WCGroundDialog* Ground;
+			Dialog<WCGroundDialog, XCGroundData>(out Ground, Data => S.UpdateGroundParam((XCGroundData*)Data), Data => ((XCGroundData*)Data)->mShowInfiniteGround = true);
+			S.GroundContainer = new WCGroundContainer();
+			S.GroundContainer.InitInspector(Ground, new GroundData());
+
+			WCHeliodonAnimationDialog* HeliodonAnimation;
+			Dialog<WCHeliodonAnimationDialog, XCHeliodonAnimationData>(out HeliodonAnimation, Data => S.UpdateHeliodonAnimationParam((XCHeliodonAnimationData*)Data), Data => ((XCHeliodonAnimationData*)Data)->mWindPowerSliderMax = 100);
+			S.HeliodonAnimationContainer = new WCHeliodonAnimationContainer();
+			S.HeliodonAnimationContainer.InitInspector(HeliodonAnimation, new HeliodonAnimationData());
+
+			WCCloudDialog* Cloud;
+			Dialog<WCCloudDialog, XCCloudData>(out Cloud, Data => S.UpdateCloudParam((XCCloudData*)Data), Data => ((XCCloudData*)Data)->mCloudSizeMax = ((XCCloudData*)Data)->mPollutionMax = 100);
+			S.CloudContainer = new WCCloudContainer();
+			S.CloudContainer.InitInspector(Cloud, new CloudData());
+
+			WCReaffectMaterialDialog* Reaffect;
+			SceneDialog ReaffectEntry = Dialog<WCReaffectMaterialDialog, XCReaffectMaterialData>(out Reaffect, Data => S.UpdateReaffectMaterialParam(), Data =>
+			{
+				XCReaffectMaterialData* Values = (XCReaffectMaterialData*)Data;
+				Values->mMaterialList.Set(Popup("Brick", "Glass", "Water"));
+				Values->mMaterialListIndex = -1;
+			});
+			ReaffectEntry.InHistory = false;
+			S.ReaffectMaterialContainer = new WCReaffectMaterialContainer();
+			S.ReaffectMaterialContainer.InitInspector(Reaffect, new ReaffectMaterialData());
+
+			WCRenderParamDialog* Render;
+			Dialog<WCRenderParamDialog, XCRenderParameter>(out Render, Data => S.UpdateRenderParam((XCRenderParameter*)Data), Data =>
+			{
+				XCRenderParameter* Values = (XCRenderParameter*)Data;
+				Values->mWidth = 800;
+				Values->mHeight = 600;
+				Values->mHWLinked = Values->mHWLinkedState = true;
+				Values->mDPI = 72;
+			});
+			S.RenderParamContainer = new WCRenderParamContainer();
+			S.RenderParamContainer.InitInspector(Render, new RenderParamData());
+
+			WCModelInfoDialog* ModelInfo;
+			Dialog<WCModelInfoDialog, XCModelInfoDialogData>(out ModelInfo, Data => S.UpdateModelInfoDialogParam((XCModelInfoDialogData*)Data), null);
+			S.ModelInfoDialogContainer = new WCModelInfoDialogContainer();
+			S.ModelInfoDialogContainer.InitInspector(ModelInfo, new ModelInfoDialogData());
+
+			WCLocationDialog* Location;
+			Dialog<WCLocationDialog, XCLocationData>(out Location, Data => S.UpdateLocationParam((XCLocationData*)Data), Data =>
+			{
+				XCLocationData* Values = (XCLocationData*)Data;
+				Values->mTownPopup.Set(Popup("Paris", "London"));
+				Values->mTown.Set("Paris");
+				Values->mDeleteAvailable = true;
+			});
+			S.LocationContainer = new WCLocationContainer();
+			S.LocationContainer.InitInspector(Location, new LocationData());
+
+			WCTestDialog* Test;
+			SceneDialog TestEntry = Dialog<WCTestDialog, XCTestData>(out Test, Data => S.UpdateDebugParam((XCTestData*)Data), null);
+			TestEntry.InHistory = false;
+			S.TestContainer = new WCTestContainer();
+			S.TestContainer.InitInspector(Test, new TestData());
+
+			// The texture mapping of the dimension dialog is the one of the shader inspector.
+			WCTMDimensionDialog* Dimension;
+			Engine.Instance.TextureMappingContainer = new WCTextureMappingContainer();
+			Dialog<WCTMDimensionDialog, XCTextureMappingData>(out Dimension, Data =>
+			{
+				S.UpdateDimensionDialogParam((XCTextureMappingData*)Data);
+				Engine.Instance.UpdateTextureMappingData((XCTextureMappingData*)Data);
+			}, Data =>
+			{
+				XCTextureMappingData* Values = (XCTextureMappingData*)Data;
+				Values->mWidth = Values->mHeight = 1;
+				Values->mScaleMax = 10;
+				Values->mScaleValue = 1;
+			});
+			S.TMDimensionContainer = new WCTMDimensionContainer();
+			S.TMDimensionContainer.InitInspector(Dimension, new TMDimensionData());
+			Engine.Instance.UpdateTextureMappingData((XCTextureMappingData*)Dimension->Base.Data);
+
+			WCToneSettingsDialog* Tone;
+			Dialog<WCToneSettingsDialog, XCToneSettingsData>(out Tone, Data => S.UpdateToneSettingDialogParam((XCToneSettingsData*)Data), null);
+			S.ToneSettingContainer = new WCToneSettingsContainer();
+			S.ToneSettingContainer.InitInspector(Tone, new ToneSettingsData());
+
+			WCKeyServerDialog* KeyServer;
+			SceneDialog KeyServerEntry = Dialog<WCKeyServerDialog, XCKeyServerData>(out KeyServer, Data => S.UpdateKeyServerParam((XCKeyServerData*)Data), null);
+			KeyServerEntry.InHistory = false;
+			S.KeyServerContainer = new WCKeyServerContainer();
+			S.KeyServerContainer.InitInspector(KeyServer, new KeyServerData());
+
+			WCLightCoordinatesDialog* LightCoordinates;
+			Dialog<WCLightCoordinatesDialog, XCLightCoordinatesDialogData>(out LightCoordinates, Data => S.UpdateLightCoordinatesParam((XCLightCoordinatesDialogData*)Data), null);
+			S.LightCoordinatesContainer = new WCLightCoordinatesContainer();
+			S.LightCoordinatesContainer.InitInspector(LightCoordinates, new LightCoordinatesData());
+
+			WCViewCoordinateDialog* ViewCoordinate;
+			Dialog<WCViewCoordinateDialog, XCViewCoordinatesDialogData>(out ViewCoordinate, Data => S.UpdateViewCoordinateParam((XCViewCoordinatesDialogData*)Data), null);
+			S.ViewCoordinateContainer = new WCViewCoordinateContainer();
+			S.ViewCoordinateContainer.InitInspector(ViewCoordinate, new ViewCoordinateData());
+
+			WCLaserDialog* Laser;
+			Dialog<WCLaserDialog, XCLaserData>(out Laser, Data => S.UpdateLaserParam((XCLaserData*)Data), null);
+			S.LaserContainer = new WCLaserContainer();
+			S.LaserContainer.InitInspector(Laser, new LaserData());
+
+			WCInsertionDialog* Insertion;
+			Dialog<WCInsertionDialog, XCInsertionData>(out Insertion, Data => S.UpdateInsertionParam((XCInsertionData*)Data), null);
+			S.InsertionContainer = new WCInsertionContainer();
+			S.InsertionContainer.InitInspector(Insertion, new InsertionData());
+
+			WCGrassFallOffPickingDialog* GrassFallOff;
+			Dialog<WCGrassFallOffPickingDialog, XCGrassFallOffPickingData>(out GrassFallOff, Data => S.UpdateGrassFallOffPickingParam((XCGrassFallOffPickingData*)Data), null);
+			S.GrassFallOffPickingContainer = new WCGrassFallOffPickingContainer();
+			S.GrassFallOffPickingContainer.InitInspector(GrassFallOff, new GrassFallOffPickingData());
+		}
+	}
+}
