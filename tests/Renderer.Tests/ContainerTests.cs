@@ -5,25 +5,24 @@ using Xunit;
 
 namespace Renderer.Tests
 {
-    // Each test makes a native dialog of the engine's stand-in, fills its data as the engine would,
+    // Each test takes a container of the started engine, fills its native data as the engine would,
     // hands it over through the engine's own entry (Engine.Update*Data, SubInspector.Update*Param),
-    // then edits the container's Data and validates the change.
+    // then edits the container's Data and validates the change. The last two make their own dialog.
+    [Collection("Engine")]
     public class ContainerTests
     {
         [Fact]
         public unsafe void ShaderDataReachesTheContainerAndTheNamedEditComesBack()
         {
-            WCDiffusFresnelShaderInspector* Inspector = XCDialog.New<WCDiffusFresnelShaderInspector, XCDiffusFresnelShaderData>();
+            WCDiffusFresnelShaderContainer Container = Engine.Instance.DiffusFresnelShaderContainer;
+            WCDiffusFresnelShaderInspector* Inspector = Container.Inspector;
             XCDiffusFresnelShaderData* Native = (XCDiffusFresnelShaderData*)Inspector->Base.Data;
-            Native->Base.mMaterialName.Set("Brick");
+            Native->Base.mMaterialName.Set("Frosted glass");
             Native->mDiffuseColorRed = 200;
             Native->mShininessValue = 0.25;
             Native->mRefractionPopup.Set(new ArrayList { "Air", "Glass" });
             Native->mRefractionIndex = 1;
             Inspector->Base.Sync();
-            WCDiffusFresnelShaderContainer Container = new WCDiffusFresnelShaderContainer();
-            Container.InitInspector(Inspector, new DiffusFresnelShaderData());
-            Engine.Instance.DiffusFresnelShaderContainer = Container;
             WCDiffusFresnelShaderContainer Updated = null;
             Engine.UpdateDiffusFresnelShaderDataHandler Handler = c => Updated = c;
             Engine.Instance.UIUpdateDiffusFresnelShaderData += Handler;
@@ -32,7 +31,7 @@ namespace Renderer.Tests
                 Engine.Instance.UpdateDiffusFresnelShaderData(Native);
 
                 Assert.Same(Container, Updated);
-                Assert.Equal("Brick", Container.Data.mMaterialName);
+                Assert.Equal("Frosted glass", Container.Data.mMaterialName);
                 Assert.Equal(200, Container.Data.mDiffuseColorRed);
                 Assert.Equal(new ArrayList { "Air", "Glass" }, Container.Data.mRefractionPopup);
                 Assert.Equal(1, Container.Data.mRefractionIndex);
@@ -54,24 +53,20 @@ namespace Renderer.Tests
             finally
             {
                 Engine.Instance.UIUpdateDiffusFresnelShaderData -= Handler;
-                Marshal.FreeHGlobal((IntPtr)Inspector);
             }
         }
 
         [Fact]
         public unsafe void ObjectDataReachesTheContainerAndItsSharedPartTakesTheBaseEdits()
         {
-            WCBillboardObjectInspector* Inspector = XCDialog.New<WCBillboardObjectInspector, XCBillboardObjectData>();
+            WCBillboardObjectContainer Container = Engine.Instance.BillboardObjectContainer;
+            WCBillboardObjectInspector* Inspector = Container.Inspector;
             XCBillboardObjectData* Native = (XCBillboardObjectData*)Inspector->Base.Data;
             Native->Base.mInstanceName.Set("Tree 1");
             Native->Base.mPositionX = 1.5;
             Native->Base.mUseUndefinedValue.Set(new bool[] { true, false });
             Native->mColorPopupIndex = 2;
             Inspector->Base.Sync();
-            WCBillboardObjectContainer Container = new WCBillboardObjectContainer();
-            Container.InitInspector(Inspector, new BillboardObjectData());
-            Engine.Instance.BillboardObjectContainer = Container;
-            Engine.Instance.WSubInspector = new SubInspector();
 
             Engine.Instance.UpdateBillboardObjectData(Native);
 
@@ -86,24 +81,23 @@ namespace Renderer.Tests
             Assert.True(Container.ValidateChange(ObjectBaseData.WEMultipleObjectAction.kChangePositionX));
             Assert.Equal(3, Native->Base.mPositionX);
             Assert.Equal(2, Native->mColorPopupIndex);
+            // The engine sent its data back: the edit that was not validated is gone.
+            Assert.Equal(2, Container.Data.mColorPopupIndex);
+            Container.Data.mColorPopupIndex = 0;
             Assert.True(Container.ValidateChange(ObjectBaseData.WEMultipleObjectAction.kChangeBBColor));
             Assert.Equal(0, Native->mColorPopupIndex);
-
-            Marshal.FreeHGlobal((IntPtr)Inspector);
         }
 
         [Fact]
         public unsafe void ViewDataReachesTheContainerAndTheOwnAndSharedEditsComeBack()
         {
-            WCPerspectiveInspector* Inspector = XCDialog.New<WCPerspectiveInspector, XCPerspectiveData>();
+            WCPerspectiveContainer Container = Engine.Instance.PerspectiveContainer;
+            WCPerspectiveInspector* Inspector = Container.Inspector;
             XCPerspectiveData* Native = (XCPerspectiveData*)Inspector->Base.Data;
             Native->Base.mViewNameString.Set("Entrance");
             Native->Base.mFocalValue = 35;
             Native->mCameraRoll = 2;
             Inspector->Base.Sync();
-            WCPerspectiveContainer Container = new WCPerspectiveContainer();
-            Container.InitInspector(Inspector, new PerspectiveData());
-            Engine.Instance.PerspectiveContainer = Container;
 
             Engine.Instance.UpdatePerspectiveData(Native);
 
@@ -112,8 +106,8 @@ namespace Renderer.Tests
             Assert.Equal(2, Container.Data.mCameraRoll);
 
             Container.Data.mCameraRoll = 5;
-            Container.Data.mFocalValue = 50;
             Assert.True(Container.ValidateChange(ViewDataBase.WEViewAction.kChangeRoll));
+            Container.Data.mFocalValue = 50;
             Assert.True(Container.ValidateChange(ViewDataBase.WEViewAction.kChangeFocal));
             Assert.Equal(5, Native->mCameraRoll);
             Assert.Equal(50, Native->Base.mFocalValue);
@@ -121,19 +115,13 @@ namespace Renderer.Tests
             Engine.Instance.UpdatePerspectiveData(Native);
             Assert.Equal(5, Container.Data.mCameraRoll);
             Assert.Equal(50, Container.Data.mFocalValue);
-
-            Marshal.FreeHGlobal((IntPtr)Inspector);
         }
 
         [Fact]
         public unsafe void TheSharedViewPartRefreshesTheWholeViewThroughTheEngine()
         {
-            WCParallelInspector* Inspector = XCDialog.New<WCParallelInspector, XCParallelViewData>();
-            XCParallelViewData* Native = (XCParallelViewData*)Inspector->Base.Data;
-            WCParallelContainer Container = new WCParallelContainer();
-            Container.InitInspector(Inspector, new ParallelData());
-            Engine.Instance.ParallelContainer = Container;
-            Engine.Instance.UpdateParallelData(Native);
+            WCParallelContainer Container = Engine.Instance.ParallelContainer;
+            XCParallelViewData* Native = (XCParallelViewData*)Container.Inspector->Base.Data;
             WCParallelContainer Updated = null;
             Engine.UpdateParallelDataHandler Handler = c => Updated = c;
             Engine.Instance.UIUpdateParallelData += Handler;
@@ -150,7 +138,6 @@ namespace Renderer.Tests
             finally
             {
                 Engine.Instance.UIUpdateParallelData -= Handler;
-                Marshal.FreeHGlobal((IntPtr)Inspector);
             }
         }
 
