@@ -142,26 +142,25 @@ internal static unsafe class Module1
 
 	/// <summary>
 	/// The licence check at start. No licence is ever found here, so the user is asked what to
-	/// do: the key server refuses and an activation finds no licence either, so the question comes
-	/// again; only the demo, which needs no licence, starts the application, and quitting does not.
+	/// do, without the demo, since nothing here knows of a trial: the key server refuses and an
+	/// activation finds no licence either, so after either the question comes again; any other
+	/// answer ends the check. No licence check may pass here.
 	/// </summary>
 	internal static bool ewz(XCBaseApplication4* Application)
 	{
 		string Message = "No licence was found for this computer.";
 		while (true)
 		{
-			switch (WCEngine.Instance.ShowLicenseChoiceDialog(true, Message))
+			switch (WCEngine.Instance.ShowLicenseChoiceDialog(false, Message))
 			{
-				case WCEngine.WELicenseAnswer.eDemo:
-					return true;
-				case WCEngine.WELicenseAnswer.eQuit:
-					return false;
 				case WCEngine.WELicenseAnswer.eKeyServer:
 					Message = "The key server gave no licence.";
 					break;
-				default:
+				case WCEngine.WELicenseAnswer.eActivated:
 					Message = "No licence was found for this computer after the activation.";
 					break;
+				default:
+					return false;
 			}
 		}
 	}

@@ -8,11 +8,11 @@ namespace BATCH_BatchWrapper.Tests
     public class LicenceTests
     {
         /// <summary>
-        /// Without a licence the start asks what to do until the user picks the demo or quits;
+        /// Without a licence the start asks what to do, offering no demo, until the user gives up;
         /// the key server refuses to connect and an activation still finds no licence.
         /// </summary>
         [Fact]
-        public void WithoutALicenceTheStartAsksAndOnlyTheDemoStarts()
+        public void WithoutALicenceTheStartAsksAndNothingStarts()
         {
             WCEngine.Instance.Init();
             Queue<WCEngine.WELicenseAnswer> Answers = new Queue<WCEngine.WELicenseAnswer>(new[] {
@@ -50,9 +50,9 @@ namespace BATCH_BatchWrapper.Tests
                 Assert.Equal(new[] { false, false }, Connected);
                 Assert.Equal((uint)WCTools.Version.KeyServerDefaultPort(), Port);
 
-                Assert.True(WCEngine.Instance.CanStartupApplication());
+                Assert.False(WCEngine.Instance.CanStartupApplication());
                 Assert.Equal(5, DemoAvailable.Count);
-                Assert.True(DemoAvailable.TrueForAll(x => x));
+                Assert.True(DemoAvailable.TrueForAll(x => !x));
             }
             finally
             {
