@@ -7,7 +7,7 @@ namespace WCTools
     /// Raises interface notifications for the catalog; each Update method does nothing when no
     /// handler is attached.
     /// </summary>
-    public class WCCatalogManager : WCFavoritesManager
+    public partial class WCCatalogManager : WCFavoritesManager
     {
         /// <summary>
         /// Query events such as this one return a value, so only the last attached handler's result

@@ -1,7 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Xml;
 
 namespace MEDIA_ConverterWrapper
 {
@@ -129,59 +126,7 @@ namespace MEDIA_ConverterWrapper
 		/// </summary>
 		public string GetPlatformString(string StringID)
 		{
-			if (this.Translations == null)
-			{
-				this.Translations = LoadTranslations();
-			}
-			string Text;
-			if (StringID != null && this.Translations.TryGetValue(StringID, out Text))
-			{
-				return Text;
-			}
-			return StringID;
-		}
-
-		/// <summary>
-		/// Reads the elements of the translation file that carry an ID attribute, e.g.
-		/// &lt;String ID="str_Label_Progress_Converting"&gt;Converting&lt;/String&gt;.
-		/// </summary>
-		private static Dictionary<string, string> LoadTranslations()
-		{
-			Dictionary<string, string> Result = new Dictionary<string, string>();
-			try
-			{
-				string CultureCode;
-				try
-				{
-					CultureCode = WCTools.Helpers.GetCultureCode();
-				}
-				catch (ArgumentOutOfRangeException)
-				{
-					// The invariant culture has no name: English is used.
-					CultureCode = "en";
-				}
-				string FilePath = WCTools.Helpers.GetTranslationFilePath(true, CultureCode);
-				if (!string.IsNullOrEmpty(FilePath))
-				{
-					XmlDocument Document = new XmlDocument();
-					Document.Load(FilePath);
-					foreach (XmlElement Element in Document.GetElementsByTagName("*"))
-					{
-						string ID = Element.GetAttribute("ID");
-						if (!string.IsNullOrEmpty(ID))
-						{
-							Result[ID] = Element.InnerText;
-						}
-					}
-				}
-			}
-			catch (IOException)
-			{
-			}
-			catch (XmlException)
-			{
-			}
-			return Result;
+			return WCTools.Translation.GetString(null, StringID);
 		}
 
 		public WCMediaManagerWrapper MediaManagerWrapper { get; private set; }
@@ -193,8 +138,6 @@ namespace MEDIA_ConverterWrapper
 				return WCEngine.instance;
 			}
 		}
-
-		private Dictionary<string, string> Translations;
 
 		private static WCEngine instance = new WCEngine();
 	}

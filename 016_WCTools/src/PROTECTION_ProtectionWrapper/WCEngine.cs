@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using System.Xml;
 using WCTools;
 
 namespace PROTECTION_ProtectionWrapper
@@ -10,7 +8,6 @@ namespace PROTECTION_ProtectionWrapper
 	{
 		private GetProductNumberHandler getProductNumberHandler;
 		private bool startInspector;
-		private Dictionary<string, Dictionary<string, string>> translations = new Dictionary<string, Dictionary<string, string>>();
 
 		public delegate int GetProductNumberHandler();
 		public event GetProductNumberHandler UIGetProductNumber
@@ -48,26 +45,7 @@ namespace PROTECTION_ProtectionWrapper
 		public string GetPlatformString(string StringID)
 		{
 			string Lang = GetLang();
-			string Path = Helpers.GetTranslationFilePath(true, string.IsNullOrEmpty(Lang) ? "en" : Lang);
-
-			Dictionary<string, string> Table;
-			if (!translations.TryGetValue(Path, out Table))
-			{
-				Table = new Dictionary<string, string>();
-				if (Path.Length > 0)
-				{
-					XmlDocument Document = new XmlDocument();
-					Document.Load(Path);
-					foreach (XmlElement Element in Document.GetElementsByTagName("String"))
-						Table[Element.GetAttribute("ID")] = Element.InnerText;
-				}
-				translations[Path] = Table;
-			}
-
-			string Text;
-			if (StringID != null && Table.TryGetValue(StringID, out Text))
-				return Text;
-			return StringID;
+			return Translation.GetString(string.IsNullOrEmpty(Lang) ? "en" : Lang, StringID);
 		}
 
 		/// <summary>

@@ -47,5 +47,21 @@ namespace WCTools
 		{
 			return GetPreviewImage(Path);
 		}
+
+		/// <summary>
+		/// The preview image that a billboard (.bb) carries, found as in a document.
+		/// </summary>
+		public static byte[] GetBillboardPreviewImage(string Path)
+		{
+			return GetPreviewImage(Path);
+		}
+
+		/// <summary>
+		/// The preview image that a shader (.xsh) carries, found as in a document.
+		/// </summary>
+		public static byte[] GetShaderPreviewImage(string Path)
+		{
+			return GetPreviewImage(Path);
+		}
 	}
 }

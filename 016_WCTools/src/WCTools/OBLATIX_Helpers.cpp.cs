@@ -7,7 +7,7 @@ using System.Globalization;
 
 namespace WCTools
 {
-	public class Helpers
+	public partial class Helpers
 	{
 		/// <summary>
 		/// Takes the first two letters of the culture name, for example "fr-FR" gives "fr". Throws

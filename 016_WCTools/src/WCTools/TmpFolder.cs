@@ -1,9 +1,9 @@
 namespace WCTools
 {
     /// <summary>
-    /// Empty class with no members or behaviour of its own.
+    /// The program's folder of temporary files (TmpFolder.Path.cs).
     /// </summary>
-    public class TmpFolder
+    public partial class TmpFolder
     {
     }
 }

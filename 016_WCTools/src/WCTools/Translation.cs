@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+
+namespace WCTools
+{
+	/// <summary>
+	/// The texts of the interface, read from the translation file of a language
+	/// (Helpers.GetTranslationFilePath, English when that language has none): elements that carry
+	/// an ID, &lt;String ID="key"&gt;text&lt;/String&gt;. Each file is read once.
+	/// </summary>
+	public static class Translation
+	{
+		private static readonly Dictionary<string, Dictionary<string, string>> Files = new Dictionary<string, Dictionary<string, string>>();
+
+		/// <summary>
+		/// The text of StringID in the given language (the current culture's when null or empty,
+		/// English for the invariant culture); a key found nowhere comes back as itself.
+		/// </summary>
+		public static string GetString(string CultureCode, string StringID)
+		{
+			if (string.IsNullOrEmpty(CultureCode))
+			{
+				try
+				{
+					CultureCode = Helpers.GetCultureCode();
+				}
+				catch (ArgumentOutOfRangeException)
+				{
+					// The invariant culture has no name.
+					CultureCode = "en";
+				}
+			}
+			Dictionary<string, string> Table = Read(Helpers.GetTranslationFilePath(true, CultureCode));
+			string Text;
+			if (StringID != null && Table.TryGetValue(StringID, out Text))
+			{
+				return Text;
+			}
+			return StringID;
+		}
+
+		private static Dictionary<string, string> Read(string FilePath)
+		{
+			lock (Files)
+			{
+				Dictionary<string, string> Table;
+				if (Files.TryGetValue(FilePath, out Table))
+				{
+					return Table;
+				}
+				Table = new Dictionary<string, string>();
+				if (FilePath.Length > 0)
+				{
+					try
+					{
+						XmlDocument Document = new XmlDocument();
+						Document.Load(FilePath);
+						foreach (XmlElement Element in Document.GetElementsByTagName("*"))
+						{
+							string ID = Element.GetAttribute("ID");
+							if (ID.Length > 0)
+							{
+								Table[ID] = Element.InnerText;
+							}
+						}
+					}
+					catch (Exception E) when (E is IOException || E is XmlException || E is UnauthorizedAccessException)
+					{
+					}
+				}
+				Files[FilePath] = Table;
+				return Table;
+			}
+		}
+	}
+}
