@@ -4,7 +4,7 @@ namespace Renderer
 	/// Texture mapping state for a billboard: image, reference point, size, colour merging, flips,
 	/// brightness and transparency.
 	/// </summary>
-	public class BillboardTextureMappingData : ShaderData
+	public partial class BillboardTextureMappingData : ShaderData
 	{
 		private string mappingImageUrl;
 
@@ -339,7 +339,8 @@ namespace Renderer
 			kChangeBTMSelectNextUserTexture,
 			kChangeBTMSelectPreviousUserTexture,
 			kChangeBTMScaleSlider,
-			kChangeBTMBrightness
+			kChangeBTMBrightness,
+			kChangeBTMContrast
 		}
 	}
 }

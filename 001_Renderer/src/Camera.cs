@@ -8,7 +8,7 @@ namespace Renderer
     /// Bridges native camera and preview notifications to the interface; every emitter below raises
     /// its event only when a handler is attached, so calls with no subscriber are silently dropped.
     /// </summary>
-    public class Camera : EventWatcher
+    public partial class Camera : EventWatcher
     {
         #region  enum definitions
 

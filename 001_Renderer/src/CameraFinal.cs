@@ -5,7 +5,7 @@ namespace Renderer
 	/// <summary>
 	/// Creates the native final renderer and binds it to a window at a given size.
 	/// </summary>
-	public class CameraFinal
+	public partial class CameraFinal
 	{
 		private unsafe WCFinalRenderer* Final;
 

@@ -10,7 +10,7 @@ namespace Renderer
     /// Bridge from the rendering engine to the desktop interface; every raising method silently
     /// does nothing when no handler is attached.
     /// </summary>
-    public class Document : IDisposable
+    public partial class Document : IDisposable
     {
         /// <summary>
         /// Never assigned in this class, so GetIsDocumentOpen returns false unless it is set

@@ -1784,8 +1784,8 @@ namespace Renderer
 
         #region Functions
         /// <summary>
-        /// Each call builds a new manager over the shared preferences container, so every manager
-        /// sees later preference changes made through that container.
+        /// Each call builds a new manager that starts with the preferences' unit and precision;
+        /// each one keeps its own unit afterwards.
         /// </summary>
         public WCUnitManager GetNewUnitManager()
         {

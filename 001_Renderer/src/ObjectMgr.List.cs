@@ -63,5 +63,22 @@ namespace Renderer
         {
             XCScene.MoveTo(Kind, (int)LayerData.WEListItemType.eObject, ID, Copying);
         }
+
+        /// <summary>
+        /// A media file dropped on the layer ID (or an object of it): an object joins the layer
+        /// (other media go where a drop on the preview puts them).
+        /// </summary>
+        public void Drop(string FilePath, ulong ID)
+        {
+            XCScene.DropMedia(FilePath, ID);
+        }
+
+        /// <summary>
+        /// The preview highlights the object or layer the mouse is over (0: none).
+        /// </summary>
+        public void HiliteSelection(ulong ID)
+        {
+            XCScene.HilitedObject = ID;
+        }
     }
 }

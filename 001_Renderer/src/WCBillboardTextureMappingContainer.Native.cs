@@ -38,6 +38,11 @@ namespace Renderer
 			Data.mVFlip = Source->mVFlip;
 			Data.mFlipState = Source->mFlipState;
 			Data.mBrightnessValue = Source->mBrightnessValue;
+			Data.mBrightnessSliderMin = Source->mBrightnessSliderMin;
+			Data.mBrightnessSliderMax = Source->mBrightnessSliderMax;
+			Data.mContrastValue = Source->mContrastValue;
+			Data.mContrastSliderMin = Source->mContrastSliderMin;
+			Data.mContrastSliderMax = Source->mContrastSliderMax;
 			Data.mTransparencySliderMin = Source->mTransparencySliderMin;
 			Data.mTransparencySliderMax = Source->mTransparencySliderMax;
 			Data.mTransparencySliderValue = Source->mTransparencySliderValue;
@@ -102,6 +107,9 @@ namespace Renderer
 					break;
 				case BillboardTextureMappingData.WEBillboardTextureAction.kChangeBTMBrightness:
 					DataBase->mBrightnessValue = Data.mBrightnessValue;
+					break;
+				case BillboardTextureMappingData.WEBillboardTextureAction.kChangeBTMContrast:
+					DataBase->mContrastValue = Data.mContrastValue;
 					break;
 			}
 			return Inspector->Base.ValidateChange((int)Action);

@@ -5,6 +5,16 @@ namespace Renderer
 	public partial class WCKeyServerContainer
 	{
 		/// <summary>
+		/// What a change of the key server's address asks the dialog to check again: the licence,
+		/// the serial number (flags, combined).
+		/// </summary>
+		public enum ActionType
+		{
+			kLicense = 1,
+			kSerialNumber = 2
+		}
+
+		/// <summary>
 		/// Copies every field of the native data at Source into Data and keeps the pointer in DataBase.
 		/// </summary>
 		public override unsafe void ToManaged(XCKeyServerData* Source)

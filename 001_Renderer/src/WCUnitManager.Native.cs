@@ -3,11 +3,13 @@ namespace Renderer
 	public partial class WCUnitManager
 	{
 		/// <summary>
-		/// A unit manager over the unit manager of the engine's preferences: it starts with the unit and focal setting of the preferences.
+		/// A unit manager of its own, made like the unit manager of the engine's preferences: it
+		/// starts with their unit, precision and focal setting, and changing it changes no other.
 		/// </summary>
 		public unsafe WCUnitManager(WCPreferencesContainer Preferences)
 		{
-			XCManager = &Preferences.Inspector->UnitManager;
+			XCManager = (av_UnitManager*)Module1.@new((ulong)sizeof(av_UnitManager));
+			*XCManager = Preferences.Inspector->UnitManager;
 			mCurrentUnit = (WEUnit)Module1.GetUnit(XCManager);
 			mFocalInDegrees = Preferences.Data.mFocalInDegrees;
 			if (munitsPopup == null)
@@ -16,11 +18,9 @@ namespace Renderer
 			}
 		}
 
-		/// <summary>
-		/// The engine's unit manager belongs to the preferences: it is only let go.
-		/// </summary>
 		private unsafe void DisposeManaged()
 		{
+			Module1.delete(XCManager, (ulong)sizeof(av_UnitManager));
 			XCManager = null;
 		}
 	}

@@ -20,7 +20,8 @@ namespace Renderer
 
 	/// <summary>
 	/// The application: its window, the views of its document (for the thumbnails), its undo
-	/// manager, and the last key sent to the overlay of the 2D view.
+	/// manager, the last key sent to the overlay of the 2D view, the licence its protection found,
+	/// its previews (3D, 2D) and the physical camera.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
 	public unsafe struct WCApplication4
@@ -31,6 +32,10 @@ namespace Renderer
 		public XCUndoManager UndoManager;
 		public int OverlayKey;
 		public int OverlayKeyCount;
+		public XCLicence Licence;
+		public XCPreview Preview;
+		public XCPreview2D Preview2D;
+		public XCPhysicalCameraData PhysicalCamera;
 
 		public void KeyDownOverlay(int Key)
 		{
@@ -40,8 +45,8 @@ namespace Renderer
 	}
 
 	/// <summary>
-	/// The final renderer: the window it draws in and its size. It must fit in the 1512 bytes that
-	/// CameraFinal allocates for it.
+	/// The final renderer: the window it draws in, its size and whether it renders. It must fit in
+	/// the 1512 bytes that CameraFinal allocates for it.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
 	public unsafe struct WCFinalRenderer
@@ -49,6 +54,42 @@ namespace Renderer
 		public HWND__* Window;
 		public int Width;
 		public int Height;
+		public bool Running;
+
+		/// <summary>
+		/// Renders the current view into FilePath: the stand-in draws nothing, so an image is
+		/// written blank at the renderer's size, in the format of its extension; a movie or a page
+		/// is not made. The renderer is idle again once done.
+		/// </summary>
+		public void Render(string FilePath)
+		{
+			Running = true;
+			System.Drawing.Imaging.ImageFormat Format = FormatOf(System.IO.Path.GetExtension(FilePath));
+			if (Format != null)
+			{
+				using (System.Drawing.Bitmap Image = new System.Drawing.Bitmap(System.Math.Max(1, Width), System.Math.Max(1, Height)))
+				{
+					using (System.Drawing.Graphics Drawing = System.Drawing.Graphics.FromImage(Image))
+					{
+						Drawing.Clear(System.Drawing.Color.White);
+					}
+					Image.Save(FilePath, Format);
+				}
+			}
+			Running = false;
+		}
+
+		private static System.Drawing.Imaging.ImageFormat FormatOf(string Extension)
+		{
+			switch ((Extension ?? string.Empty).ToLowerInvariant())
+			{
+				case ".jpg": case ".jpeg": return System.Drawing.Imaging.ImageFormat.Jpeg;
+				case ".bmp": return System.Drawing.Imaging.ImageFormat.Bmp;
+				case ".tif": case ".tiff": return System.Drawing.Imaging.ImageFormat.Tiff;
+				case ".avi": case ".mov": case ".mp4": case ".html": return null;
+				default: return System.Drawing.Imaging.ImageFormat.Png;
+			}
+		}
 	}
 
 	[StructLayout(LayoutKind.Sequential)]

@@ -22,6 +22,14 @@ internal static unsafe class Module1
 
 	// Space mouse (3Dconnexion): the stand-in opens no device, so there is nothing to close.
 
+	/// <summary>
+	/// Opens the space mouse for the window: there is none, so no device.
+	/// </summary>
+	public static void* SiOpen(HWND__* Window)
+	{
+		return null;
+	}
+
 	public static void SiClose(long Device)
 	{
 	}
@@ -87,9 +95,13 @@ internal static unsafe class Module1
 		return ContextualMenuManager;
 	}
 
+	/// <summary>
+	/// The user chose an option of the last contextual menu: the engine carries it out.
+	/// </summary>
 	public static void bcao(XCContextualMenuManager* Manager, int Id)
 	{
 		Manager->SelectedOption = Id;
+		XCScene.RunMenuOption(Id);
 	}
 
 	// Units

@@ -20,7 +20,7 @@ namespace RenderWindow
 			Engine E = Engine.Instance;
 			E.WDocument = new Document();
 			E.WDocument.WCatalogManager = new WCCatalogManager();
-			E.WCamera = new Camera();
+			E.WCamera = new Camera(Application);
 			E.WCamera2D = new Camera2D(Application);
 			E.WCameraFinal = new CameraFinal();
 			E.WSubInspector = new SubInspector();
@@ -52,6 +52,7 @@ namespace RenderWindow
 			XCScene.Objects.Send();
 			XCScene.Panoramas.Send();
 			XCScene.Show(XCScene.CurrentView);
+			StartPhysicalCamera(Application);
 			XCPreferencesData* Preferences = (XCPreferencesData*)E.PreferencesContainer.Inspector->Base.Data;
 			E.UpdateUnitType(Preferences->mEditFieldUnits);
 			E.UpdateUnitAngleType(Preferences->mFocalInDegrees);
@@ -92,9 +93,27 @@ namespace RenderWindow
 		/// </summary>
 		private static SceneItem Hold(SceneItem Item)
 		{
+			Item.Stored = Item.Values;
 			Item.Dialog.Shown = Item;
 			Item.Dialog.Write(Item.Values);
 			return Item;
+		}
+
+		/// <summary>
+		/// The physical camera of the views (ISO, shutter speed, exposure), sent to the preview.
+		/// </summary>
+		private static void StartPhysicalCamera(WCApplication4* Application)
+		{
+			XCPhysicalCameraData* Camera = &Application->PhysicalCamera;
+			Camera->mISOMin = 50;
+			Camera->mISOMax = 3200;
+			Camera->mISOValue = Camera->mISOSliderValue = 100;
+			Camera->mShutterSpeedMin = 1;
+			Camera->mShutterSpeedMax = 4000;
+			Camera->mShutterSpeedValue = Camera->mShutterSpeedSliderValue = 125;
+			Camera->mExposureMin = -5;
+			Camera->mExposureMax = 5;
+			Engine.Instance.WCamera.UpdatePhysicalCameraData(Camera);
 		}
 
 		private static ArrayList Popup(params string[] Items)
@@ -260,6 +279,8 @@ namespace RenderWindow
 				Values->mPowerMax = Values->mPowerSliderMax = 100;
 				Values->mPowerValue = Values->mPowerSliderValue = 50;
 				Values->mShadowBoxState = Values->mShadowBox = true;
+				// One flag per control: a single light leaves none undefined.
+				Values->mUseUndefinedValue.Set(new bool[System.Enum.GetValues(typeof(WELightControl)).Length]);
 			};
 			SceneItem Group = XCScene.Lights.Add(XCScene.Item<XCLightData>(null, "Group 1", (int)LightData.WEListItemType.eLightGroup, 0, null));
 			SceneItem First = XCScene.Lights.Add(XCScene.Item<XCLightData>(Entry, "Light 1", (int)LightData.WEListItemType.eLight, Group.ID, Lamp));
@@ -290,6 +311,7 @@ namespace RenderWindow
 
 			WCDefaultShaderInspector* Default;
 			SceneDialog DefaultEntry = Shader<WCDefaultShaderInspector, XCDefaultShaderData>(out Default, Data => E.UpdateDefaultShaderData((XCDefaultShaderData*)Data), "Default", WEUISubMessage.DefaultShaderInspectorIndex);
+			XCScene.MaterialKind = DefaultEntry;
 			E.DefaultShaderContainer = new WCDefaultShaderContainer();
 			E.DefaultShaderContainer.InitInspector(Default, new DefaultShaderData());
 
@@ -329,7 +351,11 @@ namespace RenderWindow
 			E.NeonLightShaderContainer.InitInspector(NeonLight, new NeonLightShaderData());
 
 			WCBillboardTextureMappingInspector* Billboard;
-			Shader<WCBillboardTextureMappingInspector, XCBillboardTextureMappingData>(out Billboard, Data => E.UpdateBillboardTextureMappingData((XCBillboardTextureMappingData*)Data), "BillboardTextureMapping", WEUISubMessage.BillboardTextureMappingInspectorIndex);
+			SceneDialog BillboardEntry = Shader<WCBillboardTextureMappingInspector, XCBillboardTextureMappingData>(out Billboard, Data => E.UpdateBillboardTextureMappingData((XCBillboardTextureMappingData*)Data), "BillboardTextureMapping", WEUISubMessage.BillboardTextureMappingInspectorIndex);
+			XCBillboardTextureMappingData* BillboardValues = (XCBillboardTextureMappingData*)Billboard->Base.Data;
+			BillboardValues->mBrightnessSliderMin = BillboardValues->mContrastSliderMin = -100;
+			BillboardValues->mBrightnessSliderMax = BillboardValues->mContrastSliderMax = 100;
+			BillboardEntry.Write(BillboardEntry.Read());
 			E.BillboardTextureMappingContainer = new WCBillboardTextureMappingContainer();
 			E.BillboardTextureMappingContainer.InitInspector(Billboard, new BillboardTextureMappingData());
 
@@ -421,6 +447,7 @@ namespace RenderWindow
 
 			WCBillboardObjectInspector* Billboard;
 			SceneDialog BillboardEntry = Object<WCBillboardObjectInspector, XCBillboardObjectData>(out Billboard, Data => E.UpdateBillboardObjectData((XCBillboardObjectData*)Data), WEUISubMessage.InspectorBillboard);
+			XCScene.BillboardKind = BillboardEntry;
 			E.BillboardObjectContainer = new WCBillboardObjectContainer();
 			E.BillboardObjectContainer.InitInspector(Billboard, new BillboardObjectData());
 
@@ -432,6 +459,7 @@ namespace RenderWindow
 			// Last: the object part of the sub-inspector is the standard object's after the start.
 			WCStandardOrLightObjectInspector* Standard;
 			SceneDialog StandardEntry = Object<WCStandardOrLightObjectInspector, XCStandardOrLightObjectData>(out Standard, Data => E.UpdateStandardOrLightObjectData((XCStandardOrLightObjectData*)Data), WEUISubMessage.InspectorStandardOrLight);
+			XCScene.ObjectKind = StandardEntry;
 			E.StandardOrLightObjectContainer = new WCStandardOrLightObjectContainer();
 			E.StandardOrLightObjectContainer.InitInspector(Standard, new StandardOrLightObjectData());
 

@@ -35,6 +35,21 @@ namespace Renderer
 		/// For a view node of the heliodon list: the view it stands for.
 		/// </summary>
 		public SceneItem Link;
+
+		/// <summary>
+		/// The media file the item was made from (an object, a shader), if any.
+		/// </summary>
+		public string Media;
+
+		/// <summary>
+		/// For an object: the material it was given (0: its own).
+		/// </summary>
+		public ulong MaterialID;
+
+		/// <summary>
+		/// For a view: its data as it was last stored (Camera.UpdateView).
+		/// </summary>
+		public byte[] Stored;
 	}
 
 	/// <summary>
@@ -153,7 +168,7 @@ namespace Renderer
 	/// <summary>
 	/// The document's scene and the engine's handling of it.
 	/// </summary>
-	internal static unsafe class XCScene
+	internal static unsafe partial class XCScene
 	{
 		/// <summary>
 		/// The lists of the scene, as the managers' calls name them.
@@ -376,6 +391,7 @@ namespace Renderer
 				Views.Send();
 				Heliodons.RefreshViews();
 			}
+			if (Item.List == Views || Item.List == Panoramas) { CurrentKind = Entry.Inspector; }
 			Engine.Instance.UpdateInspector(Entry.Inspector, true);
 			if (Entry.ShowPart != null) { Entry.ShowPart(); }
 			Entry.Send();

@@ -314,6 +314,47 @@ namespace Renderer
 	/// </summary>
 	internal sealed unsafe class ShaderList : SceneList
 	{
+		/// <summary>
+		/// The options of a material that the list shows and changes.
+		/// </summary>
+		private sealed class Options
+		{
+			public bool Visible = true;
+			public bool CastShadows = true;
+			public bool ReceiveShadows = true;
+			public double Smoothness;
+			public double Bevel;
+		}
+
+		private readonly Dictionary<SceneItem, Options> MaterialOptions = new Dictionary<SceneItem, Options>();
+
+		private Options OptionsOf(SceneItem Item)
+		{
+			Options Result;
+			if (!MaterialOptions.TryGetValue(Item, out Result))
+			{
+				Result = new Options();
+				MaterialOptions[Item] = Result;
+			}
+			return Result;
+		}
+
+		/// <summary>
+		/// The material takes the options and is told again.
+		/// </summary>
+		public void SetOptions(ulong ID, bool Visible, bool CastShadows, bool ReceiveShadows, double Smoothness, double Bevel)
+		{
+			SceneItem Item = Find(ID);
+			if (Item == null) { return; }
+			Options Values = OptionsOf(Item);
+			Values.Visible = Visible;
+			Values.CastShadows = CastShadows;
+			Values.ReceiveShadows = ReceiveShadows;
+			Values.Smoothness = Smoothness;
+			Values.Bevel = Bevel;
+			Refresh(Item);
+		}
+
 		public override void Send()
 		{
 			ShaderMgr Manager = Engine.Instance.WShaderMgr;
@@ -350,9 +391,14 @@ namespace Renderer
 			Data.ToolTip.Set(Item.Name);
 			Data.IsOpen = Item.Dialog != null && Item.Dialog.Shown == Item;
 			Data.Type = (ShaderData.WEListItemType)Item.Type;
-			Data.mVisible = Data.mVisibleState = true;
-			Data.mCastShadows = Data.mCastShadowsState = true;
-			Data.mReceiveShadows = Data.mReceiveShadowsState = true;
+			Options Values = OptionsOf(Item);
+			Data.CanRemove = !XCScene.IsMaterialUsed(Item);
+			Data.mVisible = Values.Visible;
+			Data.mCastShadows = Values.CastShadows;
+			Data.mReceiveShadows = Values.ReceiveShadows;
+			Data.mMaterialSmoothness = Values.Smoothness;
+			Data.mMaterialBevel = Values.Bevel;
+			Data.mVisibleState = Data.mCastShadowsState = Data.mReceiveShadowsState = true;
 			return Data;
 		}
 	}

@@ -105,6 +105,11 @@ namespace Renderer
 		public double mTransparencySliderValue;
 		public int mTransparencyEditValue;
 		public bool mTransparencyState;
+		public double mBrightnessSliderMin;
+		public double mBrightnessSliderMax;
+		public double mContrastValue;
+		public double mContrastSliderMin;
+		public double mContrastSliderMax;
 	}
 
 	/// <summary>
