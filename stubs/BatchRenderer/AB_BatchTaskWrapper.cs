@@ -130,4 +130,27 @@ public static unsafe class AB_BatchTaskWrapper
 	{
 		BatchApplication.Current.AddAllViews((BATCH_BatchWrapper.WCBatchTaskData.WETypeView)Type);
 	}
+
+	/// <summary>
+	/// Queues the view that the main program names for rendering into FilePath.
+	/// </summary>
+	internal static void AWS_BATCH_AddTask(WCBatchTaskInspector* Inspector, Melravan.Alhena.XCAutoViewData* View, string FilePath, string Extension, BATCH_BatchWrapper.WCBatchTaskData.WEBatchTaskRenderType RenderType)
+	{
+		BatchApplication.Current.AddTask((BATCH_BatchWrapper.WCBatchTaskData.WETypeView)View->mType, Marshal.PtrToStringUni(View->mViewName), Marshal.PtrToStringUni(View->mDocumentPath), View->mWidth, View->mHeight, FilePath, Extension, RenderType);
+	}
+
+	internal static void AWS_BATCH_ChangeOutputName(WCBatchTaskInspector* Inspector, string Name)
+	{
+		BatchApplication.Current.ChangeOutput(BATCH_BatchWrapper.WCBatchTaskMgr.WEBatchManagerMsg.kNameChanged, Task => Task.OutputName = Name);
+	}
+
+	internal static void AWS_BATCH_ChangeOutputExtension(WCBatchTaskInspector* Inspector, string Extension)
+	{
+		BatchApplication.Current.ChangeOutput(BATCH_BatchWrapper.WCBatchTaskMgr.WEBatchManagerMsg.kExtensionChanged, Task => Task.OutputExtension = Extension);
+	}
+
+	internal static void AWS_BATCH_ChangeOutputPath(WCBatchTaskInspector* Inspector, string FolderPath)
+	{
+		BatchApplication.Current.ChangeOutput(BATCH_BatchWrapper.WCBatchTaskMgr.WEBatchManagerMsg.kOutputPathChanged, Task => Task.OutputPath = FolderPath);
+	}
 }

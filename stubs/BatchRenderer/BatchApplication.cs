@@ -312,6 +312,73 @@ namespace BatchRenderer
 			Notify(WCBatchTaskMgr.WEBatchManagerMsg.kNewElement, Added);
 		}
 
+		/// <summary>
+		/// Queues a view that the main program names: the task renders it into FilePath and waits
+		/// for the next run; the document and its view join the queue's documents. The queue is
+		/// read again first (unless a run holds it), so that the main program adds to the batch
+		/// program's queue.
+		/// </summary>
+		internal void AddTask(WCBatchTaskData.WETypeView Type, string ViewName, string DocumentPath, int Width, int Height, string FilePath, string Extension, WCBatchTaskData.WEBatchTaskRenderType RenderType)
+		{
+			BatchTask Task = new BatchTask();
+			lock (Sync)
+			{
+				if (Run == null)
+				{
+					Load();
+				}
+				BatchDocument Document = _Documents.Find(x => x.Path == DocumentPath);
+				if (Document == null)
+				{
+					Document = new BatchDocument { Path = DocumentPath };
+					_Documents.Add(Document);
+				}
+				if (!Document.Views.Exists(x => x.Type == Type && x.Name == ViewName))
+				{
+					Document.Views.Add(new BatchView { Type = Type, Name = ViewName });
+				}
+				int NextID = 1;
+				foreach (BatchTask Other in _Tasks)
+				{
+					NextID = Math.Max(NextID, Other.ID + 1);
+				}
+				Task.ID = NextID;
+				Task.Document = DocumentPath;
+				Task.ViewType = Type;
+				Task.ViewName = ViewName;
+				Task.RenderType = RenderType;
+				Task.OutputPath = Path.GetDirectoryName(FilePath);
+				Task.OutputName = Path.GetFileNameWithoutExtension(FilePath);
+				Task.OutputExtension = Extension;
+				Task.Width = Width > 0 ? Width : Task.Width;
+				Task.Height = Height > 0 ? Height : Task.Height;
+				Task.Checked = true;
+				Task.State = WCBatchTaskData.WEBatchTaskState.kWaiting;
+				Task.Date = DateTime.Now.ToString("g");
+				_Tasks.Add(Task);
+			}
+			Save();
+			Notify(WCBatchTaskMgr.WEBatchManagerMsg.kNewElement, Task);
+		}
+
+		/// <summary>
+		/// Changes the output of the selected tasks (their name, extension or folder) and tells it.
+		/// </summary>
+		internal void ChangeOutput(WCBatchTaskMgr.WEBatchManagerMsg Msg, Action<BatchTask> Change)
+		{
+			List<BatchTask> Selected;
+			lock (Sync)
+			{
+				Selected = _Tasks.FindAll(x => x.Selected && x.State != WCBatchTaskData.WEBatchTaskState.kRunning);
+				foreach (BatchTask Task in Selected)
+				{
+					Change(Task);
+				}
+			}
+			Save();
+			Notify(Msg, Selected);
+		}
+
 		#endregion
 
 		#region Run

@@ -76,8 +76,19 @@ internal struct WindowHandleNative
 
 namespace Melravan.Alhena
 {
+	/// <summary>
+	/// A view of a document, as the main program names it for a batch task (Document.GetAutoViewData):
+	/// its kind, its name, the document's file and the size to render at.
+	/// </summary>
+	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential)]
 	internal struct XCAutoViewData
 	{
+		public int mType;
+		public System.IntPtr mViewName;
+		public System.IntPtr mDocumentPath;
+		public int mWidth;
+		public int mHeight;
+
 		/// <summary>
 		/// Same numbers as WCBatchTaskData.WETypeView, which AddAllViews casts to this.
 		/// </summary>
