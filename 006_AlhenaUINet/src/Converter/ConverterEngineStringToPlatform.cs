@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Windows.Data;
 
 using Renderer;
+using BATCH_BatchWrapper;
 
 namespace AlhenaUINet.Converter
 {
@@ -20,11 +21,11 @@ namespace AlhenaUINet.Converter
 
             switch ((WCBatchTaskData.WEBatchTaskRenderType)value)
             {
-                case WCBatchTaskData.WEBatchTaskRenderType.WE_BATCH_SCRIPT_TYPE_RENDER_FAST_ENGINE_PATH_TRACING:
+                case WCBatchTaskData.WEBatchTaskRenderType.kFast:
                     return Renderer.Engine.Instance.GetPlatformString("str_Label_RenderingParam_FastEngine");
-                case WCBatchTaskData.WEBatchTaskRenderType.WE_BATCH_SCRIPT_TYPE_RENDER_PHYSICAL_ENGINE:
+                case WCBatchTaskData.WEBatchTaskRenderType.kPhysical:
                     return Renderer.Engine.Instance.GetPlatformString("str_Label_RenderingParam_PhysicalEngine");
-                case WCBatchTaskData.WEBatchTaskRenderType.WE_BATCH_SCRIPT_TYPE_RENDER_WIREFRAME:
+                case WCBatchTaskData.WEBatchTaskRenderType.kWhiteModel:
                     return Renderer.Engine.Instance.GetPlatformString("str_Label_RenderingParam_WhiteModel");
                 // Any render type without a label is returned as the raw enum value.
                 default:

@@ -321,7 +321,7 @@ namespace AlhenaUINet.View
                         Menu.Items.Add(L);
 
                         // Only user-added folders can be removed from the list.
-                        if (CatalogFolder.MediaType == MediaType.UserMedia)
+                        if (CatalogFolder.MediaType == WCTools.CatalogTool.WEMediaType.k16_User)
                         {
                             Label L2 = new Label();
                             L2.Content = Engine.Instance.GetPlatformString("str_Label_RemoveFromList");

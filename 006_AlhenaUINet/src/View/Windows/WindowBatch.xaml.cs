@@ -13,6 +13,7 @@ using AlhenaUINet.ViewModel.Windows;
 using AlhenaUINet.ViewModel;
 using System.ComponentModel;
 using Renderer;
+using BATCH_BatchWrapper;
 using WindowsStyle.Tools;
 
 namespace AlhenaUINet.View.Windows

@@ -54,7 +54,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
         {
             get
             {
-                return _DFSContainer != null && _DFSContainer.Data.mDiffuseState;
+                return _DFSContainer != null && _DFSContainer.Data.mDiffuseColorState;
             }
         }
 

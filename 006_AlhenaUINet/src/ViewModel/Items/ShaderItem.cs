@@ -245,7 +245,7 @@ namespace AlhenaUINet.ViewModel.Items
                         {
                             // The checks run in priority order: active (red) beats removable
                             // (pink), which beats the default grey.
-                            if (ShaderNode.IsActif)
+                            if (ShaderNode.IsOpen)
                             {
                                 this.FontColor = new SolidColorBrush(Color.FromRgb(255, 0, 0));
                             }

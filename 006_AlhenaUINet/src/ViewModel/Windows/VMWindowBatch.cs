@@ -5,6 +5,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Input;
 using Renderer;
+using BATCH_BatchWrapper;
+using RenderProgress = BATCH_BatchWrapper.RenderProgress;
 using WindowsStyle.Commands;
 using WindowsStyle.Tools;
 
@@ -361,27 +363,27 @@ namespace AlhenaUINet.ViewModel.Windows
 				{
 					if (this.ViewPoint.Equals(this.ViewTypeValue))
 					{
-						WCBatchTaskMgr.Instance.AddAllViews(WCBatchTaskData.WETypeView.kWETypeViewPerspective);
+						WCBatchTaskMgr.Instance.AddAllViews(WCBatchTaskData.WETypeView.ePerspective);
 						return;
 					}
 					if (this.Parallel.Equals(this.ViewTypeValue))
 					{
-						WCBatchTaskMgr.Instance.AddAllViews(WCBatchTaskData.WETypeView.kWETypeViewParallel);
+						WCBatchTaskMgr.Instance.AddAllViews(WCBatchTaskData.WETypeView.eParallel);
 						return;
 					}
 					if (this.Panorama.Equals(this.ViewTypeValue))
 					{
-						WCBatchTaskMgr.Instance.AddAllViews(WCBatchTaskData.WETypeView.kWETypeViewPanorama);
+						WCBatchTaskMgr.Instance.AddAllViews(WCBatchTaskData.WETypeView.ePanoramaV2);
 						return;
 					}
 					if (this.Animation.Equals(this.ViewTypeValue))
 					{
-						WCBatchTaskMgr.Instance.AddAllViews(WCBatchTaskData.WETypeView.kWETypeViewAnimation);
+						WCBatchTaskMgr.Instance.AddAllViews(WCBatchTaskData.WETypeView.eAnimation);
 						return;
 					}
 					if (this.VRObject.Equals(this.ViewTypeValue))
 					{
-						WCBatchTaskMgr.Instance.AddAllViews(WCBatchTaskData.WETypeView.kWETypeViewVRObject);
+						WCBatchTaskMgr.Instance.AddAllViews(WCBatchTaskData.WETypeView.eViewObject);
 					}
 				});
 			}
@@ -437,7 +439,7 @@ namespace AlhenaUINet.ViewModel.Windows
 					foreach (WCBatchTaskData item in this._Source)
 					{
 						// Running tasks keep their checked state whatever the select-all value.
-						if (item.mState != WCBatchTaskData.WEBatchTaskState.kWEBatchTaskStateRunning)
+						if (item.mState != WCBatchTaskData.WEBatchTaskState.kRunning)
 						{
 							item.mChecked = isChecked;
 						}
@@ -508,7 +510,7 @@ namespace AlhenaUINet.ViewModel.Windows
 			{
 				this.Source = new ObservableCollection<WCBatchTaskData>();
 			}
-			if (inMsg == WCBatchTaskMgr.WEBatchManagerMsg.kWEBatchManagerMsgAddTask)
+			if (inMsg == WCBatchTaskMgr.WEBatchManagerMsg.kNewElement)
 			{
 				this.Source.Add(WCData);
 				this.RecalculateAll();
@@ -520,7 +522,7 @@ namespace AlhenaUINet.ViewModel.Windows
 				{
 					if (this.Source[i].mID == WCData.mID)
 					{
-						if (inMsg == WCBatchTaskMgr.WEBatchManagerMsg.kWEBatchManagerMsgRemoveTask)
+						if (inMsg == WCBatchTaskMgr.WEBatchManagerMsg.kElementDeleted)
 						{
 							this.Source.RemoveAt(i);
 							// The index is not stepped back after RemoveAt, so an immediately
@@ -546,7 +548,7 @@ namespace AlhenaUINet.ViewModel.Windows
 							}
 						}
 						// Only an output-location change raises Refresh for the view.
-						if (inMsg == WCBatchTaskMgr.WEBatchManagerMsg.kWEBatchManagerMsgOutputLocation && this.Refresh != null)
+						if (inMsg == WCBatchTaskMgr.WEBatchManagerMsg.kOutputPathChanged && this.Refresh != null)
 						{
 							this.Refresh(this, new EventArgs());
 						}
@@ -687,7 +689,7 @@ namespace AlhenaUINet.ViewModel.Windows
 				{
 					// Extensions are offered only when every selected task has the same view type;
 					// IndexOf yields -1 if the common extension is not in that type's list.
-					this.ExtensionEnabled = (mViewType != WCBatchTaskData.WETypeView.kWETypeViewNone);
+					this.ExtensionEnabled = (mViewType != WCBatchTaskData.WETypeView.eNoView);
 					this.ExtensionSource = WCBatchTaskMgr.GetExtensionsForViewType(mViewType);
 					this.ExtensionIndex = this.ExtensionSource.IndexOf(mOutputExtension);
 				}

@@ -51,10 +51,10 @@ namespace AlhenaUINet.ViewModel.Windows
                         // as two separate preference applies.
                         Result = Engine.WEAlertAnswer.ESAlertOk;
                         
-                        (Engine.Instance.GetPreferences().Data as WCPreferencesContainer).Data.mMelravanID_Password = Engine.Instance.EncodeString(Password);
+                        (Engine.Instance.GetPreferences() as WCPreferencesContainer).Data.mMelravanID_Password = Engine.Instance.EncodeString(Password);
                         Engine.Instance.ApplyPreferences();
 
-                        (Engine.Instance.GetPreferences().Data as WCPreferencesContainer).Data.mMelravanID_Username = Engine.Instance.EncodeString(_Username);
+                        (Engine.Instance.GetPreferences() as WCPreferencesContainer).Data.mMelravanID_Username = Engine.Instance.EncodeString(_Username);
                         Engine.Instance.ApplyPreferences();
 
                         AppManager.Instance.CloseWindow(AppManager.WEWindowType.MelravanID);
@@ -94,10 +94,10 @@ namespace AlhenaUINet.ViewModel.Windows
                     _UpdateInProgress = true;
                     // Shows the stored username straight away, even if the stored credentials
                     // later fail the test.
-                    _Username = Engine.Instance.DecodeString((Engine.Instance.GetPreferences().Data as WCPreferencesContainer).Data.mMelravanID_Username);
+                    _Username = Engine.Instance.DecodeString((Engine.Instance.GetPreferences() as WCPreferencesContainer).Data.mMelravanID_Username);
                     OnPropertyChanged("TextBoxUsername");
 
-                    string Password = Engine.Instance.DecodeString((Engine.Instance.GetPreferences().Data as WCPreferencesContainer).Data.mMelravanID_Password);
+                    string Password = Engine.Instance.DecodeString((Engine.Instance.GetPreferences() as WCPreferencesContainer).Data.mMelravanID_Password);
 
                     // A connection test runs only when both stored values are non-empty; otherwise
                     // both messages stay hidden.
