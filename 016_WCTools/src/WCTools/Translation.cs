@@ -55,8 +55,13 @@ namespace WCTools
 				{
 					try
 					{
+						// Read from a stream: as a URI, the path's backslashes would be turned into
+						// slashes.
 						XmlDocument Document = new XmlDocument();
-						Document.Load(FilePath);
+						using (FileStream Stream = File.OpenRead(FilePath))
+						{
+							Document.Load(Stream);
+						}
 						foreach (XmlElement Element in Document.GetElementsByTagName("*"))
 						{
 							string ID = Element.GetAttribute("ID");
