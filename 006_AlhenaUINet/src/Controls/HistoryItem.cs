@@ -185,7 +185,7 @@ namespace AlhenaUINet.Controls
         void ItemRemove_Click(object sender, RoutedEventArgs e)
         {
             // The result of RemoveRecentFile is the payload of the refresh message.
-            Messager<EActionType>.Publish(new MessagerArg<EActionType>(EActionType.RefreshRecentFilesList, ConfigFileTools.RemoveRecentFile(File)));
+            Messager<EActionType>.Publish(new MessagerArg<EActionType>(EActionType.RefreshRecentFilesList, Common.Wrapper.ConfigFileTools.RemoveRecentFile(File)));
         }
 
         static void HistoryChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)

@@ -12,7 +12,7 @@ namespace AlhenaUINet.Wrapper
     /// Builds an identity string once per process from lines of the form key:value#. Every value is
     /// collected in the static constructor, so later hardware or licence changes are not reflected.
     /// </summary>
-    public class Identification
+    public partial class Identification
     {
         static private string _Platform = "platform";
         static private string _SVersion = "system_version";

@@ -18,7 +18,7 @@ namespace AlhenaUINet.Wrapper {
     /// Reads and writes the user's settings under the current-user registry hive. Every accessor
     /// tolerates a key that could not be opened by returning a default instead of failing.
     /// </summary>
-    public class PreferencesManager : WIConfig {
+    public partial class PreferencesManager : WIConfig {
         #region Var
 
         #region Private

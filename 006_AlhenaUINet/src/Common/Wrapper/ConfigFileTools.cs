@@ -65,9 +65,21 @@ namespace Common.Wrapper
 
         #region RecentFiles
 
+        /// <summary>
+        /// The recent files, less those whose file no longer exists (they leave the list for good).
+        /// </summary>
         public static RecentFilesCollection GetRecentFiles()
         {
-            return ConfigFile.RecentFiles;
+            RecentFilesCollection RecentFiles = ConfigFile.RecentFiles;
+            for (int i = RecentFiles.Count - 1; i >= 0; i--)
+            {
+                if (string.IsNullOrEmpty(RecentFiles[i].FullPath) || !File.Exists(RecentFiles[i].FullPath))
+                {
+                    RecentFiles.RemoveAt(i);
+                    _Modified = true;
+                }
+            }
+            return RecentFiles;
         }
 
         /// <summary>
