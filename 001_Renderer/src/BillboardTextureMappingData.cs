@@ -339,7 +339,9 @@ namespace Renderer
 			kChangeBTMSelectNextUserTexture,
 			kChangeBTMSelectPreviousUserTexture,
 			kChangeBTMScaleSlider,
-			kChangeBTMBrightness
+			kChangeBTMBrightness,
+			// The contrast edit of the main program's billboard texture mapping box.
+			kChangeBTMContrast
 		}
 	}
 }

@@ -99,6 +99,9 @@ namespace Renderer
 				case ShaderData.WEShaderAction.kChangeRefractionShininessSlider:
 					DataBase->mRefractionShininessSliderValue = Data.mRefractionShininessSliderValue;
 					break;
+				case ShaderData.WEShaderAction.kChangeShininessEnabled:
+					DataBase->mReflectionShininessSliderState = Data.mReflectionShininessSliderState;
+					break;
 				case ShaderData.WEShaderAction.kChangeEasyReflectionColorSetup:
 					DataBase->mEasyReflectionColorPopupIndex = Data.mEasyReflectionColorPopupIndex;
 					break;

@@ -33,7 +33,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     _BTMContainer.Data.mColorGreen = value.G;
                     _BTMContainer.Data.mColorBlue = value.B;
                     _BTMContainer.Data.mUndoable = this.Undoable;
-                    _BTMContainer.ValidateChange(BillboardTextureMappingData.WEBillboardTextureAction.WE_BILLBOARD_TEXTURE_ACTION_MIX_COLOR);
+                    _BTMContainer.ValidateChange(BillboardTextureMappingData.WEBillboardTextureAction.kChangeBTMColorMergingColor);
 				}
 			}
         }
@@ -46,7 +46,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     // Toggling colour merging is always undoable, unlike the slider setters that
                     // follow the manipulation flag.
                     _BTMContainer.Data.mUndoable = true;
-                    _BTMContainer.ValidateChange(BillboardTextureMappingData.WEBillboardTextureAction.WE_BILLBOARD_TEXTURE_ACTION_USE_COLOR_MERGING);
+                    _BTMContainer.ValidateChange(BillboardTextureMappingData.WEBillboardTextureAction.kChangeBTMColorMergingBox);
                 }
             }
         }
@@ -57,7 +57,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     // Flip changes leave mUndoable as last set by an earlier change.
                     _BTMContainer.Data.mHFlip = value;
-                    _BTMContainer.ValidateChange(BillboardTextureMappingData.WEBillboardTextureAction.WE_BILLBOARD_TEXTURE_ACTION_HFLIP);
+                    _BTMContainer.ValidateChange(BillboardTextureMappingData.WEBillboardTextureAction.kChangeBTMHFlipBox);
                 }
             }
         }
@@ -67,7 +67,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 if (!_UpdateInProgress)
                 {
                     _BTMContainer.Data.mVFlip = value;
-                    _BTMContainer.ValidateChange(BillboardTextureMappingData.WEBillboardTextureAction.WE_BILLBOARD_TEXTURE_ACTION_VFLIP);
+                    _BTMContainer.ValidateChange(BillboardTextureMappingData.WEBillboardTextureAction.kChangeBTMVFlipBox);
                 }
             }
         }
@@ -82,7 +82,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _BTMContainer.Data.mBrightnessValue = value;
                     _BTMContainer.Data.mUndoable = this.Undoable;
-                    _BTMContainer.ValidateChange(BillboardTextureMappingData.WEBillboardTextureAction.WE_BILLBOARD_TEXTURE_ACTION_BRIGHTNESS);
+                    _BTMContainer.ValidateChange(BillboardTextureMappingData.WEBillboardTextureAction.kChangeBTMBrightness);
                 }
             }
         }
@@ -95,7 +95,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _BTMContainer.Data.mContrastValue = value;
                     _BTMContainer.Data.mUndoable = this.Undoable;
-                    _BTMContainer.ValidateChange(BillboardTextureMappingData.WEBillboardTextureAction.WE_BILLBOARD_TEXTURE_ACTION_CONTRAST);
+                    _BTMContainer.ValidateChange(BillboardTextureMappingData.WEBillboardTextureAction.kChangeBTMContrast);
                 }
             }
         }
@@ -113,7 +113,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _BTMContainer.Data.mTransparencySliderValue = value;
                     _BTMContainer.Data.mUndoable = this.Undoable;
-                    _BTMContainer.ValidateChange(BillboardTextureMappingData.WEBillboardTextureAction.WE_BILLBOARD_TEXTURE_ACTION_TRANSPARENCY_SLIDER);
+                    _BTMContainer.ValidateChange(BillboardTextureMappingData.WEBillboardTextureAction.kChangeBTMTransparencySlider);
                 }
             }
         }
@@ -124,7 +124,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _BTMContainer.Data.mTransparencyEditValue = value;
                     _BTMContainer.Data.mUndoable = this.Undoable;
-                    _BTMContainer.ValidateChange(BillboardTextureMappingData.WEBillboardTextureAction.WE_BILLBOARD_TEXTURE_ACTION_TRANSPARENCY_EDIT);
+                    _BTMContainer.ValidateChange(BillboardTextureMappingData.WEBillboardTextureAction.kChangeBTMTransparencyValue);
                 }
             }
         }

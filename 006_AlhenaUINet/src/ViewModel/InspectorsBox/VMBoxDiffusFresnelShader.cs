@@ -45,7 +45,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     // The undo flag must be set before ValidateChange, which sends the change to
                     // the engine.
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kShaderActionSetDiffuseColor);
+                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeDiffuseColor);
                 }
             }
         }
@@ -73,7 +73,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     _DFSContainer.Data.mReflectionColorBlue = value.B;
 
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kShaderActionSetReflectionColor);
+                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeReflectionColor);
                 }
             }
         }
@@ -99,7 +99,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     _DFSContainer.Data.mReflectionLimit = value;
 
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kShaderActionSetReflectionLimit);
+                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeReflectionLimit);
                 }
             }
         }
@@ -133,7 +133,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     _DFSContainer.Data.mShininessSliderValue = value;
 
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kShaderActionSetShininessSliderValue);
+                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeShininessSlider);
                 }
             }
         }
@@ -155,7 +155,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     _DFSContainer.Data.mShininessValue = value;
 
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kShaderActionSetShininessValue);
+                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeShininessValue);
                 }
             }
         }
@@ -181,7 +181,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     _DFSContainer.Data.mRefractionValue = value;
 
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kShaderActionSetRefractionValue);
+                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeRefractionValue);
                 }
             }
         }
@@ -209,7 +209,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     // Unlike the other setters, a refraction index change is always sent as
                     // undoable, whatever Undoable holds.
                     _DFSContainer.Data.mUndoable = true;
-                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kShaderActionSetRefractionIndex);
+                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeRefractionPopup);
                 }
             }
         }

@@ -34,7 +34,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                       _DFSContainer.Data.mColorGreen = value.G;
                       _DFSContainer.Data.mColorBlue = value.B;
                       _DFSContainer.Data.mUndoable = Undoable;
-                      _DFSContainer.ValidateChange (ShaderData.WEShaderAction.EDScfMixColor);
+                      _DFSContainer.ValidateChange (ShaderData.WEShaderAction.kChangeMixColor);
                 }
             }
         }
@@ -58,7 +58,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                     // This change always records an undo step, whatever Undoable says, as do the
                     // refraction and projection index setters.
                     _DFSContainer.Data.mUndoable = true;
-                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.EDScfUseColorMerging);
+                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.kChangeUseMixColor);
                 }
             }
         }
@@ -71,7 +71,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                 if (!_UpdateInProgress) {
                     _DFSContainer.Data.mRotationDegree = value;
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.EDScfRotationDegree);
+                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeAngle);
                 }
             }
         }
@@ -84,7 +84,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                 if (!_UpdateInProgress) {
                     _DFSContainer.Data.mRotation = value;
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.EDScfRotation);
+                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeAngleSlider);
                 }
             }
         }
@@ -122,7 +122,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                     // covers 5 to 20 and its centre gives 10.
                     _DFSContainer.Data.mSizeSliderValue = Math.Exp (_SizeValuePercent) * 50d * _SizeValueSave / 100d;
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.EDScfSizeSliderValue);
+                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.kChangeSizeSlider);
                 }
             }
         }
@@ -139,7 +139,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                 if (!_UpdateInProgress) {
                     _DFSContainer.Data.mSizeValue = value;
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.EDScfSizeValue);
+                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeSizeValue);
                 }
             }
         }
@@ -167,7 +167,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                 if (!_UpdateInProgress) {
                     _DFSContainer.Data.mReflectionValue = value;
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.EDScfReflectionValue);
+                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.kChangeReflectionValue);
                 }
             }
         }
@@ -184,7 +184,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                 if (!_UpdateInProgress) {
                     _DFSContainer.Data.mReflectionSliderValue = value;
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.EDScfReflectionSlider);
+                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.kChangeReflectionSlider);
                 }
             }
         }
@@ -202,7 +202,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                 if (!_UpdateInProgress) {
                     _DFSContainer.Data.mReflectionLimit = value;
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.EDScfReflectionLimit);
+                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.kChangeReflectionLimit);
                 }
             }
         }
@@ -225,7 +225,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                 if (!_UpdateInProgress) {
                     _DFSContainer.Data.mShininessSliderValue = value;
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.EDScfShininessSlider);
+                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeShininessSlider);
                 }
             }
         }
@@ -238,7 +238,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                 if (!_UpdateInProgress) {
                     _DFSContainer.Data.mShininessValue = value;
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.EDScfShininessValue);
+                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeShininessValue);
                 }
             }
         }
@@ -266,7 +266,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                 if (!_UpdateInProgress) {
                     _DFSContainer.Data.mBumpValue = value;
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.EDScfBumpValue);
+                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.kChangeBumpValue);
                 }
             }
         }
@@ -294,7 +294,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                 if (!_UpdateInProgress) {
                     _DFSContainer.Data.mNormalValue = value;
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.EDScfNormalValue);
+                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.kChangeNormalValue);
                 }
             }
         }
@@ -322,7 +322,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                 if (!_UpdateInProgress) {
                     _DFSContainer.Data.mTransparencyValue = value;
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.EDScfTransparencyValue);
+                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.kChangeTransparencyValue);
                 }
             }
         }
@@ -340,7 +340,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                 if (!_UpdateInProgress) {
                     _DFSContainer.Data.mRefractionValue = value;
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.EDScfRefractionValue);
+                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.kChangeRefractionValue);
                 }
             }
         }
@@ -363,7 +363,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                     // A discrete choice from the list is always undoable, unlike the continuous
                     // values, which follow Undoable.
                     _DFSContainer.Data.mUndoable = true;
-                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.EDScfRefractionIndex);
+                    _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeRefractionPopup);
                 }
             }
         }
@@ -391,7 +391,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                 if (!_UpdateInProgress) {
                     _DFSContainer.Data.mAmbientValue = value;
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.EDScfAmbientValue);
+                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.kChangeAmbientValue);
                 }
             }
         }
@@ -419,7 +419,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                     // Always undoable, like RefractionIndex. The selected index is read back from
                     // the engine, not from the Projection list.
                     _DFSContainer.Data.mUndoable = true;
-                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.EDScfProjectionIndex);
+                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.kChangeMaterialProjectionType);
                 }
             }
         }
@@ -447,7 +447,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                 if (!_UpdateInProgress) {
                     _DFSContainer.Data.mReliefValue = value;
                     _DFSContainer.Data.mUndoable = Undoable;
-                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.EDScfReliefValue);
+                    _DFSContainer.ValidateChange (ShaderData.WEShaderAction.kChangeReliefValue);
                 }
             }
         }

@@ -29,7 +29,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 _ESContainer.Data.mUndoable = this.Undoable;
                 // The cached _ReflectionColor is not changed here; the getter keeps the old colour
                 // until the engine sends the container back.
-                _ESContainer.ValidateChange(ShaderData.WEShaderAction.ESActionUpdateGranulatedGlassReflectionColor);
+                _ESContainer.ValidateChange(ShaderData.WEShaderAction.kChangeReflectionColor);
             }
         }
 
@@ -43,7 +43,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 if (_UpdateInProgress) return;
                 _ESContainer.Data.mReflectionLimit = value;
                 _ESContainer.Data.mUndoable = this.Undoable;
-                _ESContainer.ValidateChange(ShaderData.WEShaderAction.ESActionUpdateGranulatedGlassReflectionLimit);
+                _ESContainer.ValidateChange(ShaderData.WEShaderAction.kChangeReflectionLimit);
             }
         }
 
@@ -59,7 +59,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 _ESContainer.Data.mTransparencyColorGreen = value.G;
                 _ESContainer.Data.mTransparencyColorBlue = value.B;
                 _ESContainer.Data.mUndoable = this.Undoable;
-                _ESContainer.ValidateChange(ShaderData.WEShaderAction.ESActionUpdateGranulatedGlassTransparencyColor);
+                _ESContainer.ValidateChange(ShaderData.WEShaderAction.kChangeTransparencyColor);
             }
         }
 
@@ -86,7 +86,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 if (_UpdateInProgress) return;
                 _ESContainer.Data.mReflectionShininessSliderValue = value;
                 _ESContainer.Data.mUndoable = this.Undoable;
-                _ESContainer.ValidateChange(ShaderData.WEShaderAction.ESActionUpdateGranulatedGlassReflectionShininessSlider);
+                _ESContainer.ValidateChange(ShaderData.WEShaderAction.kChangeReflectionShininessSlider);
             }
         }
 
@@ -98,7 +98,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 if (_UpdateInProgress) return;
                 _ESContainer.Data.mReflectionShininessValue = value;
                 _ESContainer.Data.mUndoable = this.Undoable;
-                _ESContainer.ValidateChange(ShaderData.WEShaderAction.ESActionUpdateGranulatedGlassReflectionShininessValue);
+                _ESContainer.ValidateChange(ShaderData.WEShaderAction.kChangeReflectionShininessValue);
             }
         }
 
@@ -110,7 +110,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 if (_UpdateInProgress) return;
                 _ESContainer.Data.mReflectionShininessSliderState = value;
                 _ESContainer.Data.mUndoable = this.Undoable;
-                _ESContainer.ValidateChange(ShaderData.WEShaderAction.ESActionUpdateGranulatedGlassReflectionShininessSliderState);
+                _ESContainer.ValidateChange(ShaderData.WEShaderAction.kChangeShininessEnabled);
             }
         }
 
@@ -126,7 +126,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 if (_UpdateInProgress) return;
                 _ESContainer.Data.mRefractionShininessSliderValue = value;
                 _ESContainer.Data.mUndoable = this.Undoable;
-                _ESContainer.ValidateChange(ShaderData.WEShaderAction.ESActionUpdateGranulatedGlassRefractionShininessSlider);
+                _ESContainer.ValidateChange(ShaderData.WEShaderAction.kChangeRefractionShininessSlider);
             }
         }
 
@@ -138,7 +138,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 if (_UpdateInProgress) return;
                 _ESContainer.Data.mRefractionShininessValue = value;
                 _ESContainer.Data.mUndoable = this.Undoable;
-                _ESContainer.ValidateChange(ShaderData.WEShaderAction.ESActionUpdateGranulatedGlassRefractionShininessValue);
+                _ESContainer.ValidateChange(ShaderData.WEShaderAction.kChangeRefractionShininessValue);
             }
         }
 

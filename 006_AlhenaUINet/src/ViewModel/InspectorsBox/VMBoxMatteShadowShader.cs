@@ -32,7 +32,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     // The undo flag is copied before validating so the engine can decide whether
                     // this change opens an undo step.
                     _DSContainer.Data.mUndoable = this.Undoable;
-                    _DSContainer.ValidateChange(ShaderData.WEShaderAction.WE_SHADER_ACTION_TRANSPARENCY_VALUE);
+                    _DSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeMatteShadowTransparencyValue);
                 }
             }
         }

@@ -55,7 +55,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     // The undo flag is set on the shared data before each validation, so every
                     // change records its own undoability.
                     _MSContainer.Data.mUndoable = this.Undoable;
-                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.SETDIFFUSECOLOR);
+                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeDiffuseColor);
                 }
             }
         }
@@ -84,7 +84,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     _MSContainer.Data.mReflexionColorGreen = value.G;
                     _MSContainer.Data.mReflexionColorBlue = value.B;
                     _MSContainer.Data.mUndoable = this.Undoable;
-                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.SETREFLCOLOR);
+                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeReflectionColor);
                 }
             }
         }
@@ -114,7 +114,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     _MSContainer.Data.mTransparencyColorGreen = value.G;
                     _MSContainer.Data.mTransparencyColorBlue = value.B;
                     _MSContainer.Data.mUndoable = this.Undoable;
-                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.SETTRANSPARENCYCOLOR);
+                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeTransparencyColor);
                 }
             }
         }
@@ -162,7 +162,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MSContainer.Data.mMetallicityValue = value;
                     _MSContainer.Data.mUndoable = this.Undoable;
-                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.SETMETALLICITY);
+                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeMaxwellMetallicity);
                 }
             }
         }
@@ -184,7 +184,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MSContainer.Data.mMetallicitySliderValue = value;
                     _MSContainer.Data.mUndoable = this.Undoable;
-                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.SETMETALLICITYSLIDER);
+                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeMaxwellMetallicitySlider);
                 }
             }
         }
@@ -230,7 +230,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MSContainer.Data.mGlossyValue = value;
                     _MSContainer.Data.mUndoable = this.Undoable;
-                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.SETGLOSSY);
+                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeRoughnessValue);
                 }
             }
         }
@@ -248,7 +248,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MSContainer.Data.mGlossySliderValue = value;
                     _MSContainer.Data.mUndoable = this.Undoable;
-                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.SETGLOSSYSLIDER);
+                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeRoughnessSlider);
                 }
             }
         }
@@ -294,7 +294,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MSContainer.Data.mReflexionPercentValue = value;
                     _MSContainer.Data.mUndoable = this.Undoable;
-                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.SETREFPERCENT);
+                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeMaxwellReflexionPercent);
                 }
             }
         }
@@ -312,7 +312,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MSContainer.Data.mReflexionPercentSliderValue = value;
                     _MSContainer.Data.mUndoable = this.Undoable;
-                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.SETREFPERSLIDER);
+                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeMaxwellReflexionPercentSlider);
                 }
             }
         }
@@ -340,7 +340,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MSContainer.Data.mAttenuationDistanceValue = value;
                     _MSContainer.Data.mUndoable = this.Undoable;
-                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.SETATTENUATDIST);
+                    _MSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeMaxwellAttenuationDistance);
                 }
             }
         }

@@ -50,7 +50,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     // The alpha channel is not sent; only the red, green and blue channels reach
                     // the engine.
                     _MTSContainer.Data.mUndoable = Undoable;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.MIXCOLOR);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeMixColor);
                 }
             }
         }
@@ -79,7 +79,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     // Unlike most setters this always records an undo step, ignoring the Undoable
                     // setting.
                     _MTSContainer.Data.mUndoable = true;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.USECOLORMERGING);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeUseMixColor);
                 }
             }
         }
@@ -97,7 +97,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MTSContainer.Data.mRotationDegree = value;
                     _MTSContainer.Data.mUndoable = Undoable;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.ROTATIONDEGREE);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeAngle);
                 }
             }
         }
@@ -115,7 +115,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MTSContainer.Data.mRotation = value;
                     _MTSContainer.Data.mUndoable = Undoable;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.ROTATION);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeAngleSlider);
                 }
             }
         }
@@ -163,7 +163,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     // the value saved when the drag began.
                     _MTSContainer.Data.mSizeSliderValue = Math.Exp(_SizeValuePercent)*50*_SizeValueSave/100;
                     _MTSContainer.Data.mUndoable = Undoable;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.SIZESLIDERVALUE);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeSizeSlider);
                 }
             }
         }
@@ -181,7 +181,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MTSContainer.Data.mSizeValue = value;
                     _MTSContainer.Data.mUndoable = Undoable;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.SIZEVALUE);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeSizeValue);
                 }
             }
         }
@@ -229,7 +229,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MTSContainer.Data.mReflectionValue = value;
                     _MTSContainer.Data.mUndoable = Undoable;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.REFLECTIONVALUE);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeReflectionValue);
                 }
             }
         }
@@ -247,7 +247,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MTSContainer.Data.mReflectionSliderValue = value;
                     _MTSContainer.Data.mUndoable = Undoable;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.REFLECTIONSLIDERVALUE);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeReflectionSlider);
                 }
 
             }
@@ -276,7 +276,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MTSContainer.Data.mReflectionLimit = value;
                     _MTSContainer.Data.mUndoable = Undoable;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.REFLECTIONLIMIT);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeReflectionLimit);
                 }
             }
         }
@@ -312,7 +312,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MTSContainer.Data.mShininessSliderValue = value;
                     _MTSContainer.Data.mUndoable = Undoable;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.SHININESSSLIDERVALUE);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeShininessSlider);
                 }
             }
         }
@@ -330,7 +330,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MTSContainer.Data.mShininessValue = value;
                     _MTSContainer.Data.mUndoable = Undoable;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.SHININESSVALUE);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeShininessValue);
                 }
             }
         }
@@ -377,7 +377,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MTSContainer.Data.mBumpValue = value;
                     _MTSContainer.Data.mUndoable = Undoable;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.BUMPVALUE);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeBumpValue);
                 }
             }
         }
@@ -422,7 +422,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MTSContainer.Data.mNormalValue = value;
                     _MTSContainer.Data.mUndoable = Undoable;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.NORMALVALUE);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeNormalValue);
                 }
             }
         }
@@ -449,7 +449,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MTSContainer.Data.mThreshold1Value = value;
                     _MTSContainer.Data.mUndoable = Undoable;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.THRESHOLD1VALUE);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeThreshod1Value);
                 }
             }
         }
@@ -494,7 +494,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MTSContainer.Data.mThreshold2Value = value;
                     _MTSContainer.Data.mUndoable = Undoable;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.THRESHOLD2VALUE);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeThreshod2Value);
                 }
             }
         }
@@ -539,7 +539,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MTSContainer.Data.mRandomSeedValue = value;
                     _MTSContainer.Data.mUndoable = Undoable;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.RANDOMSEEDVALUE);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeMultiTextureRandomSeedValue);
                 }
             }
         }
@@ -575,7 +575,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MTSContainer.Data.mScaleValue = value;
                     _MTSContainer.Data.mUndoable = Undoable;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.SCALERVALUE);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeMultiTextureScaleValue);
                 }
             }
         }
@@ -612,7 +612,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _MTSContainer.Data.mTransitionValue = value;
                     _MTSContainer.Data.mUndoable = Undoable;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.TRANSITIONVALUE);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeMultiTextureTransitionValue);
                 }
             }
         }
@@ -671,7 +671,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     _MTSContainer.Data.mProjectionIndex = value;
                     // Always undoable, like UseColorMerging, whatever Undoable holds.
                     _MTSContainer.Data.mUndoable = true;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.PROJECTIONMODE);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeMaterialProjectionType);
                 }
             }
         }
@@ -702,7 +702,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     // clamped to RandomSeedMin or RandomSeedMax here.
                     _MTSContainer.Data.mRandomSeedValue += 10.0;
                     _MTSContainer.Data.mUndoable = true;
-                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.RANDOMSEEDVALUE);
+                    _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeMultiTextureRandomSeedValue);
                 });
             }
         }

@@ -43,7 +43,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     // Set before ValidateChange so the engine records the edit with the right undo
                     // flag.
                     _TFSContainer.Data.mUndoable = Undoable;
-                    _TFSContainer.ValidateChange(ShaderData.WEShaderAction.kShaderActionSetReflectionColor);
+                    _TFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeReflectionColor);
                 }
             }
         }
@@ -69,7 +69,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     _TFSContainer.Data.mReflectionLimit = value;
 
                     _TFSContainer.Data.mUndoable = Undoable;
-                    _TFSContainer.ValidateChange(ShaderData.WEShaderAction.kShaderActionSetReflectionLimit);
+                    _TFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeReflectionLimit);
                 }
             }
         }
@@ -103,7 +103,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     _TFSContainer.Data.mShininessSliderValue = value;
 
                     _TFSContainer.Data.mUndoable = Undoable;
-                    _TFSContainer.ValidateChange(ShaderData.WEShaderAction.kShaderActionSetShininessSliderValue);
+                    _TFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeShininessSlider);
                 }
             }
         }
@@ -121,7 +121,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     _TFSContainer.Data.mShininessValue = value;
 
                     _TFSContainer.Data.mUndoable = Undoable;
-                    _TFSContainer.ValidateChange(ShaderData.WEShaderAction.kShaderActionSetShininessValue);
+                    _TFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeShininessValue);
                 }
             }
         }
@@ -151,7 +151,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     _TFSContainer.Data.mTransparencyColorBlue = value.B;
 
                     _TFSContainer.Data.mUndoable = Undoable;
-                    _TFSContainer.ValidateChange(ShaderData.WEShaderAction.kShaderActionSetTransparencyColor);
+                    _TFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeTransparencyColor);
                 }
             }
         }
@@ -177,7 +177,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     _TFSContainer.Data.mRefractionValue = value;
 
                     _TFSContainer.Data.mUndoable = Undoable;
-                    _TFSContainer.ValidateChange(ShaderData.WEShaderAction.kShaderActionSetRefractionValue);
+                    _TFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeRefractionValue);
                 }
             }
         }
@@ -205,7 +205,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     // Refraction index changes are always sent as undoable, unlike the other
                     // setters, which use Undoable.
                     _TFSContainer.Data.mUndoable = true;
-                    _TFSContainer.ValidateChange(ShaderData.WEShaderAction.kShaderActionSetRefractionIndex);
+                    _TFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeRefractionPopup);
                 }
             }
         }

@@ -45,7 +45,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     // Inside this branch _UpdateInProgress is always false, so the result is
                     // always Undoable.
                     _WTSContainer.Data.mUndoable = _UpdateInProgress == true ? false : Undoable;
-                    _WTSContainer.ValidateChange(ShaderData.WEShaderAction.WESactionSetColorMix);
+                    _WTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeMixColor);
                 }
             }
         }
@@ -64,7 +64,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     // Toggles, projection and seed changes are always recorded for undo, unlike
                     // the slider values that follow the Undoable setting.
                     _WTSContainer.Data.mUndoable = true;
-                    _WTSContainer.ValidateChange(ShaderData.WEShaderAction.WESactionSetUseColorMerging);
+                    _WTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeUseMixColor);
                 }
             }
         }
@@ -77,7 +77,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _WTSContainer.Data.mRotationDegree = value;
                     _WTSContainer.Data.mUndoable = _UpdateInProgress == true ? false : Undoable;
-                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.WESactionSetRotationDegree));
+                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeAngle));
                 }
             }
         }
@@ -90,7 +90,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _WTSContainer.Data.mRotation = value;
                     _WTSContainer.Data.mUndoable = _UpdateInProgress == true ? false : Undoable;
-                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.WESactionSetRotation));
+                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeAngleSlider));
                 }
             }
         }
@@ -125,7 +125,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     // _SizeValueSave (50%).
                     _WTSContainer.Data.mSizeSliderValue = (Math.Exp(_SizeValuePercent) * 50.0f * _SizeValueSave) / 100.0f;
                     _WTSContainer.Data.mUndoable = _UpdateInProgress == true ? false : Undoable;
-                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.WESactionSetSizePercent));
+                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeSizeSlider));
                 }
             }
         }
@@ -138,7 +138,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _WTSContainer.Data.mSizeValue = value;
                     _WTSContainer.Data.mUndoable = true;
-                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.WESactionSetSize));
+                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeSizeValue));
                 }
             }
         }
@@ -164,7 +164,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _WTSContainer.Data.mReflectionValue = value;
                     _WTSContainer.Data.mUndoable = _UpdateInProgress == true ? false : Undoable;
-                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.WESactionSetReflectionValue));
+                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeReflectionValue));
                 }
             }
         }
@@ -177,7 +177,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _WTSContainer.Data.mReflectionSliderValue = value;
                     _WTSContainer.Data.mUndoable = _UpdateInProgress == true ? false : Undoable;
-                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.WESactionSetReflectionSlider));
+                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeReflectionSlider));
                 }
             }
         }
@@ -194,7 +194,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _WTSContainer.Data.mReflectionLimit = value;
                     _WTSContainer.Data.mUndoable = _UpdateInProgress == true ? false : Undoable;
-                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.WESactionSetReflectionLimit));
+                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeReflectionLimit));
                 }
             }
         }
@@ -216,7 +216,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _WTSContainer.Data.mShininessSliderValue = value;
                     _WTSContainer.Data.mUndoable = _UpdateInProgress == true ? false : Undoable;
-                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.WESactionSetShininessSlider));
+                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeShininessSlider));
                 }
             }
         }
@@ -229,7 +229,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _WTSContainer.Data.mShininessValue = value;
                     _WTSContainer.Data.mUndoable = _UpdateInProgress == true ? false : Undoable;
-                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.WESactionSetShininessValue));
+                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeShininessValue));
                 }
             }
         }
@@ -255,7 +255,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _WTSContainer.Data.mBumpValue = value;
                     _WTSContainer.Data.mUndoable = _UpdateInProgress == true ? false : Undoable;
-                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.WESactionSetBump));
+                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeBumpValue));
                 }
             }
         }
@@ -281,7 +281,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _WTSContainer.Data.mNormalValue = value;
                     _WTSContainer.Data.mUndoable = _UpdateInProgress == true ? false : Undoable;
-                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.WESactionSetNormalValue));
+                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeNormalValue));
                 }
             }
         }
@@ -306,7 +306,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _WTSContainer.Data.mTransparencyValue = value;
                     _WTSContainer.Data.mUndoable = _UpdateInProgress == true ? false : Undoable;
-                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.WESactionSetTransparencyValue));
+                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeTransparencyValue));
                 }
             }
         }
@@ -332,7 +332,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _WTSContainer.Data.mAmbientValue = value;
                     _WTSContainer.Data.mUndoable = _UpdateInProgress == true ? false : Undoable;
-                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.WESactionSetAmbiance));
+                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeAmbientValue));
                 }
             }
         }
@@ -358,7 +358,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _WTSContainer.Data.mProjectionIndex = value;
                     _WTSContainer.Data.mUndoable = true;
-                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.WESactionSetProjectionMode));
+                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeMaterialProjectionType));
                 }
             }
         }
@@ -372,7 +372,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     _WTSContainer.Data.mRandomSeedValue = value;
                     _WTSContainer.Data.mUndoable = true;
-                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.WESactionSetRandomSeedValue));
+                    _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeRandomSeedValue));
                 }
             }
         }
@@ -397,7 +397,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
             // is applied here.
             _WTSContainer.Data.mRandomSeedValue += 10.0f;
             _WTSContainer.Data.mUndoable = true;
-            _WTSContainer.ValidateChange((ShaderData.WEShaderAction.WESactionSetRandomSeedValue));
+            _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeRandomSeedValue));
         }
 
         public ICommand OpenCreateShaderOptions { get { return new RelayCommand(a => { Engine.Instance.WSubInspector.ShowSubInspector(SubInspectorType.eWangTilesCreateShaderOption); }); } }

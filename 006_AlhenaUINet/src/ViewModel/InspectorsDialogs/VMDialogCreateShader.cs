@@ -27,7 +27,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
             get { return (_NContainer != null) ? _NContainer.Data.mShaderTextOne : ""; }
             // Setters forward user edits to the container as a typed action. They are skipped
             // during a refresh from the sub-inspector, so a refresh never sends values back.
-            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.Name1, value); }
+            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSTitle, value); }
         }
         /// <summary>
         /// Read-only; only the first text has an action.
@@ -40,7 +40,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public string MainPreviewURL
         {
             get { return (_NContainer != null) ? _NContainer.Data.mMainPreviewURL : ""; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.MainPreview, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSMainPreview, value); }
         }
 
         public BitmapImage MainPreview
@@ -61,7 +61,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public string DiffusePreview
         {
             get { return (_NContainer != null) ? _NContainer.Data.mDiffusePreview : ""; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.DiffusePreview, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSDiffusePreview, value); }
         }
 
         public BitmapImage MainDiffuse
@@ -73,50 +73,50 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public string BumpPreview
         {
             get { return (_NContainer != null) ? _NContainer.Data.mBumpPreview : ""; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.Bump, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSBumpPreview, value); }
         }
 
         public string NormalPreview
         {
             get { return (_NContainer != null) ? _NContainer.Data.mNormalPreview : ""; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.Normal, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSNormalPreview, value); }
         }
 
         public string ReflectionPreview
         {
             get { return (_NContainer != null) ? _NContainer.Data.mReflectionPreview : ""; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.Reflection, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSReflectionPreview, value); }
         }
 
         public string ShininessPreview
         {
             get { return (_NContainer != null) ? _NContainer.Data.mShininessPreview : ""; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.Shininess, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSShininessPreview, value); }
         }
 
         public string AlphaPreview
         {
             get { return (_NContainer != null) ? _NContainer.Data.mAlphaPreview : ""; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.Alpha, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSAlphaPreview, value); }
         }
 
         public string ReliefPreview
         {
             get { return (_NContainer != null) ? _NContainer.Data.mReliefPreview : ""; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.Relief, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSReliefPreview, value); }
         }
 
 
         public bool MirrorVBox
         {
             get { return (_NContainer != null) ? _NContainer.Data.mMirrorVBox : false; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.VMirror, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSMirrorVBox, value); }
         }
 
         public bool MirrorHBox
         {
             get { return (_NContainer != null) ? _NContainer.Data.mMirrorHBox : false; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.HMirror, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSMirrorHBox, value); }
         }
 
         /// <summary>
@@ -138,22 +138,22 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public double BumpSliderValue
         {
             get { return (_NContainer != null) ? _NContainer.Data.mBumpSliderValue : 0; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.FirstSliderValue, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSBumpSlider, value); }
         }
         public double BumpMinEdit
         {
             get { return (_NContainer != null) ? _NContainer.Data.mBumpMinEdit : 0; }
-            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.FirstSliderMin, value); }
+            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSBumpMinEdit, value); }
         }
         public double BumpMaxEdit
         {
             get { return (_NContainer != null) ? _NContainer.Data.mBumpMaxEdit : 0; }
-            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.FirstSliderMax, value); }
+            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSBumpMaxEdit, value); }
         }
         public double BumpValueEdit
         {
             get { return (_NContainer != null) ? _NContainer.Data.mBumpValueEdit : 0; }
-            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.FirstSliderEdit, value); }
+            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSBumpValueEdit, value); }
         }
 
         /// <summary>
@@ -171,22 +171,22 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public double NormalSliderValue
         {
             get { return (_NContainer != null) ? _NContainer.Data.mNormalSliderValue : 0; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.SecondSliderValue, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSNormalSlider, value); }
         }
         public double NormalMinEdit
         {
             get { return (_NContainer != null) ? _NContainer.Data.mNormalMinEdit : 0; }
-            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.SecondSliderMin, value); }
+            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSNormalMinEdit, value); }
         }
         public double NormalMaxEdit
         {
             get { return (_NContainer != null) ? _NContainer.Data.mNormalMaxEdit : 0; }
-            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.SecondSliderMax, value); }
+            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSNormalMaxEdit, value); }
         }
         public double NormalValueEdit
         {
             get { return (_NContainer != null) ? _NContainer.Data.mNormalValueEdit : 0; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.SecondSliderEdit, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSNormalValueEdit, value); }
         }
 
         public double ReflectionSliderMin
@@ -200,23 +200,23 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public double ReflectionSliderValue
         {
             get { return (_NContainer != null) ? _NContainer.Data.mReflectionSliderValue : 0; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.ThirdSliderValue, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSReflectionSlider, value); }
         }
 
         public double ReflectionMinEdit
         {
             get { return (_NContainer != null) ? _NContainer.Data.mReflectionMinEdit : 0; }
-            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.ThirdSliderMin, value); }
+            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSReflectionMinEdit, value); }
         }
         public double ReflectionMaxEdit
         {
             get { return (_NContainer != null) ? _NContainer.Data.mReflectionMaxEdit : 0; }
-            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.ThirdSliderMax, value); }
+            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSReflectionMaxEdit, value); }
         }
         public double ReflectionValueEdit
         {
             get { return (_NContainer != null) ? _NContainer.Data.mReflectionValueEdit : 0; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.ThirdSliderEdit, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSReflectionValueEdit, value); }
         }
 
         public double ShininessSliderMin
@@ -230,22 +230,22 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public double ShininessSliderValue
         {
             get { return (_NContainer != null) ? _NContainer.Data.mShininessSliderValue : 0; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.FourthSliderValue, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSShininessSlider, value); }
         }
         public double ShininessMinEdit
         {
             get { return (_NContainer != null) ? _NContainer.Data.mShininessMinEdit : 0; }
-            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.FourthSliderMin, value); }
+            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSShininessMinEdit, value); }
         }
         public double ShininessMaxEdit
         {
             get { return (_NContainer != null) ? _NContainer.Data.mShininessMaxEdit : 0; }
-            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.FourthSliderMax, value); }
+            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSShininessMaxEdit, value); }
         }
         public double ShininessValueEdit
         {
             get { return (_NContainer != null) ? _NContainer.Data.mShininessValueEdit : 0; }
-            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.FourthSliderEdit, value); }
+            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSShininessValueEdit, value); }
         }
 
         /// <summary>
@@ -254,7 +254,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public double MainWidthEdit
         {
             get { return (_NContainer != null) ? _NContainer.Data.mMainWidthEdit : 0; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.TextWidthPreview, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSMainWidthEdit, value); }
         }
         /// <summary>
         /// Width text for the diffuse preview, sent as TextWidthDiffusePreview.
@@ -262,7 +262,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public double DiffuseWidthEdit
         {
             get { return (_NContainer != null) ? _NContainer.Data.mDiffuseWidthEdit : 0; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.TextWidthDiffusePreview, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSDiffuseWidthEdit, value); }
         }
 
         /// <summary>
@@ -279,7 +279,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public  bool AddFresnelEffect
         {
             get { return (_NContainer != null) ? _NContainer.Data.mAddFresnelEffect : false; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.ReflectionAdd, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSAddFresnelEffect, value); }
         }
 
         /// <summary>
@@ -288,17 +288,17 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public bool FlipVBox
         {
             get { return (_NContainer != null) ? _NContainer.Data.mFlipVBox : false; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.Flip, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSFlipVBox, value); }
         }
         public bool FlipHBox
         {
             get { return (_NContainer != null) ? _NContainer.Data.mFlipHBox : false; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.Flop, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSFlipHBox, value); }
         }
         public bool UVMappingBox
         {
             get { return (_NContainer != null) ? _NContainer.Data.mUVMappingBox : false; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.UVMapping, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSUVMappingBox, value); }
         }
 
         /// <summary>
@@ -333,22 +333,22 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public double ReliefSliderValue
         {
             get { return (_NContainer != null) ? _NContainer.Data.mReliefSliderValue : 0; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.FifthSliderValue, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSReliefSlider, value); }
         }
         public double ReliefMinEdit
         {
             get { return (_NContainer != null) ? _NContainer.Data.mReliefMinEdit : 0; }
-            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.FifthSliderMin, value); }
+            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSReliefMinEdit, value); }
         }
         public double ReliefMaxEdit
         {
             get { return (_NContainer != null) ? _NContainer.Data.mReliefMaxEdit : 0; }
-            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.FifthSliderMax, value); }
+            set { if (!_UpdateInProgress)  _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSReliefMaxEdit, value); }
         }
         public double ReliefValueEdit
         {
             get { return (_NContainer != null) ? _NContainer.Data.mReliefValueEdit : 0; }
-            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.FifthSliderEdit, value); }
+            set { if (!_UpdateInProgress) _NContainer.SetParam(CreateShaderData.WECreateShaderAction.kChangeCSReliefValueEdit, value); }
         }
 
 

@@ -40,7 +40,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress) 
                 {
                     _TMDContainer.Data.mWidth = value;
-                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.WE_TEXTURE_CHANGE_WIDTH);
+                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.kChangeTMWidthEdit);
                 }
             }
         }
@@ -53,7 +53,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if( !_UpdateInProgress ) 
                 {
                     _TMDContainer.Data.mHeight = value;
-                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.WE_TEXTURE_CHANGE_HEIGHT);
+                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.kChangeTMHeightEdit);
                 }
             }
         }
@@ -65,7 +65,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _TMDContainer.Data.mWidthHeightLinked = value;
-                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.WE_TEXTURE_CHANGE_WIDTH_HEIGHT_LINK);
+                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.kChangeTMWidthHeightLinked);
                 }
             }
         }
@@ -87,7 +87,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _TMDContainer.Data.mScaleValue = value;
-                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.WE_TEXTURE_CHANGE_SCALE);
+                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.kChangeTMScaleValue);
                 }
             }
         }
@@ -106,7 +106,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     // scale. For example, a saved scale of 3 with the slider at Log(4) gives 4 *
                     // 50 * 3 / 100 = 6.
                     _TMDContainer.Data.mScaleValue = Math.Exp(_ScaleValuePercent) * 50 * _ScaleValueSave / 100;
-                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.WE_TEXTURE_CHANGE_SCALE);
+                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.kChangeTMScaleSlider);
                 }
                 // This is raised even during an engine refresh, so the slider always redraws at
                 // the value just stored.
@@ -129,7 +129,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _TMDContainer.Data.mHRepeat = value;
-                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.WE_TEXTURE_CHANGE_H_REPEAT);
+                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.kChangeTMHRepeatBox);
                 }
             }
         }
@@ -141,7 +141,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _TMDContainer.Data.mVRepeat = value;
-                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.WE_TEXTURE_CHANGE_V_REPEAT);
+                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.kChangeTMVRepeatBox);
                 }
             }
         }
@@ -157,7 +157,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _TMDContainer.Data.mXMirror = value;
-                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.WE_TEXTURE_CHANGE_X_MIRROR);
+                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.kChangeTMXMirrorBox);
                 }
             }
         }
@@ -169,7 +169,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _TMDContainer.Data.mYMirror = value;
-                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.WE_TEXTURE_CHANGE_Y_MIRROR);
+                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.kChangeTMYMirrorBox);
                 }
             }
         }
@@ -189,7 +189,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _TMDContainer.Data.mHFlip = value;
-                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.WE_TEXTURE_CHANGE_H_FLIP);
+                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.kChangeTMHFlipBox);
                 }
             }
         }
@@ -201,7 +201,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _TMDContainer.Data.mVFlip = value;
-                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.WE_TEXTURE_CHANGE_V_FLIP);
+                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.kChangeTMVFlipBox);
                 }
             }
         }
@@ -217,7 +217,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _TMDContainer.Data.mHSpacing = value;
-                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.WE_TEXTURE_CHANGE_H_SPACING);
+                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.kChangeTMHSpacingEdit);
                 }
             }
         }
@@ -229,7 +229,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _TMDContainer.Data.mVSpacing = value;
-                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.WE_TEXTURE_CHANGE_V_SPACING);
+                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.kChangeTMVSpacingEdit);
                 }
             }
         }
@@ -241,7 +241,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _TMDContainer.Data.mSpacingLinked = value;
-                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.WE_TEXTURE_CHANGE_SPACING_LINK);
+                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.kChangeTMSpacingLinked);
                 }
             }
         }
@@ -266,7 +266,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
             {
                 return new RelayCommand((x) =>
                 {
-                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.WE_TEXTURE_CHANGE_AUTO_ADJUST);
+                    _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.kChangeTMAutoAdjustBtn);
                 });
             }
         }

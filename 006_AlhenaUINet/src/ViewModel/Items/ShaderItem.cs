@@ -30,7 +30,7 @@ namespace AlhenaUINet.ViewModel.Items
                     ((ShaderNode)Node).mVisible = value;
                     // The node field is written before ChangeValue, so the manager sees the new
                     // value for this action.
-                    Engine.Instance.WShaderMgr.ChangeValue((ShaderNode)Node, WEShaderAction.ATShaderVisible);
+                    Engine.Instance.WShaderMgr.ChangeValue((ShaderNode)Node, WEShaderAction.kChangeMaterialVisible);
                 }
             }
         }
@@ -54,7 +54,7 @@ namespace AlhenaUINet.ViewModel.Items
                 if (!_IsInit)
                 {
                     ((ShaderNode)Node).mReceiveShadows = value;
-                    Engine.Instance.WShaderMgr.ChangeValue((ShaderNode)Node, WEShaderAction.ATReceiveShadows);
+                    Engine.Instance.WShaderMgr.ChangeValue((ShaderNode)Node, WEShaderAction.kChangeMaterialReceiveShadows);
                 }
             }
         }
@@ -78,7 +78,7 @@ namespace AlhenaUINet.ViewModel.Items
                 if (!_IsInit)
                 {
                     ((ShaderNode)Node).mCastShadows = value;
-                    Engine.Instance.WShaderMgr.ChangeValue((ShaderNode)Node, WEShaderAction.ATCastShadows);
+                    Engine.Instance.WShaderMgr.ChangeValue((ShaderNode)Node, WEShaderAction.kChangeMaterialCastShadows);
                 }
             }
         }
@@ -102,7 +102,7 @@ namespace AlhenaUINet.ViewModel.Items
                 if (!_IsInit)
                 {
                     ((ShaderNode)Node).mMaterialSmoothness = value;
-                    Engine.Instance.WShaderMgr.ChangeValue((ShaderNode)Node, WEShaderAction.ATSmoothness);
+                    Engine.Instance.WShaderMgr.ChangeValue((ShaderNode)Node, WEShaderAction.kChangeMaterialSmoothness);
                 }
             }
         }
@@ -150,7 +150,7 @@ namespace AlhenaUINet.ViewModel.Items
                 if (!_IsInit)
                 {
                     ((ShaderNode)Node).mMaterialBevel = value;
-                    Engine.Instance.WShaderMgr.ChangeValue((ShaderNode)Node, WEShaderAction.ATBevel);
+                    Engine.Instance.WShaderMgr.ChangeValue((ShaderNode)Node, WEShaderAction.kChangeMaterialBevel);
                 }
             }
         }
@@ -214,7 +214,7 @@ namespace AlhenaUINet.ViewModel.Items
             {
                 switch (ShaderNode.Type)
                 {
-                    case WEListItemType.WLINewArtlantisStyle:
+                    case WEListItemType.eDefinition:
                         // Style entries show no shader suffix. When selected they keep their
                         // current font colour and weight, and only Color2 is set.
                         this.ShaderName = "";
@@ -225,7 +225,7 @@ namespace AlhenaUINet.ViewModel.Items
                         }
                         this.Color2 = new SolidColorBrush(Color.FromRgb(0xFA, 0xC8, 0x96));
                         break;
-                    case WEListItemType.WLIGroup:
+                    case WEListItemType.eProperty:
                         // Groups clear the suffix and, unlike styles, change colour by selection
                         // without touching Color2.
                         this.ShaderName = "";
@@ -234,7 +234,7 @@ namespace AlhenaUINet.ViewModel.Items
                         else
                             this.FontColor = new SolidColorBrush(Color.FromRgb(100, 100, 100));
                         break;
-                    case WEListItemType.WLIShader:
+                    case WEListItemType.eInstance:
                         // A shader named "Brick" gives the suffix " : Brick", which is shown after
                         // the item name.
                         if (!String.IsNullOrEmpty(ShaderNode.Shader))
@@ -275,7 +275,7 @@ namespace AlhenaUINet.ViewModel.Items
                             this.Color2 = new SolidColorBrush(Color.FromRgb(150, 150, 150));
                         }
                         break;
-                    case WEListItemType.WLIMapping:
+                    case WEListItemType.eTexture:
                         // Only the font colour changes for mappings, so Color2 keeps whatever
                         // value it already had.
                         this.FontColor = new SolidColorBrush( Color.FromRgb(150, 210, 150) );
