@@ -123,7 +123,9 @@ namespace Renderer
 			kBackgroundTypeGradient = 1,
 			kBackgroundType2DImage = 2,
 			kBackgroundType3DImage = 3,
-			kBackgroundTypeHDRImage = 4		
+			kBackgroundTypeHDRImage = 4,
+			// The heliodon's sky as background, which the main program's background dialog leaves out.
+			kBackgroundTypeHeliodon = 5
 		}
 		
 		public enum WESnapPosition

@@ -50,7 +50,9 @@ namespace Renderer
             eAllParallelPlane,
             eObject,
             ePolygonsWithSameMaterial,
-            eBorderingPolygons
+            eBorderingPolygons,
+            // No mode: what the main program shows before the engine sends its data.
+            eNone
         }
     }
 }

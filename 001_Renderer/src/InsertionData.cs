@@ -44,6 +44,8 @@ namespace Renderer
 			kXAxis, //Renderer::InsertionData::WEInsertionSizeAxis::kXAxis
 			kYAxis, //Renderer::InsertionData::WEInsertionSizeAxis::kYAxis
 			kZAxis, //Renderer::InsertionData::WEInsertionSizeAxis::kZAxis
+			// No axis: what the main program shows before the engine sends its data.
+			kNoAxis,
 		} //Renderer::InsertionData::WEInsertionSizeAxis
 		
 		private InsertionData.WEInsertionSizeAxis _mScaleDefinedBy; //Renderer::InsertionData::WEInsertionSizeAxis

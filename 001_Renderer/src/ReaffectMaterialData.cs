@@ -16,7 +16,9 @@ namespace Renderer
 			eAllParallelPlane=0x2,
 			eObject=0x3,
 			ePolygonsWithSameMaterial=0x4,
-			eBorderingPolygons=0x5
+			eBorderingPolygons=0x5,
+			// No mode: what the main program shows before the engine sends its data.
+			eNone=0x6
 		};
 			/// <summary>
 			/// The flags ending in State hold control states, apart from the values the user

@@ -104,7 +104,9 @@ public class RenderParamData
             eParallelView,
             ePanorama,
             eViewObject,
-            eAnimation
+            eAnimation,
+            // A cylindrical final render, for which the final render window opens its own help.
+            eCylindrical
         }
 
         /// <summary>

@@ -177,6 +177,12 @@ namespace Renderer
 				case BackForegroundData.WEViewAction.kChangeViewBackgroundBrightnessSlider:
 					DataBase->mBackgroundBrightnessSliderValue = Data.mBackgroundBrightnessSliderValue;
 					break;
+				case BackForegroundData.WEViewAction.kChangeViewBackgroundUseHDRILighting:
+					DataBase->mUseHDRILighting = Data.mUseHDRILighting;
+					break;
+				case BackForegroundData.WEViewAction.kChangeViewBackgroundHDRILightingValue:
+					DataBase->mHDRILightingValue = Data.mHDRILightingValue;
+					break;
 				case BackForegroundData.WEViewAction.kChangeViewForegroundImage:
 					DataBase->mForegroundUrl.Set(Data.mForegroundUrl);
 					break;

@@ -22,31 +22,31 @@ namespace AlhenaUINet.Converter
                 WESnapPosition SnapIn = (WESnapPosition)value;
                 switch (SnapIn)
                 {
-                    case WESnapPosition.CLOSERTOCENTER:
+                    case WESnapPosition.kPositionTopMiddle:
                         return SnapContentPlace.VIEW_CLOSERTOCENTER;
-                    case WESnapPosition.FARTOCENTER:
+                    case WESnapPosition.kPositionBottomMiddle:
                         return SnapContentPlace.VIEW_FARTOCENTER;
-                    case WESnapPosition.INSIDECENTER:
+                    case WESnapPosition.kPositionNone:
                         return SnapContentPlace.VIEW_INSIDECENTER;
 
                     // Right-hand positions map to the MODEL_ places, left-hand ones to CAMERA_,
                     // and the centre ones to VIEW_. Keep ConvertBack in step when this split
                     // changes.
-                    case WESnapPosition.TOPRIGHT:
+                    case WESnapPosition.kPositionTopRight:
                         return SnapContentPlace.MODEL_TOPRIGHT;
-                    case WESnapPosition.CENTERRIGHT:
+                    case WESnapPosition.kPositionMiddleRight:
                         return SnapContentPlace.MODEL_CENTERRIGHT;
-                    case WESnapPosition.BOTTOMRIGHT:
+                    case WESnapPosition.kPositionBottomRight:
                         return SnapContentPlace.MODEL_BOTTOMRIGHT;
 
-                    case WESnapPosition.TOPLEFT:
+                    case WESnapPosition.kPositionTopLeft:
                         return SnapContentPlace.CAMERA_TOPLEFT;
-                    case WESnapPosition.CENTERLEFT:
+                    case WESnapPosition.kPositionMiddleLeft:
                         return SnapContentPlace.CAMERA_CENTERLEFT;
-                    case WESnapPosition.BOTTOMLEFT:
+                    case WESnapPosition.kPositionBottomLeft:
                         return SnapContentPlace.CAMERA_BOTTOMLEFT;
 
-                    case WESnapPosition.CENTER:
+                    case WESnapPosition.kPositionMiddleMiddle:
                         return SnapContentPlace.CENTERCAMERA;
                 }
             }
@@ -66,28 +66,28 @@ namespace AlhenaUINet.Converter
                 switch (SnapIn)
                 {
                     case SnapContentPlace.VIEW_CLOSERTOCENTER:
-                        return WESnapPosition.CLOSERTOCENTER;
+                        return WESnapPosition.kPositionTopMiddle;
                     case SnapContentPlace.VIEW_FARTOCENTER:
-                        return WESnapPosition.FARTOCENTER;
+                        return WESnapPosition.kPositionBottomMiddle;
                     case SnapContentPlace.VIEW_INSIDECENTER:
-                        return WESnapPosition.INSIDECENTER;
+                        return WESnapPosition.kPositionNone;
 
                     case SnapContentPlace.MODEL_TOPRIGHT:
-                        return WESnapPosition.TOPRIGHT;
+                        return WESnapPosition.kPositionTopRight;
                     case SnapContentPlace.MODEL_CENTERRIGHT:
-                        return WESnapPosition.CENTERRIGHT;
+                        return WESnapPosition.kPositionMiddleRight;
                     case SnapContentPlace.MODEL_BOTTOMRIGHT:
-                        return WESnapPosition.BOTTOMRIGHT;
+                        return WESnapPosition.kPositionBottomRight;
 
                     case SnapContentPlace.CAMERA_TOPLEFT:
-                        return WESnapPosition.TOPLEFT;
+                        return WESnapPosition.kPositionTopLeft;
                     case SnapContentPlace.CAMERA_CENTERLEFT:
-                        return WESnapPosition.CENTERLEFT;
+                        return WESnapPosition.kPositionMiddleLeft;
                     case SnapContentPlace.CAMERA_BOTTOMLEFT:
-                        return WESnapPosition.BOTTOMLEFT;
+                        return WESnapPosition.kPositionBottomLeft;
 
                     case SnapContentPlace.CENTERCAMERA:
-                        return WESnapPosition.CENTER;
+                        return WESnapPosition.kPositionMiddleMiddle;
                 }
             }
 

@@ -534,71 +534,71 @@ namespace AlhenaUINet.View
 
             switch (SubInspectorType)
             {
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorAnimationParameter:
+                case Renderer.SubInspector.SubInspectorType.AnimationParameter:
                     newInspector = new UCDialogAnimationParameter();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorBackground:
+                case Renderer.SubInspector.SubInspectorType.Background:
                     newInspector = new UCDialogBackground();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorCloud:
+                case Renderer.SubInspector.SubInspectorType.Cloud:
                     newInspector = new UCDialogCloud();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorCoords:
+                case Renderer.SubInspector.SubInspectorType.Coordinate:
                     newInspector = new UCDialogViewCoordinate();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorCreateObject:
+                case Renderer.SubInspector.SubInspectorType.CreateObject:
                     newInspector = new UCDialogCreateObject();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorCreateShader:
+                case Renderer.SubInspector.SubInspectorType.CreateShader:
                     newInspector = new UCDialogCreateShader();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorDevelop:
+                case Renderer.SubInspector.SubInspectorType.Debug:
                     newInspector = new UCDialogTest();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorDimension:
+                case Renderer.SubInspector.SubInspectorType.Dimension:
                     newInspector = new UCDialogDimension();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorFilter:
+                case Renderer.SubInspector.SubInspectorType.FilterParam:
                     newInspector = new UCDialogFilter();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorFog:
+                case Renderer.SubInspector.SubInspectorType.Fog:
                     newInspector = new UCDialogFog();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorForeground:
+                case Renderer.SubInspector.SubInspectorType.Foreground:
                     newInspector = new UCDialogForeground();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorGradient:
+                case Renderer.SubInspector.SubInspectorType.Gradient:
                     newInspector = new UCDialogGradientBackground();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorGround:
+                case Renderer.SubInspector.SubInspectorType.Ground:
                     newInspector = new UCDialogGround();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorHeliodonAnimation:
+                case Renderer.SubInspector.SubInspectorType.HeliodonAnim:
                     newInspector = new UCDialogHeliodonAnimation();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorInsert:
+                case Renderer.SubInspector.SubInspectorType.InsertionBackground:
                     newInspector = new UCDialogInsertion();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorLaser:
+                case Renderer.SubInspector.SubInspectorType.Laser:
                     newInspector = new UCDialogLaser();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorLightCoords:
+                case Renderer.SubInspector.SubInspectorType.LightCoordinates:
                     newInspector = new UCDialogLightCoordinates();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorLocation:
+                case Renderer.SubInspector.SubInspectorType.Location:
                     newInspector = new UCDialogLocation();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorReaffectMaterials:
+                case Renderer.SubInspector.SubInspectorType.ReaffectMaterial:
                     newInspector = new UCDialogReaffectMaterial();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorRenderer:
+                case Renderer.SubInspector.SubInspectorType.RenderParam:
                     // No renderer dialog is opened while a final render window exists.
                     if (AppManager.Instance.WindowFinal != null)
                         return;
 
                     newInspector = new UCDialogRenderer();
                     break;
-                case Renderer.SubInspector.SubInspectorType.kSubInspectorToneSettings:
+                case Renderer.SubInspector.SubInspectorType.ToneSetting:
                     newInspector = new UCDialogToneSetting();
                     break;
             }

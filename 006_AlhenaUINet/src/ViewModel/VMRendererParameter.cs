@@ -51,7 +51,7 @@ namespace AlhenaUINet.ViewModel
             // Every setter returns early while _UpdateInProgress is set. During a refresh, the
             // bindings may push the freshly read values back. Without this guard, each of those
             // writes would reach ValidateChange and be reported to the engine as a user edit.
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mRendererIdentifierPopupIndex = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_RendererIdentifier); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mRendererIdentifierPopupIndex = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedRenderer); }
         }
 
 
@@ -65,7 +65,7 @@ namespace AlhenaUINet.ViewModel
             {
                 // With no container, every section is visible. Once a container is known, only the
                 // section matching mDialogType is visible and the other four collapse.
-                if (_RPContainer == null || _RPContainer.Data.mDialogType == RenderParamData.WEDialogType.EDT_Perspective)
+                if (_RPContainer == null || _RPContainer.Data.mDialogType == RenderParamData.WEDialogType.eViewpoint)
                     return System.Windows.Visibility.Visible;
                 else
                     return System.Windows.Visibility.Collapsed;
@@ -80,7 +80,7 @@ namespace AlhenaUINet.ViewModel
         {
             get
             {
-                if (_RPContainer == null || _RPContainer.Data.mDialogType == RenderParamData.WEDialogType.EDT_Parallele)
+                if (_RPContainer == null || _RPContainer.Data.mDialogType == RenderParamData.WEDialogType.eParallelView)
                     return System.Windows.Visibility.Visible;
                 else
                     return System.Windows.Visibility.Collapsed;
@@ -95,7 +95,7 @@ namespace AlhenaUINet.ViewModel
         {
             get
             {
-                if (_RPContainer == null || _RPContainer.Data.mDialogType == RenderParamData.WEDialogType.EDT_Animation)
+                if (_RPContainer == null || _RPContainer.Data.mDialogType == RenderParamData.WEDialogType.eAnimation)
                     return System.Windows.Visibility.Visible;
                 else
                     return System.Windows.Visibility.Collapsed;
@@ -110,7 +110,7 @@ namespace AlhenaUINet.ViewModel
         {
             get
             {
-                if (_RPContainer == null || _RPContainer.Data.mDialogType == RenderParamData.WEDialogType.EDT_Panorama)
+                if (_RPContainer == null || _RPContainer.Data.mDialogType == RenderParamData.WEDialogType.ePanorama)
                     return System.Windows.Visibility.Visible;
                 else
                     return System.Windows.Visibility.Collapsed;
@@ -125,7 +125,7 @@ namespace AlhenaUINet.ViewModel
         {
             get
             {
-                if (_RPContainer == null || _RPContainer.Data.mDialogType == RenderParamData.WEDialogType.EDT_VRObject)
+                if (_RPContainer == null || _RPContainer.Data.mDialogType == RenderParamData.WEDialogType.eViewObject)
                     return System.Windows.Visibility.Visible;
                 else
                     return System.Windows.Visibility.Collapsed;
@@ -140,7 +140,7 @@ namespace AlhenaUINet.ViewModel
         public bool UploadToTwinlinker
         {
             get { return _RPContainer != null ? _RPContainer.Data.mUploadToTwinlinker : false; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mUploadToTwinlinker = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_UploadToTwinlinker); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mUploadToTwinlinker = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedUploadToTwinlinker); }
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace AlhenaUINet.ViewModel
                 // This test is the inverse of the section tests: the upload option is hidden only
                 // in the VR object dialog and shown in every other mode, including when no
                 // container is known.
-                if (_RPContainer == null || _RPContainer.Data.mDialogType != RenderParamData.WEDialogType.EDT_VRObject)
+                if (_RPContainer == null || _RPContainer.Data.mDialogType != RenderParamData.WEDialogType.eViewObject)
                     return System.Windows.Visibility.Visible;
                 else
                     return System.Windows.Visibility.Collapsed;
@@ -179,7 +179,7 @@ namespace AlhenaUINet.ViewModel
             get { return _RPContainer != null ? _RPContainer.Data.mPredefinedDimensionIndex : 0; }
             // Only the index is stored here. Width and height for the preset are left to the
             // engine, which answers through the next update.
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mPredefinedDimensionIndex = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_Dimension); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mPredefinedDimensionIndex = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedPredefinedDimensions); }
         }
 
         /// <summary>
@@ -191,7 +191,7 @@ namespace AlhenaUINet.ViewModel
             get { return _RPContainer != null ? _RPContainer.Data.mHeight : 0; }
             // Height and Width are reported with separate change codes, so the engine can tell
             // which side was edited when HWLinked keeps the ratio.
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mHeight = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_Height); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mHeight = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedHeight); }
         }
 
         /// <summary>
@@ -201,7 +201,7 @@ namespace AlhenaUINet.ViewModel
         public int Width
         {
             get { return _RPContainer != null ? _RPContainer.Data.mWidth : 0; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mWidth = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_Width); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mWidth = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedWidth); }
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace AlhenaUINet.ViewModel
         public bool HWLinked
         {
             get { return _RPContainer != null ? _RPContainer.Data.mHWLinked : false; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mHWLinked = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_HWLinked); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mHWLinked = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedHWLinked); }
         }
 
         /// <summary>
@@ -235,7 +235,7 @@ namespace AlhenaUINet.ViewModel
         public bool AntialiasFlag
         {
             get { return _RPContainer != null ? _RPContainer.Data.mAntialiasFlag : false; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mAntialiasFlag = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_Antialias); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mAntialiasFlag = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedAntialiasFlag); }
         }
 
 
@@ -251,7 +251,7 @@ namespace AlhenaUINet.ViewModel
         public int AntialiasPopupIndex
         {
             get { return _RPContainer != null ? _RPContainer.Data.mAntialiasPopupIndex : 0; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mAntialiasPopupIndex = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_AntialiasPopup); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mAntialiasPopupIndex = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedAntialiasPopup); }
         }
         /// <summary>
         /// Gets a value indicating whether [antialias popup state].
@@ -272,7 +272,7 @@ namespace AlhenaUINet.ViewModel
         public bool UsePhysicalCamera
         {
             get { return _RPContainer != null ? _RPContainer.Data.mUsePhysicalCamera : false; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mUsePhysicalCamera = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_UsePhysicalCamera); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mUsePhysicalCamera = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedUsePhysicalCamera); }
         }
 
 
@@ -288,7 +288,7 @@ namespace AlhenaUINet.ViewModel
             // The engine field is a uint, so the fraction is dropped when the value is stored. For
             // example, 400.9 from a slider is stored as 400. The property is a double so it can
             // bind directly to controls that produce doubles.
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mISOValue = (uint)value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_ISOValue); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mISOValue = (uint)value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedISOValue); }
         }
         /// <summary>
         /// Gets or sets the ISO slider value.
@@ -300,7 +300,7 @@ namespace AlhenaUINet.ViewModel
             // Writes a different field from ISOValue and sends its own change code. Any link
             // between the slider position and the ISO value is kept by the engine and comes back
             // through the next update.
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mISOSliderValue = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_ISOSlider); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mISOSliderValue = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedISOSliderValue); }
         }
         /// <summary>
         /// Gets the ISO min.
@@ -322,7 +322,7 @@ namespace AlhenaUINet.ViewModel
         {
             get { return _RPContainer == null ? 0 : _RPContainer.Data.mShutterSpeedValue; }
             // Same truncation as ISOValue: 125.6 is stored as 125.
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mShutterSpeedValue = (uint)value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_ShutterSpeedValue); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mShutterSpeedValue = (uint)value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedShutterSpeedValue); }
         }
         /// <summary>
         /// Gets or sets the shutter speed slider value.
@@ -331,7 +331,7 @@ namespace AlhenaUINet.ViewModel
         public uint ShutterSpeedSliderValue
         {
             get { return _RPContainer != null ? _RPContainer.Data.mShutterSpeedSliderValue : 0; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mShutterSpeedSliderValue = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_ShutterSpeedSlider); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mShutterSpeedSliderValue = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedShutterSpeedSliderValue); }
         }
         /// <summary>
         /// Gets the shutter speed min.
@@ -354,7 +354,7 @@ namespace AlhenaUINet.ViewModel
             get { return _RPContainer != null ? _RPContainer.Data.mExposureValue : 0; }
             // ExposureValue and ExposureSliderValue read and write the same field, mExposureValue.
             // Only the change code tells the engine which control the edit came from.
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mExposureValue = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_ExposureValue); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mExposureValue = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedToneMappingExposureValue); }
         }
         /// <summary>
         /// Gets or sets the exposure slider value.
@@ -365,7 +365,7 @@ namespace AlhenaUINet.ViewModel
             get { return _RPContainer != null ? _RPContainer.Data.mExposureValue : 0; }
             // Writes mExposureValue directly, with no conversion, unlike the ISO and shutter
             // pairs, which use separate slider fields.
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mExposureValue = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_ExposureSlider); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mExposureValue = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedToneMappingExposureSlider); }
         }
         /// <summary>
         /// Gets the exposure min.
@@ -394,7 +394,7 @@ namespace AlhenaUINet.ViewModel
             get { return _RPContainer == null ? 0 : _RPContainer.Data.mStartFrame; }
             // Truncated to int: 12.9 becomes frame 12. Whether StartFrame stays at or below
             // EndFrame is not checked here and is left to the engine's validation.
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mStartFrame = (int)value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_StartFrame); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mStartFrame = (int)value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedStartFrame); }
         }
         /// <summary>
         /// Gets or sets the end frame.
@@ -404,7 +404,7 @@ namespace AlhenaUINet.ViewModel
         {
             get { return _RPContainer == null ? 0 : _RPContainer.Data.mEndFrame; }
             // Truncated the same way as StartFrame.
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mEndFrame = (int)value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_EndFrame); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mEndFrame = (int)value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedEndFrame); }
         }
         /// <summary>
         /// Gets or sets a value indicating whether [render all frames].
@@ -413,7 +413,7 @@ namespace AlhenaUINet.ViewModel
         public bool RenderAllFrames
         {
             get { return _RPContainer != null ? _RPContainer.Data.mRenderAllFrames : false; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mRenderAllFrames = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_RenderAllFrames); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mRenderAllFrames = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedRenderAllFrames); }
         }
 
 
@@ -426,7 +426,7 @@ namespace AlhenaUINet.ViewModel
             get { return _RPContainer == null ? 0 : _RPContainer.Data.mDPI; }
             // Truncated to int before storing, so 299.5 becomes 300 only if the engine rounds it
             // later; here it is stored as 299.
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mDPI = (int)value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_DPIValue); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mDPI = (int)value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedDPI); }
         }
         /// <summary>
         /// Gets the size of the printing.
@@ -441,7 +441,7 @@ namespace AlhenaUINet.ViewModel
         {
             get { return _RPContainer != null ? _RPContainer.Data.mPrintingSizeWidth : 0; }
             // Stored as a double with no truncation, unlike DPI and ScaleValue.
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mPrintingSizeWidth = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_PrintingSizeWidth); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mPrintingSizeWidth = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedPrintingSizeWidth); }
         }
         /// <summary>
         /// Gets or sets the height of the printing size.
@@ -450,7 +450,7 @@ namespace AlhenaUINet.ViewModel
         public double PrintingSizeHeight
         {
             get { return _RPContainer != null ? _RPContainer.Data.mPrintingSizeHeight : 0; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mPrintingSizeHeight = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_PrintingSizeHeight); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mPrintingSizeHeight = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedPrintingSizeHeight); }
         }
 
 
@@ -467,7 +467,7 @@ namespace AlhenaUINet.ViewModel
         {
             get { return _RPContainer == null ? 0 : _RPContainer.Data.mScaleValue; }
             // Truncated to int, although the values come from ScaleCombo: 50.5 is stored as 50.
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mScaleValue = (int)value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_ScaleCombo); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mScaleValue = (int)value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedScaleValue); }
         }
 
 
@@ -483,7 +483,7 @@ namespace AlhenaUINet.ViewModel
         public int PanoRenderedImageSizeIndex
         {
             get { return _RPContainer != null ? _RPContainer.Data.mPanoRenderedImageSizeIndex : 0; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mPanoRenderedImageSizeIndex = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_PanoRenderedImageSize); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mPanoRenderedImageSizeIndex = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedPanoRenderedImageSize); }
         }
 
 
@@ -496,7 +496,7 @@ namespace AlhenaUINet.ViewModel
         public bool UseAmbientOcclusion
         {
             get { return _RPContainer != null ? _RPContainer.Data.mUseAmbientOcclusion : false; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mUseAmbientOcclusion = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_UseAmbientOcclusion); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mUseAmbientOcclusion = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedUseAmbientOcclusion); }
         }
 
 
@@ -521,7 +521,7 @@ namespace AlhenaUINet.ViewModel
             // mAmbientOcclusionSize and differ only in the change code. The same pattern holds for
             // intensity, accuracy, hemisphere sampling, interpolation, lights sampling and
             // materials sampling.
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mAmbientOcclusionSize = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_AmbientOcclusionSizeSlider); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mAmbientOcclusionSize = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedAmbientOcclusionSizeSlider); }
         }
         /// <summary>
         /// Gets or sets the ambient occlusion size value.
@@ -530,7 +530,7 @@ namespace AlhenaUINet.ViewModel
         public uint AmbientOcclusionSizeValue
         {
             get { return _RPContainer != null ? _RPContainer.Data.mAmbientOcclusionSize : 0; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mAmbientOcclusionSize = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_AmbientOcclusionSizeValue); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mAmbientOcclusionSize = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedAmbientOcclusionSizeValue); }
         }
         /// <summary>
         /// Gets a value indicating whether [ambient occlusion size state].
@@ -561,7 +561,7 @@ namespace AlhenaUINet.ViewModel
             get { return _RPContainer != null ? _RPContainer.Data.mAmbientOcclusionIntensity : 0; }
             // Shares mAmbientOcclusionIntensity with AmbientOcclusionIntensityValue. The change
             // code is the only difference.
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mAmbientOcclusionIntensity = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_AmbientOcclusionIntensitySlider); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mAmbientOcclusionIntensity = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedAmbientOcclusionIntensitySlider); }
         }
         /// <summary>
         /// Gets or sets the ambient occlusion intensity value.
@@ -570,7 +570,7 @@ namespace AlhenaUINet.ViewModel
         public double AmbientOcclusionIntensityValue
         {
             get { return _RPContainer != null ? _RPContainer.Data.mAmbientOcclusionIntensity : 0; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mAmbientOcclusionIntensity = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_AmbientOcclusionIntensityValue); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mAmbientOcclusionIntensity = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedAmbientOcclusionIntensityValue); }
         }
         /// <summary>
         /// Gets a value indicating whether [ambient occlusion intensity state].
@@ -596,7 +596,7 @@ namespace AlhenaUINet.ViewModel
             get { return _RPContainer != null ? _RPContainer.Data.mAmbiancePopupIndex : 0; }
             // Only the index is sent. The contents of AmbiancePopup come from the engine and are
             // replaced on each update.
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mAmbiancePopupIndex = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_AmbiancePopup); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mAmbiancePopupIndex = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedAmbianceValue); }
         }
 
 
@@ -617,7 +617,7 @@ namespace AlhenaUINet.ViewModel
             // A preset choice here may lead the engine to change accuracy, sampling and
             // interpolation. Those new values only appear after the next update, not from this
             // setter.
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mSettingsPopupIndex = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_SettingsPopup); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mSettingsPopupIndex = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedSettingsValue); }
         }
 
 
@@ -638,7 +638,7 @@ namespace AlhenaUINet.ViewModel
         public uint AccuracySlider
         {
             get { return _RPContainer != null ? _RPContainer.Data.mAccuracy : 0; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mAccuracy = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_AccuracySlider); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mAccuracy = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedAccuracySlider); }
         }
         /// <summary>
         /// Gets or sets the accuracy value.
@@ -647,7 +647,7 @@ namespace AlhenaUINet.ViewModel
         public uint AccuracyValue
         {
             get { return _RPContainer != null ? _RPContainer.Data.mAccuracy : 0; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mAccuracy = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_AccuracyValue); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mAccuracy = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedAccuracyValue); }
         }
 
 
@@ -668,7 +668,7 @@ namespace AlhenaUINet.ViewModel
         public uint HemisphereSamplingSlider
         {
             get { return _RPContainer != null ? _RPContainer.Data.mHemisphereSampling : 0; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mHemisphereSampling = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_HemisphereSamplingSlider); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mHemisphereSampling = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedHemisphereSamplingSlider); }
         }
         /// <summary>
         /// Gets or sets the hemisphere sampling value.
@@ -677,7 +677,7 @@ namespace AlhenaUINet.ViewModel
         public uint HemisphereSamplingValue
         {
             get { return _RPContainer != null ? _RPContainer.Data.mHemisphereSampling : 0; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mHemisphereSampling = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_HemisphereSamplingValue); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mHemisphereSampling = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedHemisphereSamplingValue); }
         }
 
 
@@ -698,7 +698,7 @@ namespace AlhenaUINet.ViewModel
         public uint InterpolationSlider
         {
             get { return _RPContainer != null ? _RPContainer.Data.mInterpolation : 0; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mInterpolation = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_InterpolationSlider); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mInterpolation = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedInterpolationSlider); }
         }
         /// <summary>
         /// Gets or sets the interpolation value.
@@ -707,7 +707,7 @@ namespace AlhenaUINet.ViewModel
         public uint InterpolationValue
         {
             get { return _RPContainer != null ? _RPContainer.Data.mInterpolation : 0; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mInterpolation = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_InterpolationValue); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mInterpolation = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedInterpolationValue); }
         }
 
 
@@ -728,7 +728,7 @@ namespace AlhenaUINet.ViewModel
         public uint LightsSamplingSlider
         {
             get { return _RPContainer != null ? _RPContainer.Data.mLightsSampling : 0; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mLightsSampling = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_LightsSamplingSlider); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mLightsSampling = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedLightsSamplingSlider); }
         }
         /// <summary>
         /// Gets or sets the lights sampling value.
@@ -737,7 +737,7 @@ namespace AlhenaUINet.ViewModel
         public uint LightsSamplingValue
         {
             get { return _RPContainer != null ? _RPContainer.Data.mLightsSampling : 0; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mLightsSampling = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_LightsSamplingValue); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mLightsSampling = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedLightsSamplingValue); }
         }
 
 
@@ -758,7 +758,7 @@ namespace AlhenaUINet.ViewModel
         public uint MaterialsSamplingSlider
         {
             get { return _RPContainer != null ? _RPContainer.Data.mMaterialsSampling : 0; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mMaterialsSampling = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_MaterialsSamplingSlider); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mMaterialsSampling = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedMaterialsSamplingSlider); }
         }
         /// <summary>
         /// Gets or sets the materials sampling value.
@@ -767,7 +767,7 @@ namespace AlhenaUINet.ViewModel
         public uint MaterialsSamplingValue
         {
             get { return _RPContainer != null ? _RPContainer.Data.mMaterialsSampling : 0; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mMaterialsSampling = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_MaterialsSamplingValue); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mMaterialsSampling = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedMaterialsSamplingValue); }
         }
 
 
@@ -778,7 +778,7 @@ namespace AlhenaUINet.ViewModel
         public bool UsePhysicalSky
         {
             get { return _RPContainer != null ? _RPContainer.Data.mUsePhysicalSky : false; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mUsePhysicalSky = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_UsePhysicalSky); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mUsePhysicalSky = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedUsePhysicalSky); }
         }
 
         /// <summary>
@@ -788,7 +788,7 @@ namespace AlhenaUINet.ViewModel
         public bool UseWhiteBalance
         {
             get { return _RPContainer != null ? _RPContainer.Data.mUseWhiteBalance : false; }
-            set { if (_UpdateInProgress) return; _RPContainer.Data.mUseWhiteBalance = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_UseWhiteBalance); }
+            set { if (_UpdateInProgress) return; _RPContainer.Data.mUseWhiteBalance = value; _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedUseWhiteBalance); }
         }
         /// <summary>
         /// Gets a value indicating whether [use white balance state].
@@ -843,7 +843,7 @@ namespace AlhenaUINet.ViewModel
                 _RPContainer.Data.mWhiteBalanceColorBlue = value.B;
                 // The three channels are written before the single ValidateChange call, so the
                 // engine sees one change with all components already updated.
-                _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_WhiteBalanceColor);
+                _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedWhiteBalanceColor);
             }
         }
 
@@ -860,7 +860,7 @@ namespace AlhenaUINet.ViewModel
         {
             // Guarded like the setters, so the auto button is ignored while a refresh is running.
             if (_UpdateInProgress) return;
-            _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.ECW_WhiteBalanceAutoButton);
+            _RPContainer.ValidateChange(RenderParamData.WEChangedWhat.eChangedWhiteBalanceAuto);
         }
 
         /// <summary>

@@ -203,7 +203,7 @@ namespace AlhenaUINet.ViewModel
                 if (!_UpdateInProgress)
                 {
                     _PCameraData.mExposureValue = value;
-                    Engine.Instance.WCamera.ViewChangedPhysicalCameraData(WCPhysicalCameraData.WEChangedWhat.eChangedExposureValue);
+                    Engine.Instance.WCamera.ViewChangedPhysicalCameraData(WCPhysicalCameraData.WEChangedWhat.eChangedToneMappingExposureValue);
                 }
             }
         }
@@ -224,7 +224,7 @@ namespace AlhenaUINet.ViewModel
                 if (!_UpdateInProgress)
                 {
                     _PCameraData.mExposureValue = value;
-                    Engine.Instance.WCamera.ViewChangedPhysicalCameraData(WCPhysicalCameraData.WEChangedWhat.eChangedExposureSliderValue);
+                    Engine.Instance.WCamera.ViewChangedPhysicalCameraData(WCPhysicalCameraData.WEChangedWhat.eChangedToneMappingExposureSlider);
                 }
             }
         }
@@ -459,7 +459,7 @@ namespace AlhenaUINet.ViewModel
                     // This flips the flag in the engine's data object and then tells the camera
                     // what changed. It needs the data to have been received.
                     _PCameraData.mUsePhysicalCamera = !_PCameraData.mUsePhysicalCamera;
-                    Engine.Instance.WCamera.ViewChangedPhysicalCameraData(WCPhysicalCameraData.WEChangedWhat.eChangedTypeCamera);
+                    Engine.Instance.WCamera.ViewChangedPhysicalCameraData(WCPhysicalCameraData.WEChangedWhat.eChangedUsePhysicalCamera);
                 });
             }
         }

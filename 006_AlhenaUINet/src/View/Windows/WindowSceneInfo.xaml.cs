@@ -21,7 +21,7 @@ namespace AlhenaUINet.View.Windows
         /// </summary>
         protected override void OpenAnimationCompleted(object sender, EventArgs e)
         {   // The dialog is open so activate the subinspector
-            Renderer.Engine.Instance.WSubInspector.ShowSubInspector(SubInspectorType.WE_SUBINSPECTOR_MODEL_INFO);
+            Renderer.Engine.Instance.WSubInspector.ShowSubInspector(SubInspectorType.ModelInfo);
             base.OpenAnimationCompleted(sender, e);
         }
 

@@ -32,7 +32,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
             {
                 return new RelayCommand(x =>
                 {
-                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.kSubInspectorToneSettings);
+                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.ToneSetting);
                 });
             }
         }
@@ -43,7 +43,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
             {
                 return new RelayCommand(x =>
                 {
-                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.kSubInspectorFilterEffects);
+                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.FilterParam);
                 });
             }
         }
@@ -54,7 +54,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
             {
                 return new RelayCommand(x =>
                 {
-                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.kSubInspectorRenderer);
+                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.RenderParam);
                 });
             }
         }

@@ -636,7 +636,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 return new RelayCommand(x =>
                 {
                     // Opens the coordinate sub-inspector owned by the engine.
-                    Engine.Instance.WSubInspector.ShowSubInspector(Renderer.SubInspector.SubInspectorType.SUB_INSPECTOR_TYPE_COORDINATE);
+                    Engine.Instance.WSubInspector.ShowSubInspector(Renderer.SubInspector.SubInspectorType.LightCoordinates);
                 });
             }
         }

@@ -111,7 +111,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 // one sub-inspector page.
                 return new RelayCommand(x =>
                     {
-                        Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.eSubInspector_ToneMapping);
+                        Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.ToneSetting);
                     });
             }
         }
@@ -122,7 +122,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
             {
                 return new RelayCommand(x =>
                     {
-                        Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.eSubInspector_ImageProcessing);
+                        Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.FilterParam);
                     });
             }
         }
@@ -133,7 +133,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
             {
                 return new RelayCommand(x =>
                     {
-                        Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.eSubInspector_Display);
+                        Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.RenderParam);
                     });
             }
         }

@@ -203,7 +203,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
         {
             get
             {
-                return new RelayCommand(x => Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.kSubUIToneMap));
+                return new RelayCommand(x => Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.ToneSetting));
             }
         }
 
@@ -211,7 +211,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
         {
             get
             {
-                return new RelayCommand(x => Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.kSubUIFilter));
+                return new RelayCommand(x => Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.FilterParam));
             }
         }
 
@@ -219,7 +219,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
         {
             get
             {
-                return new RelayCommand(x => Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.kSubUIRender));
+                return new RelayCommand(x => Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.RenderParam));
             }
         }
 

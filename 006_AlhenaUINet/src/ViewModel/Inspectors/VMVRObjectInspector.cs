@@ -180,7 +180,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
             {
                 return new RelayCommand((x) =>
                 {
-                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.WE_SUBINSPECTOR_TYPE_TONE_OPTION);
+                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.ToneSetting);
                 });
             }
         }
@@ -191,7 +191,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
             {
                 return new RelayCommand((x) =>
                 {
-                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.WE_SUBINSPECTOR_TYPE_EFFECT_OPTION);
+                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.FilterParam);
                 });
             }
         }
@@ -202,7 +202,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
             {
                 return new RelayCommand((x) =>
                 {
-                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.WE_SUBINSPECTOR_TYPE_RENDERING_OPTION);
+                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.RenderParam);
                 });
             }
         }

@@ -273,7 +273,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
             {
                 return new RelayCommand(x =>
                 {
-                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.kSubInspectorShaderEdition);
+                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.CreateShader);
                 });
             }
         }

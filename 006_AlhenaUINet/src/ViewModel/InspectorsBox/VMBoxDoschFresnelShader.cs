@@ -469,7 +469,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
         {
           // A new command instance is built on every read. It carries no state, so this has no
           // effect on behaviour.
-          get { return new RelayCommand(x => Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.EDStDschFresnelShaderOptions)); }
+          get { return new RelayCommand(x => Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.CreateShader)); }
         }
 
         public System.Windows.Input.ICommand EndScaleChanges

@@ -153,7 +153,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
             get
             {
                 // A new command object is created on each read of the property.
-                return new RelayCommand(param => { Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.CreateShaderGranulatedGlassOptionsListing); });
+                return new RelayCommand(param => { Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.CreateShader); });
             }
         }
 

@@ -44,7 +44,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
             {
                 return new RelayCommand(
                                         x => {
-                                            Engine.Instance.WSubInspector.ShowSubInspector(Renderer.SubInspector.SubInspectorType.Sub_Inspector_Type_Matte_Shadow_Shader_Options);
+                                            Engine.Instance.WSubInspector.ShowSubInspector(Renderer.SubInspector.SubInspectorType.CreateShader);
                                         }
                                         );
             }

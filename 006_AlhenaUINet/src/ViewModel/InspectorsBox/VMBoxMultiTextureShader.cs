@@ -687,7 +687,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 {
                     // Opens the shader creation sub-inspector and leaves this panel's data
                     // untouched.
-                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.mSHADERCREATEGRADATION);
+                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.CreateShader);
                 });
 
             }

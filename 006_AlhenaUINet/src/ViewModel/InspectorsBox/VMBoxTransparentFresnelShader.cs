@@ -264,7 +264,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
             {
                 return new RelayCommand(x =>
                 {
-                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.kSubInspectorShaderEdition);
+                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.CreateShader);
                 });
             }
         }

@@ -400,7 +400,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
             _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeRandomSeedValue));
         }
 
-        public ICommand OpenCreateShaderOptions { get { return new RelayCommand(a => { Engine.Instance.WSubInspector.ShowSubInspector(SubInspectorType.eWangTilesCreateShaderOption); }); } }
+        public ICommand OpenCreateShaderOptions { get { return new RelayCommand(a => { Engine.Instance.WSubInspector.ShowSubInspector(SubInspectorType.CreateShader); }); } }
 
         public ICommand EndScaleChanges { get { return new RelayCommand(a => SetSizeToDefaultClick()); } }
         /// <summary>

@@ -67,7 +67,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                             // IsOpen is cleared before calling the engine, so a dialog update
                             // arriving during Close sees the dialog as shut.
                             IsOpen = false;
-                            Renderer.Engine.Instance.WSubInspector.Close(_InspectorType, Renderer.SubInspector.WEDialogClosingAction.WE_DIALOG_CLOSING_ACTION_APPLY);
+                            Renderer.Engine.Instance.WSubInspector.Close(_InspectorType, Renderer.SubInspector.WEDialogClosingAction.eOK);
                         }
                     }
                 );
@@ -84,7 +84,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                         {
                             IsOpen = false;
                             // Same as Apply, but passes the apply-all action to the engine.
-                            Renderer.Engine.Instance.WSubInspector.Close(_InspectorType, Renderer.SubInspector.WEDialogClosingAction.WE_DIALOG_CLOSING_ACTION_APPLY_ALL);
+                            Renderer.Engine.Instance.WSubInspector.Close(_InspectorType, Renderer.SubInspector.WEDialogClosingAction.eApplyToAll);
                         }
                     }
                 );
@@ -102,7 +102,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                             IsOpen = false;
                             // The cancel action is sent to the engine along with this dialog's
                             // inspector type.
-                            Renderer.Engine.Instance.WSubInspector.Close(_InspectorType, Renderer.SubInspector.WEDialogClosingAction.WE_DIALOG_CLOSING_ACTION_CANCEL);
+                            Renderer.Engine.Instance.WSubInspector.Close(_InspectorType, Renderer.SubInspector.WEDialogClosingAction.eCancel);
                         }
                     }
                 );

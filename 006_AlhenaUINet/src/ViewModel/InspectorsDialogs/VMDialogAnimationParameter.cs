@@ -27,13 +27,13 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public AnimationParameterData.WEAnimationParametersType Type
         {
             // Position is the type shown before the engine has supplied a container.
-            get { return _APContainer != null ? _APContainer.Data.mType : AnimationParameterData.WEAnimationParametersType.WE_POSITION_TYPE; }
+            get { return _APContainer != null ? _APContainer.Data.mType : AnimationParameterData.WEAnimationParametersType.kNormal; }
             set
             {
                 if (!_UpdateInProgress)
                 {
                     _APContainer.Data.mType = value;
-                    _APContainer.ValidateChange(AnimationParameterData.WEAnimationParametersAction.WE_ANIMATION_PARAMETERS_ACTION_TYPE);
+                    _APContainer.ValidateChange(AnimationParameterData.WEAnimationParametersAction.kChangePlacement);
                 }
             }
         }
@@ -52,7 +52,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public override void Initialise()
         {
             base.Initialise();
-            _InspectorType = SubInspector.SubInspectorType.WE_ANIMATION_PARAMETER;
+            _InspectorType = SubInspector.SubInspectorType.AnimationParameter;
             Renderer.Engine.Instance.WSubInspector.UIUpdateAnimationParameterParam += new SubInspector.UpdateAnimationParameterParamHandler(WSubInspector_UIUpdateAnimationParameterParam);
         }
         public override void Dispose()

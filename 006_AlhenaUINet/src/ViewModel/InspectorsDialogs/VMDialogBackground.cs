@@ -47,16 +47,16 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 
         public WEBackgroundType BackgroundType
         {
-            get { return _BFContainer == null ? WEBackgroundType.buImage : _BFContainer.Data.mBackgroundType; }
+            get { return _BFContainer == null ? WEBackgroundType.kBackgroundType2DImage : _BFContainer.Data.mBackgroundType; }
             set
-            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundType = value;_BFContainer.ValidateChange(WEViewAction.actBackBackgroundType); }
+            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundType = value;_BFContainer.ValidateChange(WEViewAction.kChangeViewBackgroundImageType); }
         }
 
         public bool UseHDRILighting
         {
             get { return _BFContainer != null && _BFContainer.Data.mUseHDRILighting; }
             set
-            { if (_UpdateInProgress) return; _BFContainer.Data.mUseHDRILighting = value;_BFContainer.ValidateChange(WEViewAction.actBackUseHDRILighting); }
+            { if (_UpdateInProgress) return; _BFContainer.Data.mUseHDRILighting = value;_BFContainer.ValidateChange(WEViewAction.kChangeViewBackgroundUseHDRILighting); }
         }
 
         public bool HDRILightingState
@@ -78,7 +78,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             get { return _BFContainer == null ? 0 : _BFContainer.Data.mHDRILightingValue; }
             set
-            { if (_UpdateInProgress) return; _BFContainer.Data.mHDRILightingValue = (int)value;_BFContainer.ValidateChange(WEViewAction.actBackHDRILightingValue); }
+            { if (_UpdateInProgress) return; _BFContainer.Data.mHDRILightingValue = (int)value;_BFContainer.ValidateChange(WEViewAction.kChangeViewBackgroundHDRILightingValue); }
         }
 
         public int RenderingHeight
@@ -95,14 +95,14 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             get { return _BFContainer == null ? "" : _BFContainer.Data.mBackgroundUrl; }
             set
-            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundUrl = value;_BFContainer.ValidateChange(WEViewAction.actBackBackgroundURL); }
+            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundUrl = value;_BFContainer.ValidateChange(WEViewAction.kChangeViewBackgroundImage); }
         }
 
         public WESnapPosition BackgroundPosition
         {
-            get { return _BFContainer == null ? WESnapPosition.spCenter : _BFContainer.Data.mBackgroundPosition; }
+            get { return _BFContainer == null ? WESnapPosition.kPositionMiddleMiddle : _BFContainer.Data.mBackgroundPosition; }
             set
-            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundPosition = value;_BFContainer.ValidateChange(WEViewAction.actBackBackgroundPosition); }
+            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundPosition = value;_BFContainer.ValidateChange(WEViewAction.kChangeViewBackgroundImagePosition); }
         }
 
         public bool BackgroundPositionState
@@ -115,21 +115,21 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
             get { return _BFContainer == null ? 0 : _BFContainer.Data.mBackgroundHeight; }
             // Truncated to int, e.g. 640.9 becomes 640.
             set
-            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundHeight = (int)value;_BFContainer.ValidateChange(WEViewAction.actBackBackgroundH); }
+            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundHeight = (int)value;_BFContainer.ValidateChange(WEViewAction.kChangeViewBackgroundHeight); }
         }
 
         public double BackgroundWidth
         {
             get { return _BFContainer == null ? 0 : _BFContainer.Data.mBackgroundWidth; }
             set
-            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundWidth = (int)value;_BFContainer.ValidateChange(WEViewAction.actBackBackgroundW); }
+            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundWidth = (int)value;_BFContainer.ValidateChange(WEViewAction.kChangeViewBackgroundWidth); }
         }
 
         public bool BackgroundSizeKeepProportions
         {
             get { return _BFContainer != null && _BFContainer.Data.mBackgroundSizeKeepProportions; }
             set
-            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundSizeKeepProportions = value;_BFContainer.ValidateChange(WEViewAction.actBackKeepProportions); }
+            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundSizeKeepProportions = value;_BFContainer.ValidateChange(WEViewAction.kChangeViewBackgroundKeepProportions); }
         }
 
         public bool BackgroundAdjustRenderingSizeButtonState
@@ -146,7 +146,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             get { return _BFContainer == null ? 0 : _BFContainer.Data.mBackgroundBrightnessValue; }
             set
-            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundBrightnessValue = value;_BFContainer.ValidateChange(WEViewAction.actBackBrightness); }
+            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundBrightnessValue = value;_BFContainer.ValidateChange(WEViewAction.kChangeViewBackgroundBrightness); }
         }
 
         public double BackgroundBrightnessMin
@@ -163,7 +163,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             get { return _BFContainer == null ? 0 : _BFContainer.Data.mBackgroundBrightnessSliderValue; }
             set
-            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundBrightnessSliderValue = value;_BFContainer.ValidateChange(WEViewAction.actBackBrightnessSlider); }
+            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundBrightnessSliderValue = value;_BFContainer.ValidateChange(WEViewAction.kChangeViewBackgroundBrightnessSlider); }
         }
 
         public double BackgroundBrightnessSliderMin
@@ -180,14 +180,14 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             get { return _BFContainer == null ? 0 : _BFContainer.Data.mBackgroundHOffset; }
             set
-            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundHOffset = value;_BFContainer.ValidateChange(WEViewAction.actBackBackgroundHPos); }
+            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundHOffset = value;_BFContainer.ValidateChange(WEViewAction.kChangeViewBackgroundHOffset); }
         }
 
         public int BackgroundVOffset
         {
             get { return _BFContainer == null ? 0 : _BFContainer.Data.mBackgroundVOffset; }
             set
-            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundVOffset = value;_BFContainer.ValidateChange(WEViewAction.actBackBackgroundVPos); }
+            { if (_UpdateInProgress) return; _BFContainer.Data.mBackgroundVOffset = value;_BFContainer.ValidateChange(WEViewAction.kChangeViewBackgroundVOffset); }
         }
         #endregion
 
@@ -204,12 +204,12 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             // The engine performs the resize. The container's data is refreshed only through the
             // next UIUpdateBackForegroundParam event.
-            get { return new RelayCommand(p => _BFContainer.ValidateChange(WEViewAction.actBackAdjustRenderingSize)); }
+            get { return new RelayCommand(p => _BFContainer.ValidateChange(WEViewAction.kChangeViewRenderingSizeToBackgroundSize)); }
         } 
 
         public ICommand BackgroundSizeToOriginalSize
         {
-            get { return new RelayCommand(p => _BFContainer.ValidateChange(WEViewAction.actBackSetOriginalBgSize)); }
+            get { return new RelayCommand(p => _BFContainer.ValidateChange(WEViewAction.kChangeViewBackgroundSizeToOriginalSize)); }
         } 
 
         public ICommand Browse
@@ -221,12 +221,12 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 
         public ICommand MultiplySize
         {
-            get { return new RelayCommand(p => _BFContainer.ValidateChange(WEViewAction.actBackMultiplyByTwoSize)); }
+            get { return new RelayCommand(p => _BFContainer.ValidateChange(WEViewAction.kChangeViewBackgroundMultiplySize)); }
         }
 
         public ICommand DivideSize
         {
-            get { return new RelayCommand(p => _BFContainer.ValidateChange(WEViewAction.actBackDivideByTwoSize)); }
+            get { return new RelayCommand(p => _BFContainer.ValidateChange(WEViewAction.kChangeViewBackgroundDivideSize)); }
         }
         #endregion
 
@@ -239,7 +239,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             base.Initialise();
 
-            _InspectorType = SubInspectorType.wiOpSubInspector_BackImage;
+            _InspectorType = SubInspectorType.Background;
             Renderer.Engine.Instance.WSubInspector.UIUpdateBackForegroundParam += WSubInspector_UIUpdateBackForegroundParam;
         }
 
@@ -255,7 +255,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             // Only background dialogs that are open and not in heliodon mode are shown here. Other
             // containers leave the current one in place.
-            if (Container.Data.mDialogType == WEDialogType.dtBackground && Container.Data.mBackgroundType != WEBackgroundType.buHeliodon && Container.mIsOpen)
+            if (Container.Data.mDialogType == WEDialogType.eBackground && Container.Data.mBackgroundType != WEBackgroundType.kBackgroundTypeHeliodon && Container.mIsOpen)
             {
                 // The flag must be set before the container is swapped and the notifications fire.
                 // It must be cleared before IsOpen, so that the view's reaction counts as user
@@ -265,9 +265,9 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 
                 // An unknown type is normalised to image in the engine's own data. The dialog
                 // therefore always shows a concrete type.
-                if (Container.Data.mBackgroundType == WEBackgroundType.buUnknown)
+                if (Container.Data.mBackgroundType == WEBackgroundType.kBackgroundTypeNone)
                 {
-                    Container.Data.mBackgroundType = WEBackgroundType.buImage;
+                    Container.Data.mBackgroundType = WEBackgroundType.kBackgroundType2DImage;
                 }
 
                 if (!string.IsNullOrEmpty(_BFContainer.Data.mBackgroundUrl))

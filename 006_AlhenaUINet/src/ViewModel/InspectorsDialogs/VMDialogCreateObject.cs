@@ -28,7 +28,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 		{
 			get
 			{
-				return ((_NContainer == null) ? Renderer.CreateObjectData.WESelectionMode.WESelectionModeNone : _NContainer.Data.mCurrentMode);
+				return ((_NContainer == null) ? Renderer.CreateObjectData.WESelectionMode.eNone : _NContainer.Data.mCurrentMode);
 			}
 			set
 			{
@@ -271,7 +271,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 				                        		{
 				                        			// The engine is told to close with the Ok action
 				                        			// before the view is hidden.
-				                        			Engine.Instance.WSubInspector.Close(SubInspectorType.WESubInspectorTypeCreateObject, WEDialogClosingAction.WEDialogClosingAction_Ok);
+				                        			Engine.Instance.WSubInspector.Close(SubInspectorType.CreateObject, WEDialogClosingAction.eOK);
 				                        			IsOpen = false;
 				                        		}
 				                        	});
@@ -309,7 +309,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 		{
 			base.Initialise();
 
-			_InspectorType = SubInspectorType.WESubInspectorTypeCreateObject;
+			_InspectorType = SubInspectorType.CreateObject;
 			// Subscribed here and removed in Dispose, so a disposed view model no longer receives
 			// container updates.
 			Engine.Instance.WSubInspector.UIUpdateCreateObjectParam += WSubInspector_UIUpdateCreateObjectParam;

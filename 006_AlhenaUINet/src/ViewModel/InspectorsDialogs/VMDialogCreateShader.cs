@@ -398,7 +398,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                             // Closed locally first, which publishes the unblock of preview drops
                             // before the sub-inspector closes.
                             IsOpen = false;
-                            Engine.Instance.WSubInspector.Close(SubInspector.SubInspectorType.CreateShaderDialog, SubInspector.WEDialogClosingAction.Apply);
+                            Engine.Instance.WSubInspector.Close(SubInspector.SubInspectorType.CreateShader, SubInspector.WEDialogClosingAction.eOK);
                         }
                     }
 
@@ -526,7 +526,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public override void Initialise()
         {
             base.Initialise();
-            _InspectorType = SubInspector.SubInspectorType.CreateShaderDialog;
+            _InspectorType = SubInspector.SubInspectorType.CreateShader;
 
             // Paired with the removal in Dispose; a fresh delegate with the same target and method
             // compares equal, so that removal detaches this handler.

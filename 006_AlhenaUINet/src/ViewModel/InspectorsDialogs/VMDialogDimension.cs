@@ -290,7 +290,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             base.Initialise();
             _Init = false;
-            _InspectorType = SubInspector.SubInspectorType.WE_TEXTURE_DIMENSION;
+            _InspectorType = SubInspector.SubInspectorType.Dimension;
             // This is the same engine-wide event that Dispose unsubscribes from. Without the
             // unsubscribe, a disposed dialog would keep receiving updates.
             Renderer.Engine.Instance.WSubInspector.UIUpdateDimensionDialogParam += new SubInspector.UpdateDimensionDialogParamHandler(WSubInspector_UIUpdateDimensionDialogParam);

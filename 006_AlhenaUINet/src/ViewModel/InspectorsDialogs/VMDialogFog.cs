@@ -47,7 +47,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     _FContainer.Data.mColorBlue = value.B;
                     // Each edit sends the action for its own field, so the engine knows which
                     // value changed without comparing the whole data block.
-                    _FContainer.ValidateChange(FogData.WEFogAction.WE_FA_COLOR);
+                    _FContainer.ValidateChange(FogData.WEFogAction.kChangeColor);
                 }
             }
         }
@@ -66,7 +66,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     // The setter has no null check, so edits are only valid after an update
                     // handler has stored a container.
                     _FContainer.Data.mFlag = value;
-                    _FContainer.ValidateChange(FogData.WEFogAction.WE_FA_FLAG);
+                    _FContainer.ValidateChange(FogData.WEFogAction.kChangeFlag);
                 }
             }
         }
@@ -90,7 +90,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _FContainer.Data.mStartDistanceValue = value;
-                    _FContainer.ValidateChange(FogData.WEFogAction.WE_FA_START_DISTANCE);
+                    _FContainer.ValidateChange(FogData.WEFogAction.kChangeStartDistance);
                 }
             }
         }
@@ -125,7 +125,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if(!_UpdateInProgress)
                 {
                     _FContainer.Data.mEndDistanceSliderValue = value;
-                    _FContainer.ValidateChange(FogData.WEFogAction.WE_FA_END_DISTANCE_SLIDER);
+                    _FContainer.ValidateChange(FogData.WEFogAction.kChangeEndDistanceSlider);
                 }
             }
         }
@@ -141,7 +141,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _FContainer.Data.mEndDistanceValue = value;
-                    _FContainer.ValidateChange(FogData.WEFogAction.WE_FA_END_DISTANCE);
+                    _FContainer.ValidateChange(FogData.WEFogAction.kChangeEndDistanceEdit);
                 }
             }
         }
@@ -173,7 +173,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _FContainer.Data.mAltitudeSliderValue = value;
-                    _FContainer.ValidateChange(FogData.WEFogAction.WE_FA_ALTITUDE_SLIDER);
+                    _FContainer.ValidateChange(FogData.WEFogAction.kChangeAltitudeSlider);
                 }
             }
         }
@@ -190,7 +190,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _FContainer.Data.mAltitudeValue = value;
-                    _FContainer.ValidateChange(FogData.WEFogAction.WE_FA_ALTITUDE);
+                    _FContainer.ValidateChange(FogData.WEFogAction.kChangeAltitudeEdit);
                 }
             }
         }
@@ -219,7 +219,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public override void Initialise()
         {
             base.Initialise();
-            _InspectorType = SubInspector.SubInspectorType.WALL_FOG;
+            _InspectorType = SubInspector.SubInspectorType.Fog;
             // Initialise subscribes with a new delegate, and Dispose removes an equal one;
             // delegates with the same target and method compare equal, so the removal matches.
             Engine.Instance.WSubInspector.UIUpdateFogParam += new SubInspector.UpdateFogParamHandler(WSubInspector_UIUpdateFogParam);  

@@ -57,7 +57,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     _BFContainer.Data.mGradientColorARed = (int)value.R;
                     _BFContainer.Data.mGradientColorAGreen = (int)value.G;
                     _BFContainer.Data.mGradientColorABlue = (int)value.B;
-                    _BFContainer.ValidateChange(Renderer.BackForegroundData.WEViewAction.WE_VA_COLOR_A);
+                    _BFContainer.ValidateChange(Renderer.BackForegroundData.WEViewAction.kChangeViewGradientA);
                 }
             }
         }
@@ -76,7 +76,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     _BFContainer.Data.mGradientColorBRed = (int)value.R;
                     _BFContainer.Data.mGradientColorBGreen = (int)value.G;
                     _BFContainer.Data.mGradientColorBBlue = (int)value.B;
-                    _BFContainer.ValidateChange(Renderer.BackForegroundData.WEViewAction.WE_VA_COLOR_B);
+                    _BFContainer.ValidateChange(Renderer.BackForegroundData.WEViewAction.kChangeViewGradientB);
                 }
             }
         }
@@ -95,7 +95,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     _BFContainer.Data.mGradientColorCRed = (int)value.R;
                     _BFContainer.Data.mGradientColorCGreen = (int)value.G;
                     _BFContainer.Data.mGradientColorCBlue = (int)value.B;
-                    _BFContainer.ValidateChange(Renderer.BackForegroundData.WEViewAction.WE_VA_COLOR_C);
+                    _BFContainer.ValidateChange(Renderer.BackForegroundData.WEViewAction.kChangeViewGradientC);
                 }
             }
         }
@@ -113,7 +113,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     _BFContainer.Data.mGradientColorDRed = (int)value.R;
                     _BFContainer.Data.mGradientColorDGreen = (int)value.G;
                     _BFContainer.Data.mGradientColorDBlue = (int)value.B;
-                    _BFContainer.ValidateChange(Renderer.BackForegroundData.WEViewAction.WE_VA_COLOR_D);
+                    _BFContainer.ValidateChange(Renderer.BackForegroundData.WEViewAction.kChangeViewGradientD);
                 }
             }
         }
@@ -132,7 +132,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _BFContainer.Data.mGradientHorizonRoll = value;
-                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.WE_VA_ROLL);
+                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.kChangeViewGradientHorizonRoll);
                 }
             }
         }
@@ -150,7 +150,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _BFContainer.Data.mBackgroundBrightnessValue = value;
-                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.WE_VA_BRIGHTNESS);
+                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.kChangeViewBackgroundBrightness);
                 }
             }
         }
@@ -182,7 +182,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _BFContainer.Data.mBackgroundBrightnessSliderValue = value;
-                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.WE_VA_BRIGHTNESS_SLIDER);
+                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.kChangeViewBackgroundBrightnessSlider);
                 }
             }
         }
@@ -224,7 +224,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
             base.Initialise();
             // This view-model and the image background one subscribe to the same engine event, so
             // each filters updates by dialog and background type.
-            _InspectorType = SubInspector.SubInspectorType.BACK_GRADIENT;
+            _InspectorType = SubInspector.SubInspectorType.Gradient;
             Engine.Instance.WSubInspector.UIUpdateBackForegroundParam += new SubInspector.UpdateBackForegroundParamHandler(WSubInspector_UIUpdateBackForegroundParam);
         }
         /// <summary>
@@ -244,8 +244,8 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         void WSubInspector_UIUpdateBackForegroundParam(WCBackForegroundContainer Container)
         {
             //Only for the gradient background case
-            if (Container.Data.mDialogType == BackForegroundData.WEDialogType.WEDialogType_Background
-                && Container.Data.mBackgroundType == BackForegroundData.WEBackgroundType.WEBackgroundType_Gradient
+            if (Container.Data.mDialogType == BackForegroundData.WEDialogType.eBackground
+                && Container.Data.mBackgroundType == BackForegroundData.WEBackgroundType.kBackgroundTypeGradient
                 && Container.mIsOpen)
             {
                 // The flag must be set before the color properties are assigned, or each

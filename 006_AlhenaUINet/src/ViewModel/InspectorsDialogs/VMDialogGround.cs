@@ -28,7 +28,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _GContainer.Data.mShowInfiniteGround = value;
-                    _GContainer.ValidateChange(GroundData.WEGroundAction.GroundAction_InfiniteGround);
+                    _GContainer.ValidateChange(GroundData.WEGroundAction.kChangeShowInfiniteGround);
                 }
             }
         }
@@ -41,7 +41,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _GContainer.Data.mGroundAltitudeValue = value;
-                    _GContainer.ValidateChange(GroundData.WEGroundAction.GroundAction_Alt);
+                    _GContainer.ValidateChange(GroundData.WEGroundAction.kChangeAltitudeEdit);
                 }
             }
         }
@@ -60,7 +60,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public override void Initialise()
         {
             base.Initialise();
-            _InspectorType = SubInspector.SubInspectorType.INSPECTORTYPE_GROUND;
+            _InspectorType = SubInspector.SubInspectorType.Ground;
             Engine.Instance.WSubInspector.UIUpdateGroundParam += new SubInspector.UpdateGroundParamHandler(WSubInspector_UIUpdateGroundParam);
         }
 
@@ -142,9 +142,9 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
             {
                 return new RelayCommand(x =>
                 {
-                    _GContainer.ValidateChange(GroundData.WEGroundAction.GroundAction_Shader);
+                    _GContainer.ValidateChange(GroundData.WEGroundAction.kEditShader);
                     IsOpen = false;
-                    Engine.Instance.WSubInspector.Close(SubInspector.SubInspectorType.INSPECTORTYPE_GROUND, SubInspector.WEDialogClosingAction.DIALOGCLOSING_ACTION_OK);
+                    Engine.Instance.WSubInspector.Close(SubInspector.SubInspectorType.Ground, SubInspector.WEDialogClosingAction.eOK);
                 });
             }
         }
@@ -170,14 +170,14 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (_IContainer != null)
                     return _IContainer.Data.mScaleDefinedBy;
                 else
-                    return InsertionData.WEInsertionSizeAxis.WEInsertionSizeAxis_None;
+                    return InsertionData.WEInsertionSizeAxis.kNoAxis;
             }
             set
             {
                 if (!_UpdateInProgress)
                 {
                     _IContainer.Data.mScaleDefinedBy = value;
-                    _IContainer.ValidateChange(InsertionData.WEInsertionAction.WEInsertionAction_ScaleDefinedBy);
+                    _IContainer.ValidateChange(InsertionData.WEInsertionAction.kChangeScaleDefinedBy);
                 }
             }
         }
@@ -210,7 +210,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _IContainer.Data.mShow3DModelBox = value;
-                    _IContainer.ValidateChange(InsertionData.WEInsertionAction.WEInsertionAction_Show3DModelBox);
+                    _IContainer.ValidateChange(InsertionData.WEInsertionAction.kChangeShow3DModelBox);
                 }
             }
         }
@@ -238,7 +238,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public override void Initialise()
         {
             base.Initialise();
-            _InspectorType = SubInspector.SubInspectorType.INSPECTORTYPE_INSERTION;
+            _InspectorType = SubInspector.SubInspectorType.InsertionBackground;
             _Clicked = false;
             _Timer = new System.Windows.Threading.DispatcherTimer();
             // 0.1 ms is below the dispatcher's timer resolution, so in practice ticks fire as fast
@@ -316,7 +316,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                             _Clicked = false;
                         }
 
-                        Engine.Instance.WSubInspector.Close(SubInspector.SubInspectorType.INSPECTORTYPE_INSERTION, SubInspector.WEDialogClosingAction.DIALOGCLOSING_ACTION_OK);
+                        Engine.Instance.WSubInspector.Close(SubInspector.SubInspectorType.InsertionBackground, SubInspector.WEDialogClosingAction.eOK);
                     }
                 });
             }
@@ -339,7 +339,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                             _Clicked = false;
                         }
 
-                        Engine.Instance.WSubInspector.Close(SubInspector.SubInspectorType.INSPECTORTYPE_INSERTION, SubInspector.WEDialogClosingAction.DIALOGCLOSING_ACTION_CANCEL);
+                        Engine.Instance.WSubInspector.Close(SubInspector.SubInspectorType.InsertionBackground, SubInspector.WEDialogClosingAction.eCancel);
                     }
                 });
             }
@@ -414,7 +414,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _LFContainer.Data.mCloudFlag = value;
-                    _LFContainer.ValidateChange(CloudData.WECloudAction.WECloudAction_CloudFlag);
+                    _LFContainer.ValidateChange(CloudData.WECloudAction.kChangeFlag);
                 }
             }
         }
@@ -433,7 +433,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _LFContainer.Data.mCloudsMaskSunFlag = value;
-                    _LFContainer.ValidateChange(CloudData.WECloudAction.WECloudAction_MaskSunValue);
+                    _LFContainer.ValidateChange(CloudData.WECloudAction.kChangeMaskSunFlag);
                 }
             }
         }
@@ -452,7 +452,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _LFContainer.Data.mCloudsRandomValue = value;
-                    _LFContainer.ValidateChange(CloudData.WECloudAction.WECloudAction_RandomValue);
+                    _LFContainer.ValidateChange(CloudData.WECloudAction.kChangeRandomEdit);
                 }
             }
         }
@@ -497,7 +497,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _LFContainer.Data.mCirrusSizeValue = value;
-                    _LFContainer.ValidateChange(CloudData.WECloudAction.WECloudAction_CirrusValue);
+                    _LFContainer.ValidateChange(CloudData.WECloudAction.kChangeCirrusSizeValue);
                 }
             }
         }
@@ -516,7 +516,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _LFContainer.Data.mCirroCumulusSizeValue = value;
-                    _LFContainer.ValidateChange(CloudData.WECloudAction.WECloudAction_CirroCumulusValue);
+                    _LFContainer.ValidateChange(CloudData.WECloudAction.kChangeCirroCumulusSizeValue);
                 }
             }
         }
@@ -535,7 +535,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _LFContainer.Data.mCumulusSizeValue = value;
-                    _LFContainer.ValidateChange(CloudData.WECloudAction.WECloudAction_CumulusValue);
+                    _LFContainer.ValidateChange(CloudData.WECloudAction.kChangeCumulusSizeValue);
                 }
             }
         }
@@ -554,7 +554,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _LFContainer.Data.mStratusSizeValue = value;
-                    _LFContainer.ValidateChange(CloudData.WECloudAction.WECloudAction_StratusValue);
+                    _LFContainer.ValidateChange(CloudData.WECloudAction.kChangeStratusSizeValue);
                 }
             }
         }
@@ -639,7 +639,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _LFContainer.Data.mPollutionValue = value;
-                    _LFContainer.ValidateChange(CloudData.WECloudAction.WECloudAction_PollutionValue);
+                    _LFContainer.ValidateChange(CloudData.WECloudAction.kChangePollutionEdit);
                 }
             }
         }
@@ -658,7 +658,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _LFContainer.Data.mSkyMixFlag = value;
-                    _LFContainer.ValidateChange(CloudData.WECloudAction.WECloudAction_SkyMixValue);
+                    _LFContainer.ValidateChange(CloudData.WECloudAction.kChangeSkyMixFlag);
                 }
             }
         }
@@ -682,7 +682,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     _LFContainer.Data.mSkyMixColorRed = value.R;
                     _LFContainer.Data.mSkyMixColorGreen = value.G;
                     _LFContainer.Data.mSkyMixColorBlue = value.B;
-                    _LFContainer.ValidateChange(CloudData.WECloudAction.WECloudAction_SkyMixColorValue);
+                    _LFContainer.ValidateChange(CloudData.WECloudAction.kChangeSkyMixColor);
                 }
             }
         }
@@ -698,7 +698,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
             {
                 return new RelayCommand(x =>
                 {
-                    _LFContainer.ValidateChange(CloudData.WECloudAction.WECloudAction_SetRandomCloudAction);
+                    _LFContainer.ValidateChange(CloudData.WECloudAction.kChangeRandomButton);
                 });
             }
         }
@@ -717,7 +717,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public override void Initialise()
         {
             base.Initialise();
-            _InspectorType = SubInspector.SubInspectorType.INSPECTORTYPE_CLOUDS;
+            _InspectorType = SubInspector.SubInspectorType.Cloud;
             Engine.Instance.WSubInspector.UIUpdateCloudParam += new SubInspector.UpdateCloudParamHandler(WSubInspector_UIUpdateCloudParam);
         }
 
@@ -840,7 +840,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _LContainer.Data.mTownPopupIndex = value;
-                    _LContainer.ValidateChange(LocationData.WELocationAction.WELocationAction_TownPopup);
+                    _LContainer.ValidateChange(LocationData.WELocationAction.kChangeTownPopup);
                 }
             }
         }
@@ -870,7 +870,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _LContainer.Data.mTown = value;
-                    _LContainer.ValidateChange(LocationData.WELocationAction.WELocationAction_Town);
+                    _LContainer.ValidateChange(LocationData.WELocationAction.kChangeTown);
                 }
             }
         }
@@ -889,7 +889,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _LContainer.Data.mLongitude = value;
-                    _LContainer.ValidateChange(LocationData.WELocationAction.WELocationAction_Longitude);
+                    _LContainer.ValidateChange(LocationData.WELocationAction.kChangeLongitude);
                 }
             }
         }
@@ -908,7 +908,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _LContainer.Data.mLatitude = value;
-                    _LContainer.ValidateChange(LocationData.WELocationAction.WELocationAction_Latitude);
+                    _LContainer.ValidateChange(LocationData.WELocationAction.kChangeLatitude);
                 }
             }
         }
@@ -927,7 +927,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _LContainer.Data.mTimeZone = value;
-                    _LContainer.ValidateChange(LocationData.WELocationAction.WELocationAction_TimeZone);
+                    _LContainer.ValidateChange(LocationData.WELocationAction.kChangeTimeZone);
                 }
             }
         }
@@ -946,7 +946,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _LContainer.Data.mDaylightSaving = value;
-                    _LContainer.ValidateChange(LocationData.WELocationAction.WELocationAction_Daylight);
+                    _LContainer.ValidateChange(LocationData.WELocationAction.kChangeDaylightSaving);
                 }
             }
         }
@@ -967,7 +967,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     // The value the UI shows is the UI-side angle field; the engine is told
                     // through the NorthAngle action to take it into account.
                     _LContainer.Data.mNorthAngleUI = (Double)value;
-                    _LContainer.ValidateChange(LocationData.WELocationAction.WELocationAction_NorthAngle);
+                    _LContainer.ValidateChange(LocationData.WELocationAction.kChangeSunNorthAngle);
                 }
             }
         }
@@ -988,7 +988,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 // before the change is validated so the engine sees both together.
                 _LContainer.Data.mWorldMapX = (Double)value.X;
                 _LContainer.Data.mWorldMapY = (Double)value.Y;
-                _LContainer.ValidateChange(LocationData.WELocationAction.WELocationAction_WorldMapCity);
+                _LContainer.ValidateChange(LocationData.WELocationAction.kChangeWorldMapPosition);
             }
         }
 
@@ -1115,7 +1115,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public override void Initialise()
         {
             base.Initialise();
-            _InspectorType = SubInspector.SubInspectorType.INSPECTORTYPE_LOCATION;
+            _InspectorType = SubInspector.SubInspectorType.Location;
             Engine.Instance.WSubInspector.UIUpdateLocationParam += new SubInspector.UpdateLocationParamHandler(WSubInspector_UIUpdateLocationParam);
         }
 

@@ -38,7 +38,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 {
                     // Edits before the first update stores a container would dereference null.
                     _HAContainer.Data.mWindBox = value;
-                    _HAContainer.ValidateChange(Renderer.HeliodonAnimationData.WEHeliodonAction.WE_HA_BOX);
+                    _HAContainer.ValidateChange(Renderer.HeliodonAnimationData.WEHeliodonAction.kChangeWindBox);
                 }
             }
         }
@@ -73,7 +73,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _HAContainer.Data.mWindPowerSliderValue = value;
-                    _HAContainer.ValidateChange(Renderer.HeliodonAnimationData.WEHeliodonAction.WE_HA_POWER_SLIDER);
+                    _HAContainer.ValidateChange(Renderer.HeliodonAnimationData.WEHeliodonAction.kChangeWindPowerSlider);
                 }
             }
         }
@@ -91,7 +91,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 {
                     _HAContainer.Data.mWinDirectionDegree = value;
                     // Direction changes are sent as the direction slider action.
-                    _HAContainer.ValidateChange(Renderer.HeliodonAnimationData.WEHeliodonAction.WE_HA_DIRECTION_SLIDER);
+                    _HAContainer.ValidateChange(Renderer.HeliodonAnimationData.WEHeliodonAction.kChangeWindDirection);
                 }
             }
         }
@@ -113,7 +113,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public override void Initialise()
         {
             base.Initialise();
-            _InspectorType = Renderer.SubInspector.SubInspectorType.HELIODON_ANIM;
+            _InspectorType = Renderer.SubInspector.SubInspectorType.HeliodonAnim;
             // Dispose removes an equal delegate, which detaches this handler.
             Engine.Instance.WSubInspector.UIUpdateHeliodonAnimationParam += new SubInspector.UpdateHeliodonAnimationParamHandler(WSubInspector_UIUpdateHeliodonAnimationParam);
         }

@@ -51,7 +51,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _BFContainer.Data.mBackgroundUrl = value;
-                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.WE_VA_BACK_URL);
+                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.kChangeViewBackgroundImage);
                 }
             }
         }
@@ -62,13 +62,13 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public BackForegroundData.WESnapPosition BackgroundPosition
         {
             // Without a container the position reads as top left.
-            get { return _BFContainer != null ? _BFContainer.Data.mBackgroundPosition : BackForegroundData.WESnapPosition.WE_SNAP_TOP_LEFT; }
+            get { return _BFContainer != null ? _BFContainer.Data.mBackgroundPosition : BackForegroundData.WESnapPosition.kPositionTopLeft; }
             set
             {
                 if (!_UpdateInProgress)
                 {
                     _BFContainer.Data.mBackgroundPosition = value;
-                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.WE_VA_BACK_POSITION);
+                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.kChangeViewBackgroundImagePosition);
                 }
             }
         }
@@ -94,7 +94,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 {
                     // The cast truncates toward zero, so 120.9 is stored as 120.
                     _BFContainer.Data.mBackgroundHeight =  (int)value;
-                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.WE_VA_BACK_HEIGHT);
+                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.kChangeViewBackgroundHeight);
                 }
             }
         }
@@ -110,7 +110,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _BFContainer.Data.mBackgroundWidth =  (int)value;
-                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.WE_VA_BACK_WIDTH);
+                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.kChangeViewBackgroundWidth);
                 }
             }
         }
@@ -126,7 +126,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _BFContainer.Data.mBackgroundSizeKeepProportions = value;
-                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.WE_VA_BACK_CONSTRAIN_PROPORTIONS);
+                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.kChangeViewBackgroundKeepProportions);
                 }
             }
         }
@@ -159,7 +159,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _BFContainer.Data.mBackgroundBrightnessValue = value;
-                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.WE_VA_BRIGHTNESS);
+                    _BFContainer.ValidateChange(BackForegroundData.WEViewAction.kChangeViewBackgroundBrightness);
                 }
             }
         }
@@ -198,14 +198,14 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             // These size buttons send only an action; the engine computes the new size and sends
             // it back through the update event.
-            get { return new RelayCommand(x => { _BFContainer.ValidateChange(BackForegroundData.WEViewAction.WE_VA_BACK_TO_RENDERING); }); }
+            get { return new RelayCommand(x => { _BFContainer.ValidateChange(BackForegroundData.WEViewAction.kChangeViewRenderingSizeToBackgroundSize); }); }
         }
         /// <summary>
         /// Gets the Background size to original size
         /// </summary>
         public ICommand BackgroundSizeToOriginalSize
         {
-            get { return new RelayCommand(x => _BFContainer.ValidateChange(BackForegroundData.WEViewAction.WE_VA_BACK_TO_ORIGINAL_SIZE)); }
+            get { return new RelayCommand(x => _BFContainer.ValidateChange(BackForegroundData.WEViewAction.kChangeViewBackgroundSizeToOriginalSize)); }
         }
 
         /// <summary>
@@ -232,7 +232,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         /// </summary>
         public ICommand MultiplySize
         {
-            get { return new RelayCommand(x => _BFContainer.ValidateChange(BackForegroundData.WEViewAction.WE_VA_BACK_MULTIPLY_SIZE)); }
+            get { return new RelayCommand(x => _BFContainer.ValidateChange(BackForegroundData.WEViewAction.kChangeViewBackgroundMultiplySize)); }
         }
 
         /// <summary>
@@ -240,7 +240,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         /// </summary>
         public ICommand DivideSize
         {
-            get { return new RelayCommand(x => _BFContainer.ValidateChange(BackForegroundData.WEViewAction.WE_VA_BACK_DIVIDE_SIZE)); }
+            get { return new RelayCommand(x => _BFContainer.ValidateChange(BackForegroundData.WEViewAction.kChangeViewBackgroundDivideSize)); }
         }
 
         #endregion
@@ -250,7 +250,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public override void Initialise()
         {
             base.Initialise();
-            _InspectorType = SubInspector.SubInspectorType.BACK_FOREGROUND;
+            _InspectorType = SubInspector.SubInspectorType.Background;
             // The gradient background dialog handles the same event, so the handler below keeps
             // only image background updates.
             Engine.Instance.WSubInspector.UIUpdateBackForegroundParam += new SubInspector.UpdateBackForegroundParamHandler(WSubInspector_UIUpdateBackForegroundParam);
@@ -274,8 +274,8 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             // Only open background dialogs showing an image are taken; other updates leave this
             // view-model unchanged.
-            if (Container.Data.mDialogType == BackForegroundData.WEDialogType.WEDialogType_Background
-                && Container.Data.mBackgroundType == BackForegroundData.WEBackgroundType.WEBackgroundType_Image
+            if (Container.Data.mDialogType == BackForegroundData.WEDialogType.eBackground
+                && Container.Data.mBackgroundType == BackForegroundData.WEBackgroundType.kBackgroundType2DImage
                 && Container.mIsOpen)
             {
                 // The guard stays set while bindings are refreshed, so the engine's values are not

@@ -22,7 +22,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 {
                     // Distance and active-flag changes do not set mUndoable.
                     _LContainer.Data.mDistanceToPlane = value;
-                    _LContainer.ValidateChange(LaserData.WEViewAction.WE_VIEW_ACTION_CHANGE_DISTANCE_TO_PLANE);
+                    _LContainer.ValidateChange(LaserData.WEViewAction.kChangeDistanceToPlane);
                 }
             }
         }
@@ -35,7 +35,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _LContainer.Data.mActiveFlag = value;
-                    _LContainer.ValidateChange(LaserData.WEViewAction.WE_VIEW_ACTION_CHANGE_ACTIVE_FLAG);
+                    _LContainer.ValidateChange(LaserData.WEViewAction.kChangeLaserActiveFlag);
                 }
             }
         }
@@ -94,7 +94,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 
             // The type is set after the base initialise so Apply and Cancel close the laser
             // dialog.
-            _InspectorType = Renderer.SubInspector.SubInspectorType.Sub_Inspector_Type_Laser_Dialog;
+            _InspectorType = Renderer.SubInspector.SubInspectorType.Laser;
 
             Engine.Instance.WSubInspector.UIUpdateLaserParam += WSubInspector_UIUpdateLaserParam;
         }

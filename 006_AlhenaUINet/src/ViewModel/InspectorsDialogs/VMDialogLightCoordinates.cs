@@ -51,7 +51,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     // Unlike the getter this does not check the container, so a write before the
                     // first update throws NullReferenceException.
                     _VCContainer.Data.mLockCoordinates = value;
-                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.wec_LockCoordinates);
+                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.kChangeLockCoordinates);
                 }
             }
         }
@@ -121,7 +121,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress && _VCContainer.Data.mTargetTypeIndex != value)
                 {
                     _VCContainer.Data.mTargetTypeIndex = value;
-                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.wec_TargetType);
+                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.kChangeTargetKind);
                 }
             }
         }
@@ -141,7 +141,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _VCContainer.Data.mTargetX = value;
-                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.wec_TargetX);
+                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.kChangeTargetX);
                 }
             }
         }
@@ -152,7 +152,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
             {
                 // The flag array is indexed by the action enum value, so each field's entry sits
                 // at the slot of its own action.
-                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.wec_TargetX]))
+                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.kChangeTargetX]))
                     return true;
                 return false;
             }
@@ -173,7 +173,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _VCContainer.Data.mTargetY = value;
-                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.wec_TargetY);
+                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.kChangeTargetY);
                 }
             }
         }
@@ -182,7 +182,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             get
             {
-                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.wec_TargetY]))
+                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.kChangeTargetY]))
                     return true;
                 return false;
             }
@@ -203,7 +203,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _VCContainer.Data.mTargetZ = value;
-                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.wec_TargetZ);
+                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.kChangeTargetZ);
                 }
             }
         }
@@ -212,7 +212,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             get
             {
-                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.wec_TargetZ]))
+                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.kChangeTargetZ]))
                     return true;
                 return false;
             }
@@ -257,7 +257,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _VCContainer.Data.mPositionX = value;
-                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.wec_PositionX);
+                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.kChangePositionX);
                 }
             }
         }
@@ -266,7 +266,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             get
             {
-                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.wec_PositionX]))
+                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.kChangePositionX]))
                     return true;
                 return false;
             }
@@ -287,7 +287,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _VCContainer.Data.mPositionY = value;
-                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.wec_PositionY);
+                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.kChangePositionY);
                 }
             }
         }
@@ -296,7 +296,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             get
             {
-                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.wec_PositionY]))
+                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.kChangePositionY]))
                     return true;
                 return false;
             }
@@ -320,7 +320,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _VCContainer.Data.mUIPositionZ = value;
-                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.wec_PositionZ);
+                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.kChangePositionUIZ);
                 }
             }
         }
@@ -329,7 +329,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             get
             {
-                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.wec_PositionZ]))
+                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.kChangePositionUIZ]))
                     return true;
                 return false;
             }
@@ -374,7 +374,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _VCContainer.Data.mTranslationX = value;
-                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.wec_TranslationX);
+                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.kChangeTranslationX);
                 }
             }
         }
@@ -383,7 +383,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             get
             {
-                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.wec_TranslationX]))
+                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.kChangeTranslationX]))
                     return true;
                 return false;
             }
@@ -404,7 +404,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _VCContainer.Data.mTranslationY = value;
-                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.wec_TranslationY);
+                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.kChangeTranslationY);
                 }
             }
         }
@@ -413,7 +413,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             get
             {
-                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.wec_TranslationY]))
+                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.kChangeTranslationY]))
                     return true;
                 return false;
             }
@@ -434,7 +434,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _VCContainer.Data.mTranslationZ = value;
-                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.wec_TranslationZ);
+                    _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.kChangeTranslationZ);
                 }
             }
         }
@@ -443,7 +443,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         {
             get
             {
-                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.wec_TranslationZ]))
+                if ((_VCContainer != null) && (_VCContainer.Data.mUseUndefinedValue[(int)LightCoordinatesData.WELightCoordAction.kChangeTranslationZ]))
                     return true;
                 return false;
             }
@@ -500,7 +500,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     if (_VCContainer != null)
                     {
                         _VCContainer.Data.mAltitude = value;
-                        _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.wec_Altitude);
+                        _VCContainer.ValidateChange(LightCoordinatesData.WELightCoordAction.kChangeAltitudeEdit);
                     }
                 }
             }
@@ -520,7 +520,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
             base.Initialise();
             // The inspector type is set before subscribing, so the base class knows which
             // container this dialog serves.
-            _InspectorType = SubInspector.SubInspectorType.kLightCoordinatesContainer;
+            _InspectorType = SubInspector.SubInspectorType.LightCoordinates;
             Renderer.Engine.Instance.WSubInspector.UIUpdateLightCoordinatesParam += new SubInspector.UpdateLightCoordinatesParamHandler(WSubInspector_UIUpdateLightCoordinatesParam);
         }
         /// <summary>

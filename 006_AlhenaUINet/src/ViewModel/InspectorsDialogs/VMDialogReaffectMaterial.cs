@@ -24,7 +24,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 
         public ReaffectMaterialData.WESelectionMode SelectionMode
         {
-            get { return _RMContainer != null ? _RMContainer.Data.mSelectionMode : ReaffectMaterialData.WESelectionMode.WE_NONE_SELECTION; }
+            get { return _RMContainer != null ? _RMContainer.Data.mSelectionMode : ReaffectMaterialData.WESelectionMode.eNone; }
             set
             {
                 if (!_UpdateInProgress)
@@ -128,7 +128,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     if (IsOpen && _RMContainer.TryCreateMaterial())
                     {
                         IsOpen = false;
-                        Renderer.Engine.Instance.WSubInspector.Close(_InspectorType, SubInspector.WEDialogClosingAction.WE_DIALOG_CLOSING_APPLY);
+                        Renderer.Engine.Instance.WSubInspector.Close(_InspectorType, SubInspector.WEDialogClosingAction.eOK);
                     }
                 });
             }
@@ -145,7 +145,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     {
                         _RMContainer.CancelMaterial();
                         IsOpen = false;
-                        Renderer.Engine.Instance.WSubInspector.Close(_InspectorType, SubInspector.WEDialogClosingAction.WE_DIALOG_CLOSING_CANCEL);
+                        Renderer.Engine.Instance.WSubInspector.Close(_InspectorType, SubInspector.WEDialogClosingAction.eCancel);
                     }
                 });
             }
@@ -170,7 +170,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public override void Initialise()
         {
             base.Initialise();
-            _InspectorType = SubInspector.SubInspectorType.WE_REAFFECT_MATERIAL;
+            _InspectorType = SubInspector.SubInspectorType.ReaffectMaterial;
             Renderer.Engine.Instance.WSubInspector.UIUpdateReaffectMaterialParam += new SubInspector.UpdateReaffectMaterialParamHandler(WSubInspector_UIUpdateReaffectMaterialParam);
         }
         public override void Dispose()

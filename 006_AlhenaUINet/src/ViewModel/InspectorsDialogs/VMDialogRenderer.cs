@@ -65,7 +65,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 
             // The inspector type is set after the base initialisation, so it holds whatever value
             // the base may assign.
-            _InspectorType = SubInspector.SubInspectorType.eRenderType;
+            _InspectorType = SubInspector.SubInspectorType.RenderParam;
             _CanOpen = true;
 
             // OpenFinal carrying true blocks later opens and false allows them again. An argument
@@ -116,14 +116,14 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
             // before help is requested.
             switch (_RPContainer.Data.mDialogType)
             {
-                case RenderParamData.WEDialogType.eFins:
+                case RenderParamData.WEDialogType.eViewObject:
                     lHelpID = WHelpType.eQTVR;
                     break;
-                case RenderParamData.WEDialogType.ePrint:
+                case RenderParamData.WEDialogType.eViewpoint:
                     lHelpID = WHelpType.eDialogRender;
                     break;
 
-                case RenderParamData.WEDialogType.eSnapshot:
+                case RenderParamData.WEDialogType.eParallelView:
                     lHelpID = WHelpType.eDialogBatch;
                     break;
 

@@ -32,28 +32,28 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
             // The colour is split into its red, green and blue bytes in the container, so alpha is
             // never kept. The backing field is not set here; the getter keeps the old colour until
             // the engine pushes data again and the handler rebuilds it.
-            set { if (!_UpdateInProgress) { _TContainer.Data.mColor1Red = value.R; _TContainer.Data.mColor1Green = value.G; _TContainer.Data.mColor1Blue = value.B; _TContainer.ValidateChange(WETestAction.ColorChanged1); } }
+            set { if (!_UpdateInProgress) { _TContainer.Data.mColor1Red = value.R; _TContainer.Data.mColor1Green = value.G; _TContainer.Data.mColor1Blue = value.B; _TContainer.ValidateChange(WETestAction.kColorWell1); } }
         }
 
         Color _Color2;
         public Color Color2
         {
             get { return _Color2; }
-            set { if (!_UpdateInProgress) { _TContainer.Data.mColor2Red = value.R; _TContainer.Data.mColor2Green = value.G; _TContainer.Data.mColor2Blue = value.B; _TContainer.ValidateChange(WETestAction.ColorChanged2); } }
+            set { if (!_UpdateInProgress) { _TContainer.Data.mColor2Red = value.R; _TContainer.Data.mColor2Green = value.G; _TContainer.Data.mColor2Blue = value.B; _TContainer.ValidateChange(WETestAction.kColorWell2); } }
         }
 
         Color _Color3;
         public Color Color3
         {
             get { return _Color3; }
-            set { if (!_UpdateInProgress) { _TContainer.Data.mColor3Red = value.R; _TContainer.Data.mColor3Green = value.G; _TContainer.Data.mColor3Blue = value.B; _TContainer.ValidateChange(WETestAction.ColorChanged3); } }
+            set { if (!_UpdateInProgress) { _TContainer.Data.mColor3Red = value.R; _TContainer.Data.mColor3Green = value.G; _TContainer.Data.mColor3Blue = value.B; _TContainer.ValidateChange(WETestAction.kColorWell3); } }
         }
 
         Color _Color4;
         public Color Color4
         {
             get { return _Color4; }
-            set { if (!_UpdateInProgress) { _TContainer.Data.mColor4Red = value.R; _TContainer.Data.mColor4Green = value.G; _TContainer.Data.mColor4Blue = value.B; _TContainer.ValidateChange(WETestAction.ColorChanged4); } }
+            set { if (!_UpdateInProgress) { _TContainer.Data.mColor4Red = value.R; _TContainer.Data.mColor4Green = value.G; _TContainer.Data.mColor4Blue = value.B; _TContainer.ValidateChange(WETestAction.kColorWell4); } }
         }
 
 		/// <summary>
@@ -63,29 +63,29 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 		{ get { if(_TContainer != null)	{ return _TContainer.Data.mConfigName; } else { return ""; } } }
 
 		public double SliderValue1
-		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue1; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue1 = value; _TContainer.ValidateChange(WETestAction.SetSliderValue1); } } }
+		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue1; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue1 = value; _TContainer.ValidateChange(WETestAction.kSlider1); } } }
 		public double SliderValue2
-		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue2; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue2 = value; _TContainer.ValidateChange(WETestAction.SetSliderValue2); } } }
+		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue2; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue2 = value; _TContainer.ValidateChange(WETestAction.kSlider2); } } }
 		public double SliderValue3
-		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue3; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue3 = value; _TContainer.ValidateChange(WETestAction.SetSliderValue3); } } }
+		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue3; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue3 = value; _TContainer.ValidateChange(WETestAction.kSlider3); } } }
 		public double SliderValue4
-		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue4; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue4 = value; _TContainer.ValidateChange(WETestAction.SetSliderValue4); } } }
+		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue4; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue4 = value; _TContainer.ValidateChange(WETestAction.kSlider4); } } }
 		public double SliderValue5
-		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue5; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue5 = value; _TContainer.ValidateChange(WETestAction.SetSliderValue5); } } }
+		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue5; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue5 = value; _TContainer.ValidateChange(WETestAction.kSlider5); } } }
 		public double SliderValue6
-		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue6; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue6 = value; _TContainer.ValidateChange(WETestAction.SetSliderValue6); } } }
+		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue6; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue6 = value; _TContainer.ValidateChange(WETestAction.kSlider6); } } }
 		public double SliderValue7
-		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue7; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue7 = value; _TContainer.ValidateChange(WETestAction.SetSliderValue7); } } }
+		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue7; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue7 = value; _TContainer.ValidateChange(WETestAction.kSlider7); } } }
 		public double SliderValue8
-		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue8; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue8 = value; _TContainer.ValidateChange(WETestAction.SetSliderValue8); } } }
+		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue8; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue8 = value; _TContainer.ValidateChange(WETestAction.kSlider8); } } }
 		public double SliderValue9
-		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue9; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue9 = value; _TContainer.ValidateChange(WETestAction.SetSliderValue9); } } }
+		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue9; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue9 = value; _TContainer.ValidateChange(WETestAction.kSlider9); } } }
 		public double SliderValue10
-		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue10; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue10 = value; _TContainer.ValidateChange(WETestAction.SetSliderValue10); } } }
+		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue10; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue10 = value; _TContainer.ValidateChange(WETestAction.kSlider10); } } }
 		public double SliderValue11
-		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue11; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue11 = value; _TContainer.ValidateChange(WETestAction.SetSliderValue11); } } }
+		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue11; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue11 = value; _TContainer.ValidateChange(WETestAction.kSlider11); } } }
 		public double SliderValue12
-		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue12; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue12 = value; _TContainer.ValidateChange(WETestAction.SetSliderValue12); } } }
+		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderValue12; } else { return 0.0; } } set { if(!_UpdateInProgress) { _TContainer.Data.mSliderValue12 = value; _TContainer.ValidateChange(WETestAction.kSlider12); } } }
 
 		/// <summary>
 		/// Minimum and maximum are read-only because only the engine sets the range. With no
@@ -141,22 +141,22 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 		{ get { if(_TContainer != null) { return _TContainer.Data.mSliderMax12; } else { return 0.0; } } }
 
         public bool CheckBoxValue1
-        { get { if (_TContainer != null) { return _TContainer.Data.mCheckBoxValue1; } return false; } set{ if (!_UpdateInProgress) { _TContainer.Data.mCheckBoxValue1 = value; _TContainer.ValidateChange(WETestAction.SetCheckBoxValue1); } } }
+        { get { if (_TContainer != null) { return _TContainer.Data.mCheckBoxValue1; } return false; } set{ if (!_UpdateInProgress) { _TContainer.Data.mCheckBoxValue1 = value; _TContainer.ValidateChange(WETestAction.kCheckBox1); } } }
 		public bool CheckBoxValue2
-		{ get { if (_TContainer != null) { return _TContainer.Data.mCheckBoxValue2; } return false; } set{ if (!_UpdateInProgress) { _TContainer.Data.mCheckBoxValue2 = value; _TContainer.ValidateChange(WETestAction.SetCheckBoxValue2); } } }
+		{ get { if (_TContainer != null) { return _TContainer.Data.mCheckBoxValue2; } return false; } set{ if (!_UpdateInProgress) { _TContainer.Data.mCheckBoxValue2 = value; _TContainer.ValidateChange(WETestAction.kCheckBox2); } } }
 		public bool CheckBoxValue3
-		{ get { if (_TContainer != null) { return _TContainer.Data.mCheckBoxValue3; } return false; } set{ if (!_UpdateInProgress) { _TContainer.Data.mCheckBoxValue3 = value; _TContainer.ValidateChange(WETestAction.SetCheckBoxValue3); } } }
+		{ get { if (_TContainer != null) { return _TContainer.Data.mCheckBoxValue3; } return false; } set{ if (!_UpdateInProgress) { _TContainer.Data.mCheckBoxValue3 = value; _TContainer.ValidateChange(WETestAction.kCheckBox3); } } }
 		public bool CheckBoxValue4
-		{ get { if (_TContainer != null) { return _TContainer.Data.mCheckBoxValue4; } return false; } set{ if (!_UpdateInProgress) { _TContainer.Data.mCheckBoxValue4 = value; _TContainer.ValidateChange(WETestAction.SetCheckBoxValue4); } } }
+		{ get { if (_TContainer != null) { return _TContainer.Data.mCheckBoxValue4; } return false; } set{ if (!_UpdateInProgress) { _TContainer.Data.mCheckBoxValue4 = value; _TContainer.ValidateChange(WETestAction.kCheckBox4); } } }
 
 		public string TextFieldStringValue1
-		{ get { if(_TContainer != null) { return _TContainer.Data.mTextFieldStringValue1; } else { return ""; } } set { if(!_UpdateInProgress) { _TContainer.Data.mTextFieldStringValue1 = value; _TContainer.ValidateChange(WETestAction.SetTextFieldValue1); } } }
+		{ get { if(_TContainer != null) { return _TContainer.Data.mTextFieldStringValue1; } else { return ""; } } set { if(!_UpdateInProgress) { _TContainer.Data.mTextFieldStringValue1 = value; _TContainer.ValidateChange(WETestAction.kTextField1); } } }
 		public string TextFieldStringValue2
-		{ get { if(_TContainer != null) { return _TContainer.Data.mTextFieldStringValue2; } else { return ""; } } set { if(!_UpdateInProgress) { _TContainer.Data.mTextFieldStringValue2 = value; _TContainer.ValidateChange(WETestAction.SetTextFieldValue2); } } }
+		{ get { if(_TContainer != null) { return _TContainer.Data.mTextFieldStringValue2; } else { return ""; } } set { if(!_UpdateInProgress) { _TContainer.Data.mTextFieldStringValue2 = value; _TContainer.ValidateChange(WETestAction.kTextField2); } } }
 		public string TextFieldStringValue3
-		{ get { if(_TContainer != null) { return _TContainer.Data.mTextFieldStringValue3; } else { return ""; } } set { if(!_UpdateInProgress) { _TContainer.Data.mTextFieldStringValue3 = value; _TContainer.ValidateChange(WETestAction.SetTextFieldValue3); } } }
+		{ get { if(_TContainer != null) { return _TContainer.Data.mTextFieldStringValue3; } else { return ""; } } set { if(!_UpdateInProgress) { _TContainer.Data.mTextFieldStringValue3 = value; _TContainer.ValidateChange(WETestAction.kTextField3); } } }
 		public string TextFieldStringValue4
-		{ get { if(_TContainer != null) { return _TContainer.Data.mTextFieldStringValue4; } else { return ""; } } set { if(!_UpdateInProgress) { _TContainer.Data.mTextFieldStringValue4 = value; _TContainer.ValidateChange(WETestAction.SetTextFieldValue4); } } }
+		{ get { if(_TContainer != null) { return _TContainer.Data.mTextFieldStringValue4; } else { return ""; } } set { if(!_UpdateInProgress) { _TContainer.Data.mTextFieldStringValue4 = value; _TContainer.ValidateChange(WETestAction.kTextField4); } } }
 
 
 
@@ -177,7 +177,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
             base.Initialise();
             // The inspector type is set after base initialisation, so base.Initialise cannot
             // overwrite it.
-            _InspectorType = SubInspectorType.EditorPreferences;
+            _InspectorType = SubInspectorType.Debug;
             // Subscribe so that data pushed by the engine reloads this dialog; Dispose must remove
             // this handler.
             Engine.Instance.WSubInspector.UIUpdateDebugParam += new SubInspector.UpdateDebugParamHandler(WSubInspector_UIUpdateDebugParam);

@@ -46,7 +46,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 {
                     _TSContainer.Data.mLightTonesValue = value;
                     // No undo flag is set here, unlike the shader boxes.
-                    _TSContainer.ValidateChange(ToneSettingsData.WEToneSettingsAction.kToneSettingsActionSetLightTones);
+                    _TSContainer.ValidateChange(ToneSettingsData.WEToneSettingsAction.kChangeToneSettingsLightTonesEdit);
                 }
             }
         }
@@ -78,7 +78,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if ((!_UpdateInProgress))
                 {
                     _TSContainer.Data.mDarkTonesValue = value;
-                    _TSContainer.ValidateChange(ToneSettingsData.WEToneSettingsAction.kToneSettingsActionSetDarkTones);
+                    _TSContainer.ValidateChange(ToneSettingsData.WEToneSettingsAction.kChangeToneSettingsDarkTonesEdit);
                 }
             }
         }
@@ -88,7 +88,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
             base.Initialise();
 
             // Tells the base dialog which sub-inspector this dialog belongs to.
-            _InspectorType = SubInspector.SubInspectorType.kSubInspectorToneSettings;
+            _InspectorType = SubInspector.SubInspectorType.ToneSetting;
 
             Engine.Instance.WSubInspector.UIUpdateToneSettingDialogParam += new SubInspector.UpdateToneSettingDialogParamHandler(WSubInspector_UIUpdateToneSettingDialogParam);
         }

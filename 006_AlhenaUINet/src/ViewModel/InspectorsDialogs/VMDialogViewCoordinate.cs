@@ -69,7 +69,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _VCContainer.Data.mLockCoordinates = value;
-                    _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.wec_LockCoordinates);
+                    _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.kChangeLockCoordinates);
                 }
             }
         }
@@ -132,7 +132,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     if (_VCContainer.Data.mTargetTypeIndex != value)
                     {
                         _VCContainer.Data.mTargetTypeIndex = (uint)value;
-                        _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.wec_TargetType);
+                        _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.kChangeTargetKind);
                     }
                 }
             }
@@ -161,7 +161,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     if (_VCContainer.Data.mPositionX != value)
                     {
                         _VCContainer.Data.mPositionX = value;
-                        _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.wec_PositionX);
+                        _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.kChangeViewPositionX);
                     }
                 }
             }
@@ -181,7 +181,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _VCContainer.Data.mPositionY = value;
-                    _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.wec_PositionY);
+                    _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.kChangeViewPositionY);
                 }
             }
         }
@@ -202,7 +202,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     _VCContainer.Data.mPositionUIZ = value;
                     // The Z shown to the user travels with its own wec_ZCoordinate action, not a
                     // position-Z action.
-                    _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.wec_ZCoordinate);
+                    _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.kChangeViewPositionUIZ);
                 }
             }
         }
@@ -224,7 +224,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _VCContainer.Data.mTargetX = value;
-                    _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.wec_TargetX);
+                    _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.kChangeViewTargetX);
                 }
             }
         }
@@ -243,7 +243,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _VCContainer.Data.mTargetY = value;
-                    _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.wec_TargetY);
+                    _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.kChangeViewTargetY);
                 }
             }
         }
@@ -262,7 +262,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 if (!_UpdateInProgress)
                 {
                     _VCContainer.Data.mTargetZ = value;
-                    _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.wec_TargetZ);
+                    _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.kChangeViewTargetZ);
                 }
             }
         }
@@ -289,7 +289,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     if (_VCContainer != null)
                     {
                         _VCContainer.Data.mTargetAngleH = value;
-                        _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.wec_TargetAngleH);
+                        _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.kChangeViewTargetAngleH);
                     }
                 }
 
@@ -312,7 +312,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     if (_VCContainer != null)
                     {
                         _VCContainer.Data.mTargetAngleV = value;
-                        _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.wec_TargetAngleV);
+                        _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.kChangeViewTargetAngleV);
                     }
                 }
             }
@@ -334,7 +334,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     if (_VCContainer != null)
                     {
                         _VCContainer.Data.mTargetDistance = value;
-                        _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.wec_TargetDistance);
+                        _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.kChangeViewTargetDistance);
                     }
                 }
             }
@@ -411,7 +411,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                     if (_VCContainer != null)
                     {
                         _VCContainer.Data.mAltitude = value;
-                        _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.wec_Altitude);
+                        _VCContainer.ValidateChange(ViewCoordinateData.WEViewAction.kChangeAltitudeEdit);
                     }
                 }
             }
@@ -429,7 +429,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
         public override void Initialise()
         {
             base.Initialise();
-            _InspectorType = SubInspector.SubInspectorType.kViewCoordinateContainer;
+            _InspectorType = SubInspector.SubInspectorType.Coordinate;
             Renderer.Engine.Instance.WSubInspector.UIUpdateViewCoordinateParam += new SubInspector.UpdateViewCoordinateParamHandler(WSubInspector_UIUpdateViewCoordinateParam);
         }
 

@@ -47,10 +47,10 @@ namespace AlhenaUINet.ViewModel.Items
                     // Short tag shown beside the item; other renderer types show nothing.
                     switch ((Node as PanoramaV2Node).RendererType)
                     {
-                        case RenderParamData.WERendererType.WEPATH_TRACER_RENDERER:
+                        case RenderParamData.WERendererType.kSolrator_Physical_Index:
                             return "[P]";
                                                         
-                        case RenderParamData.WERendererType.WEWEDGE_RENDERER:
+                        case RenderParamData.WERendererType.kSolrator_WhiteModel_Index:
                             return "[W]";
                     }
                     return "";

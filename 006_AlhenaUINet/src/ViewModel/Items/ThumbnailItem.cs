@@ -61,9 +61,9 @@ namespace AlhenaUINet.ViewModel.Items
                 // a missing node, gives an empty string.
                 switch (((ThumbnailNode)Node).RendererType)
                 {
-                    case RenderParamData.WERendererType.WRTPhoto:
+                    case RenderParamData.WERendererType.kSolrator_Physical_Index:
                         return "[P]";
-                    case RenderParamData.WERendererType.WRTWalkabout:
+                    case RenderParamData.WERendererType.kSolrator_WhiteModel_Index:
                         return "[W]";
                     default:
                         return "";

@@ -248,19 +248,19 @@ namespace AlhenaUINet.ViewModel.Windows
 						// until that event has fired at least once.
 						switch (_RPContainer.Data.mDialogType)
                         {
-                            case Renderer.RenderParamData.WEDialogType.Cylindrical:
+                            case Renderer.RenderParamData.WEDialogType.eCylindrical:
                                 type = WHelpType.Final_Render_Cylindrical;
                                 break;
-                            case Renderer.RenderParamData.WEDialogType.Panorama:
+                            case Renderer.RenderParamData.WEDialogType.ePanorama:
                                 type = WHelpType.Final_Render_Panoramic;
                                 break;
-                            case Renderer.RenderParamData.WEDialogType.SingleImage:
+                            case Renderer.RenderParamData.WEDialogType.eViewpoint:
                                 type = WHelpType.Final_Render_Sphere;
                                 break;
-                            case Renderer.RenderParamData.WEDialogType.VR:
+                            case Renderer.RenderParamData.WEDialogType.eViewObject:
                                 type = WHelpType.Final_Render_VR;
                                 break;
-                            case Renderer.RenderParamData.WEDialogType.Movie:
+                            case Renderer.RenderParamData.WEDialogType.eAnimation:
                                 type = WHelpType.Final_Render_Movie;
                                 break;
                             default:
@@ -290,7 +290,7 @@ namespace AlhenaUINet.ViewModel.Windows
             {
                 return new RelayCommand((x) =>
                 {
-                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.SI_RenderParam);                    
+                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.RenderParam);                    
                 });
             }
         }
@@ -404,7 +404,7 @@ namespace AlhenaUINet.ViewModel.Windows
                     // Cancel is ignored while a render runs; Stop or Quit must be used then.
                     if (_OkCancelEnabled)
                     {
-						Engine.Instance.WSubInspector.Close(SubInspector.SubInspectorType.SI_RenderParam, SubInspector.WEDialogClosingAction.Cancel);
+						Engine.Instance.WSubInspector.Close(SubInspector.SubInspectorType.RenderParam, SubInspector.WEDialogClosingAction.eCancel);
 
 						AppManager.Instance.CloseWindow(AppManager.WEWindowType.Final);
                     }

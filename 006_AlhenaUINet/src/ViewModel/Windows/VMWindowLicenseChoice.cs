@@ -208,7 +208,7 @@ namespace AlhenaUINet.ViewModel.Windows
                 // itself starts once the inspector sends its parameters back.
                 Loading = true;
                 IsInKeyserver = true;
-                Engine.Instance.WSubInspector.ShowSubInspector(Renderer.SubInspector.SubInspectorType.kKeyServer);
+                Engine.Instance.WSubInspector.ShowSubInspector(Renderer.SubInspector.SubInspectorType.KeyServer);
                 Result = WELicenseAnswer.kKeyServer;
             }); }
         }
@@ -220,7 +220,7 @@ namespace AlhenaUINet.ViewModel.Windows
                     // The key server inspector is closed only when it was opened from this dialog.
                     if (IsInKeyserver)
                     {
-                        Engine.Instance.WSubInspector.Close(Renderer.SubInspector.SubInspectorType.kKeyServer, Renderer.SubInspector.WEDialogClosingAction.kNone);
+                        Engine.Instance.WSubInspector.Close(Renderer.SubInspector.SubInspectorType.KeyServer, Renderer.SubInspector.WEDialogClosingAction.eCancel);
                     }
                     Result = WELicenseAnswer.kQuit;
                     AppManager.Instance.CloseWindow(AppManager.WEWindowType.LicenseChoice);
@@ -297,7 +297,7 @@ namespace AlhenaUINet.ViewModel.Windows
                 // result leave the dialog open.
                 if (args.Error == null && args.Result is bool && (bool)args.Result)
                 {
-                    Engine.Instance.WSubInspector.Close(Renderer.SubInspector.SubInspectorType.kKeyServer, Renderer.SubInspector.WEDialogClosingAction.kNone);
+                    Engine.Instance.WSubInspector.Close(Renderer.SubInspector.SubInspectorType.KeyServer, Renderer.SubInspector.WEDialogClosingAction.eOK);
                     Result = WELicenseAnswer.kKeyServer;
                     AppManager.Instance.CloseWindow(AppManager.WEWindowType.LicenseChoice);
                 }

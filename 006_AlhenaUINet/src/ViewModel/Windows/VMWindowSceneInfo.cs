@@ -42,7 +42,7 @@ namespace AlhenaUINet.ViewModel.Windows
             set
             {   if(_UpdateInProgress == true) return;
                 _MIDContainer.Data.mPositionX = value;   
-                _MIDContainer.ValidateChange(WEModelInfoAction.WE_MODEL_INFO_ACTION_CHANGE_POSITION_X);
+                _MIDContainer.ValidateChange(WEModelInfoAction.kChangeModelPositionX);
             }
         }
         public double PositionY
@@ -54,7 +54,7 @@ namespace AlhenaUINet.ViewModel.Windows
             set
             {   if(_UpdateInProgress == true) return;
                 _MIDContainer.Data.mPositionY = value;   
-                _MIDContainer.ValidateChange(WEModelInfoAction.WE_MODEL_INFO_ACTION_CHANGE_POSITION_Y);
+                _MIDContainer.ValidateChange(WEModelInfoAction.kChangeModelPositionY);
             }
         }
         public double PositionZ
@@ -66,7 +66,7 @@ namespace AlhenaUINet.ViewModel.Windows
             set
             {   if(_UpdateInProgress == true) return;
                 _MIDContainer.Data.mPositionZ = value;   
-                _MIDContainer.ValidateChange(WEModelInfoAction.WE_MODEL_INFO_ACTION_CHANGE_POSITION_Z);
+                _MIDContainer.ValidateChange(WEModelInfoAction.kChangeModelPositionZ);
             }
         }
         public double RotationXRelative
@@ -78,7 +78,7 @@ namespace AlhenaUINet.ViewModel.Windows
             set
             {   if(_UpdateInProgress == true) return;
                 _MIDContainer.Data.mRotationXRelative = value;   
-                _MIDContainer.ValidateChange(WEModelInfoAction.WE_MODEL_INFO_ACTION_CHANGE_ROTATION_X);
+                _MIDContainer.ValidateChange(WEModelInfoAction.kChangeModelRotationX);
             }
         }
         public double RotationYRelative
@@ -90,7 +90,7 @@ namespace AlhenaUINet.ViewModel.Windows
             set
             {   if(_UpdateInProgress == true) return;
                 _MIDContainer.Data.mRotationYRelative = value;   
-                _MIDContainer.ValidateChange(WEModelInfoAction.WE_MODEL_INFO_ACTION_CHANGE_ROTATION_Y);
+                _MIDContainer.ValidateChange(WEModelInfoAction.kChangeModelRotationY);
             }
         }
         public double RotationZRelative
@@ -102,7 +102,7 @@ namespace AlhenaUINet.ViewModel.Windows
             set
             {   if(_UpdateInProgress == true) return;
                 _MIDContainer.Data.mRotationZRelative = value;   
-                _MIDContainer.ValidateChange(WEModelInfoAction.WE_MODEL_INFO_ACTION_CHANGE_ROTATION_Z);
+                _MIDContainer.ValidateChange(WEModelInfoAction.kChangeModelRotationZ);
             }
         }
         public double Width
@@ -114,7 +114,7 @@ namespace AlhenaUINet.ViewModel.Windows
             set
             {   if(_UpdateInProgress == true) return;
                 _MIDContainer.Data.mWidth = value;   
-                _MIDContainer.ValidateChange(WEModelInfoAction.WE_MODEL_INFO_ACTION_CHANGE_WIDTH);
+                _MIDContainer.ValidateChange(WEModelInfoAction.kChangeModelWidth);
             }
         }
         public double Depth
@@ -126,7 +126,7 @@ namespace AlhenaUINet.ViewModel.Windows
             set
             {   if(_UpdateInProgress == true) return;
                 _MIDContainer.Data.mDepth = value;   
-                _MIDContainer.ValidateChange(WEModelInfoAction.WE_MODEL_INFO_ACTION_CHANGE_DEPTH);
+                _MIDContainer.ValidateChange(WEModelInfoAction.kChangeModelDepth);
             }
         }
         public double Height
@@ -138,7 +138,7 @@ namespace AlhenaUINet.ViewModel.Windows
             set
             {   if(_UpdateInProgress == true) return;
                 _MIDContainer.Data.mHeight = value;   
-                _MIDContainer.ValidateChange(WEModelInfoAction.WE_MODEL_INFO_ACTION_CHANGE_HEIGHT);
+                _MIDContainer.ValidateChange(WEModelInfoAction.kChangeModelHeight);
             }
         }
 
@@ -186,7 +186,7 @@ namespace AlhenaUINet.ViewModel.Windows
                 if(_UpdateInProgress == true) return;
                 // Adds one to turn the index into the enum value.
                 _MIDContainer.Data.mModelOrigin = (WEModelOrigin)(value + 1);   
-                _MIDContainer.ValidateChange(WEModelInfoAction.WE_MODEL_INFO_ACTION_CHANGE_MODEL_ORIGIN);
+                _MIDContainer.ValidateChange(WEModelInfoAction.kChangeModelOrigin);
             }
         }
 
@@ -302,7 +302,7 @@ namespace AlhenaUINet.ViewModel.Windows
         {   get
             {   return new RelayCommand(x =>
                 {   // Close SubInspector
-                    Renderer.Engine.Instance.WSubInspector.Close(SubInspectorType.WE_SUBINSPECTOR_MODEL_INFO, WEDialogClosingAction.WE_DIALOG_CLOSING_ACTION_VALIDATE);
+                    Renderer.Engine.Instance.WSubInspector.Close(SubInspectorType.ModelInfo, WEDialogClosingAction.eOK);
                     // Close WindowsSceneInfo
                     AppManager.Instance.CloseWindow(AppManager.WEWindowType.SceneInfo);
                 });
@@ -316,7 +316,7 @@ namespace AlhenaUINet.ViewModel.Windows
         {   get
             {   return new RelayCommand(x =>
                 {   // Close SubInspector
-                    Renderer.Engine.Instance.WSubInspector.Close(SubInspectorType.WE_SUBINSPECTOR_MODEL_INFO, WEDialogClosingAction.WE_DIALOG_CLOSING_ACTION_CANCEL);
+                    Renderer.Engine.Instance.WSubInspector.Close(SubInspectorType.ModelInfo, WEDialogClosingAction.eCancel);
                     // Close WindowsSceneInfo
                     AppManager.Instance.CloseWindow(AppManager.WEWindowType.SceneInfo);
                 });
