@@ -149,7 +149,9 @@ namespace Renderer
         {
             ProjFront,
             ProjTop,
-            ProjAxono
+            ProjAxono,
+            // No projection: what the main program shows before the engine sends its data.
+            ProjNone
         }
     }
 }

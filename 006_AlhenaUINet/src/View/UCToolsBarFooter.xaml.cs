@@ -28,11 +28,11 @@ namespace AlhenaUINet.View
             // Delta above zero (wheel pushed away) zooms in; zero or below zooms out.
             if (e.Delta > 0)
             {
-                Renderer.Engine.Instance.WCamera.Resize(Renderer.Camera.WEChangePreviewSize.ZOOM);
+                Renderer.Engine.Instance.WCamera.Resize(Renderer.Camera.WEChangePreviewSize.eEnlarge);
             }
             else
             {
-                Renderer.Engine.Instance.WCamera.Resize(Renderer.Camera.WEChangePreviewSize.DEZOOM);
+                Renderer.Engine.Instance.WCamera.Resize(Renderer.Camera.WEChangePreviewSize.eReduce);
             }
         }
     }

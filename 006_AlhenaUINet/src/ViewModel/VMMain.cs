@@ -103,7 +103,7 @@ namespace AlhenaUINet.ViewModel
 			{
                 // nINS_No is ignored here, so only Close can clear the inspector. An unchanged
                 // value also does nothing, which is what ends the loop with ViewTypeValue.
-                if (value != WEInspectorKind.nINS_No && _CurrentInspector != value)
+                if (value != WEInspectorKind.kWEInspectorNo && _CurrentInspector != value)
                 {
 					this._CurrentInspector = value;
 
@@ -118,23 +118,23 @@ namespace AlhenaUINet.ViewModel
 						// ViewTypeValue is set only when it differs. Its setter sets
 						// CurrentInspector again, but that call hits the equal-value guard and
 						// stops.
-						if (_CurrentInspector == WEInspectorKind.nINS_4_PerspView_Ray && !ViewTypeValue.Equals(ViewPoint))
+						if (_CurrentInspector == WEInspectorKind.kWEInspectorPerspective && !ViewTypeValue.Equals(ViewPoint))
 						{
 							ViewTypeValue = ViewPoint;
 						}
-						else if (_CurrentInspector == WEInspectorKind.nINS_4_PerspView_Parallel && !ViewTypeValue.Equals(Parallel))
+						else if (_CurrentInspector == WEInspectorKind.kWEInspectorOrtho && !ViewTypeValue.Equals(Parallel))
 						{
 							ViewTypeValue = Parallel;
 						}
-						else if (_CurrentInspector == WEInspectorKind.nINS_4_PerspView_Pano && !ViewTypeValue.Equals(Panorama))
+						else if (_CurrentInspector == WEInspectorKind.kWEInspectorPanorama && !ViewTypeValue.Equals(Panorama))
 						{
 							ViewTypeValue = Panorama;
 						}
-                        else if (_CurrentInspector == WEInspectorKind.nINS_3_VRObject && !ViewTypeValue.Equals(VRObject))
+                        else if (_CurrentInspector == WEInspectorKind.kWEInspectorObjectVR && !ViewTypeValue.Equals(VRObject))
                         {
                             ViewTypeValue = VRObject;
                         }
-						else if (_CurrentInspector == WEInspectorKind.nINS_4_PerspView_Animation && !ViewTypeValue.Equals(Animation))
+						else if (_CurrentInspector == WEInspectorKind.kWEInspectorAnimation && !ViewTypeValue.Equals(Animation))
 						{
 							ViewTypeValue = Animation;
 						}
@@ -178,17 +178,17 @@ namespace AlhenaUINet.ViewModel
 						// engine change. This stops that change from being pushed back to the
 						// engine as a new inspector.
 						if (_ShowInspector)
-							this.CurrentInspector = WEInspectorKind.nINS_4_PerspView_Ray;
+							this.CurrentInspector = WEInspectorKind.kWEInspectorPerspective;
 					}
 					else if (Parallel.Equals(value))
 					{
 						if (_ShowInspector)
-							this.CurrentInspector = WEInspectorKind.nINS_4_PerspView_Parallel;
+							this.CurrentInspector = WEInspectorKind.kWEInspectorOrtho;
 					}
 					else if (Panorama.Equals(value))
 					{
 						if ( _ShowInspector)
-							this.CurrentInspector = WEInspectorKind.nINS_4_PerspView_Pano;
+							this.CurrentInspector = WEInspectorKind.kWEInspectorPanorama;
 					}
 					else if (Animation.Equals(value))
 					{
@@ -200,7 +200,7 @@ namespace AlhenaUINet.ViewModel
 						});
 
 						if (_ShowInspector)
-							this.CurrentInspector = WEInspectorKind.nINS_4_PerspView_Animation;
+							this.CurrentInspector = WEInspectorKind.kWEInspectorAnimation;
 
 						Messager<EActionType>.Publish(new MessagerArg<EActionType>(EActionType.TimelineOn));
 						Messager<EActionType>.Publish(new MessagerArg<EActionType>(EActionType.TimelineShow));
@@ -208,7 +208,7 @@ namespace AlhenaUINet.ViewModel
                     else if (VRObject.Equals(value))
                     {
                         if (_ShowInspector)
-                            this.CurrentInspector = WEInspectorKind.nINS_3_VRObject;
+                            this.CurrentInspector = WEInspectorKind.kWEInspectorObjectVR;
                     }
                 }
 			}
@@ -320,7 +320,7 @@ namespace AlhenaUINet.ViewModel
 				ViewTypeSource.Add(Animation);
 			}
 			ViewTypeValue = ViewTypeSource[0];
-			_CurrentInspector = WEInspectorKind.nINS_4_PerspView_Ray;
+			_CurrentInspector = WEInspectorKind.kWEInspectorPerspective;
 
 			IsDebugVisible = AppManager.Instance.PreferencesManager.GetUseDebug();
 
@@ -430,7 +430,7 @@ namespace AlhenaUINet.ViewModel
 		{
 			// The field is set directly because the CurrentInspector setter ignores nINS_No. No
 			// engine call or notification follows.
-			_CurrentInspector = WEInspectorKind.nINS_No;
+			_CurrentInspector = WEInspectorKind.kWEInspectorNo;
 		}
 
 		#region UI Update communication
@@ -476,19 +476,19 @@ namespace AlhenaUINet.ViewModel
 				{
 					switch (InspectorType)
 					{
-						case WEInspectorKind.nINS_4_PerspView_Animation:
+						case WEInspectorKind.kWEInspectorAnimation:
 							ViewTypeValue = Animation;
 							break;
-						case WEInspectorKind.nINS_4_PerspView_Pano:
+						case WEInspectorKind.kWEInspectorPanorama:
 							ViewTypeValue = Panorama;
 							break;
-						case WEInspectorKind.nINS_4_PerspView_Parallel:
+						case WEInspectorKind.kWEInspectorOrtho:
 							ViewTypeValue = Parallel;
 							break;
-						case WEInspectorKind.nINS_4_PerspView_Ray:
+						case WEInspectorKind.kWEInspectorPerspective:
 							ViewTypeValue = ViewPoint;
 							break;
-                        case WEInspectorKind.nINS_3_VRObject:
+                        case WEInspectorKind.kWEInspectorObjectVR:
                             ViewTypeValue = VRObject;
                             break;
 						default:

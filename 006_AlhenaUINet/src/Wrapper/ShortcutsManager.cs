@@ -736,7 +736,7 @@ namespace AlhenaUINet.Wrapper
 			// The engine decides whether Cut is available through GetEditMenuItemState, so the
 			// shortcut follows the same state as the edit menu item.
 			if (CanCut())
-				Renderer.Engine.Instance.WDocument.EditMenuItemAction(Renderer.Document.WEEditMenuItem.WE_EDIT_MENU_ITEM_CUT);
+				Renderer.Engine.Instance.WDocument.EditMenuItemAction(Renderer.Document.WEEditMenuItem.eEditCut);
 		}
 		/// <summary>
 		/// Send "Copy" command to the current document
@@ -744,7 +744,7 @@ namespace AlhenaUINet.Wrapper
 		public void Copy()
 		{
 			if (CanCopy())
-				Renderer.Engine.Instance.WDocument.EditMenuItemAction(Renderer.Document.WEEditMenuItem.WE_EDIT_MENU_ITEM_COPY);
+				Renderer.Engine.Instance.WDocument.EditMenuItemAction(Renderer.Document.WEEditMenuItem.eEditCopy);
 		}
 		/// <summary>
 		/// Paste the current derive
@@ -752,7 +752,7 @@ namespace AlhenaUINet.Wrapper
 		public void Paste()
 		{
 			if (CanPaste())
-				Renderer.Engine.Instance.WDocument.EditMenuItemAction(Renderer.Document.WEEditMenuItem.WE_EDIT_MENU_ITEM_PASTE);
+				Renderer.Engine.Instance.WDocument.EditMenuItemAction(Renderer.Document.WEEditMenuItem.eEditPaste);
 		}
 		/// <summary>
 		/// Delete the current selection
@@ -760,7 +760,7 @@ namespace AlhenaUINet.Wrapper
 		public void Delete()
 		{
 			if (CanDelete())
-				Renderer.Engine.Instance.WDocument.EditMenuItemAction(Renderer.Document.WEEditMenuItem.WE_EDIT_MENU_ITEM_DELETE);
+				Renderer.Engine.Instance.WDocument.EditMenuItemAction(Renderer.Document.WEEditMenuItem.eEditDelete);
 		}
 		/// <summary>
 		/// Rename the current object
@@ -828,7 +828,7 @@ namespace AlhenaUINet.Wrapper
 			// Every inspector shortcut passes through SetInspecteur. Only the WEInspectorKind
 			// value differs between them.
 			if (CanShaders())
-				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.WE_INSPECTOR_SHADER);
+				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.kWEInspectorShader);
 		}
 		/// <summary>
 		/// Method Lights
@@ -836,7 +836,7 @@ namespace AlhenaUINet.Wrapper
 		public void Lights()
 		{
 			if (CanLights())
-				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.WE_INSPECTOR_LIGHT);
+				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.kWEInspectorLight);
 		}
 		/// <summary>
 		/// Method Heliodons
@@ -844,7 +844,7 @@ namespace AlhenaUINet.Wrapper
 		public void Heliodons()
 		{
 			if (CanHeliodons())
-				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.WE_INSPECTOR_HELIODON);
+				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.kWEInspectorHeliodon);
 		}
 		/// <summary>
 		/// Method Objects
@@ -852,7 +852,7 @@ namespace AlhenaUINet.Wrapper
 		public void Objects()
 		{
 			if (CanObjects())
-				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.WE_INSPECTOR_OBJECT);
+				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.kWEInspectorObject);
 		}
 		/// <summary>
 		/// Method Perspectives
@@ -860,7 +860,7 @@ namespace AlhenaUINet.Wrapper
 		public void Perspectives()
 		{
 			if (CanPerspectives())
-				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.WE_INSPECTOR_PERSPECTIVE);
+				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.kWEInspectorPerspective);
 		}
 		/// <summary>
 		/// Method Parallele
@@ -868,7 +868,7 @@ namespace AlhenaUINet.Wrapper
 		public void Parallele()
 		{
 			if (CanParallele())
-				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.WE_INSPECTOR_PARALLELE);
+				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.kWEInspectorOrtho);
 		}
 		/// <summary>
 		/// Method Panorama
@@ -878,7 +878,7 @@ namespace AlhenaUINet.Wrapper
 			// Panorama, VR objects and animation also require IsStudioVersion. On other editions
 			// these shortcuts are consumed but do nothing.
 			if (CanPanorama())
-				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.WE_INSPECTOR_PANORAMA);
+				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.kWEInspectorPanorama);
 		}
 		/// <summary>
 		/// Method VRObjects
@@ -886,7 +886,7 @@ namespace AlhenaUINet.Wrapper
 		public void VRObjects()
 		{
 			if (CanVRObjects())
-				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.WE_INSPECTOR_VR);
+				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.kWEInspectorObjectVR);
 		}
 		/// <summary>
 		/// Method Animation
@@ -894,7 +894,7 @@ namespace AlhenaUINet.Wrapper
 		public void Animation()
 		{
 			if (CanAnimation())
-				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.WE_INSPECTOR_ANIMATION);
+				Wrapper.AppManager.Instance.SetInspecteur(WEInspectorKind.kWEInspectorAnimation);
 		}
 		#endregion Inspector
 		#region Tools
@@ -1110,7 +1110,7 @@ namespace AlhenaUINet.Wrapper
 			// The view-direction shortcuts change the 2D camera through AppManager.Set2DViewType,
 			// not by sending a key to the window.
 			if (CanView2DTop())
-				Wrapper.AppManager.Instance.Set2DViewType(Renderer.Camera2D.WEViewType.WE_VIEW_TYPE_TOP);
+				Wrapper.AppManager.Instance.Set2DViewType(Renderer.Camera2D.WEViewType.eTop);
 		}
 		/// <summary>
 		/// Method 2D View Front
@@ -1118,7 +1118,7 @@ namespace AlhenaUINet.Wrapper
 		public void View2DFront()
 		{
 			if (CanView2DFront())
-				Wrapper.AppManager.Instance.Set2DViewType(Renderer.Camera2D.WEViewType.WE_VIEW_TYPE_FRONT);
+				Wrapper.AppManager.Instance.Set2DViewType(Renderer.Camera2D.WEViewType.eFront);
 		}
 		/// <summary>
 		/// Method 2D View Right
@@ -1126,7 +1126,7 @@ namespace AlhenaUINet.Wrapper
 		public void View2DRight()
 		{
 			if (CanView2DRight())
-				Wrapper.AppManager.Instance.Set2DViewType(Renderer.Camera2D.WEViewType.WE_VIEW_TYPE_RIGHT);
+				Wrapper.AppManager.Instance.Set2DViewType(Renderer.Camera2D.WEViewType.eRight);
 		}
 		/// <summary>
 		/// Method 2D View Left
@@ -1134,7 +1134,7 @@ namespace AlhenaUINet.Wrapper
 		public void View2DLeft()
 		{
 			if (CanView2DLeft())
-				Wrapper.AppManager.Instance.Set2DViewType(Renderer.Camera2D.WEViewType.WE_VIEW_TYPE_LEFT);
+				Wrapper.AppManager.Instance.Set2DViewType(Renderer.Camera2D.WEViewType.eLeft);
 		}
 		/// <summary>
 		/// Method 2D View Back
@@ -1142,7 +1142,7 @@ namespace AlhenaUINet.Wrapper
 		public void View2DBack()
 		{
 			if (CanView2DBack())
-				Wrapper.AppManager.Instance.Set2DViewType(Renderer.Camera2D.WEViewType.WE_VIEW_TYPE_BACK);
+				Wrapper.AppManager.Instance.Set2DViewType(Renderer.Camera2D.WEViewType.eBack);
 		}
 		/// <summary>
 		/// Method 2D View Increase
@@ -1265,7 +1265,7 @@ namespace AlhenaUINet.Wrapper
             // These three conditions match Undo's. Only the last one is specific to Cut.
             return AppManager.Instance.HasDocumentOpen
                 && !AppManager.Instance.HasModalOpen()
-                && Renderer.Engine.Instance.WDocument.GetEditMenuItemState(Renderer.Document.WEEditMenuItem.WE_EDIT_MENU_ITEM_CUT);
+                && Renderer.Engine.Instance.WDocument.GetEditMenuItemState(Renderer.Document.WEEditMenuItem.eEditCut);
         }
         /// <summary>
         /// Returns True if Copy can be performed.
@@ -1275,7 +1275,7 @@ namespace AlhenaUINet.Wrapper
         {
             return AppManager.Instance.HasDocumentOpen 
                 && !AppManager.Instance.HasModalOpen()
-                && Renderer.Engine.Instance.WDocument.GetEditMenuItemState(Renderer.Document.WEEditMenuItem.WE_EDIT_MENU_ITEM_COPY);
+                && Renderer.Engine.Instance.WDocument.GetEditMenuItemState(Renderer.Document.WEEditMenuItem.eEditCopy);
         }
         /// <summary>
         /// Returns True if Paste can be performed.
@@ -1285,7 +1285,7 @@ namespace AlhenaUINet.Wrapper
         {
             return AppManager.Instance.HasDocumentOpen 
                 && !AppManager.Instance.HasModalOpen()
-                && Renderer.Engine.Instance.WDocument.GetEditMenuItemState(Renderer.Document.WEEditMenuItem.WE_EDIT_MENU_ITEM_PASTE);
+                && Renderer.Engine.Instance.WDocument.GetEditMenuItemState(Renderer.Document.WEEditMenuItem.eEditPaste);
         }
         /// <summary>
         /// Returns True if Delete can be performed.
@@ -1295,7 +1295,7 @@ namespace AlhenaUINet.Wrapper
         {
             return AppManager.Instance.HasDocumentOpen
                 && !AppManager.Instance.HasModalOpen()
-                && Renderer.Engine.Instance.WDocument.GetEditMenuItemState(Renderer.Document.WEEditMenuItem.WE_EDIT_MENU_ITEM_DELETE);
+                && Renderer.Engine.Instance.WDocument.GetEditMenuItemState(Renderer.Document.WEEditMenuItem.eEditDelete);
         }
         /// <summary>
         /// Returns True if Rename can be performed.
@@ -1485,7 +1485,7 @@ namespace AlhenaUINet.Wrapper
         {
             // This requires the studio edition and the animation inspector to be current, in
             // addition to an open document with no modal.
-            return AppManager.Instance.HasDocumentOpen && !AppManager.Instance.HasModalOpen() && Renderer.Engine.Instance.IsStudioVersion() && VMBase.GetInstance<VMMain>().CurrentInspector == WEInspectorKind.WE_INSPECTOR_ANIMATION; ;
+            return AppManager.Instance.HasDocumentOpen && !AppManager.Instance.HasModalOpen() && Renderer.Engine.Instance.IsStudioVersion() && VMBase.GetInstance<VMMain>().CurrentInspector == WEInspectorKind.kWEInspectorAnimation; ;
         }
         /// <summary>
         /// Returns True if Scenes can be performed.

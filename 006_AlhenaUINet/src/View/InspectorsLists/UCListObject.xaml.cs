@@ -184,7 +184,7 @@ namespace AlhenaUINet.View.InspectorsLists
 			// IsLayerType follows only the first selected node; an empty selection leaves it
 			// unchanged.
 			if (Selection.Count > 0)
-				VMBase.GetInstance<VMListObject>().IsLayerType = Selection[0].Type == LayerData.WEListItemType.LayerItem;
+				VMBase.GetInstance<VMListObject>().IsLayerType = Selection[0].Type == LayerData.WEListItemType.eLayer;
 			// NoSelect is set around the manager call so that selection changes coming back from
 			// it can be told apart; an exception would leave it set.
 			VMBase.GetInstance<VMListObject>().NoSelect = true;

@@ -192,19 +192,19 @@ namespace AlhenaUINet.View.Windows
 			// are still sent as hover with MouseButton.NO.
 			if (_MouseLeftDown)
 			{
-                Renderer.Engine.Instance.WCamera2D.MouseMove(Renderer.EventWatcher.MouseButton.LEFT, point);
+                Renderer.Engine.Instance.WCamera2D.MouseMove(Renderer.EventWatcher.MouseButton.Left, point);
 			}
 			else if (_MouseRightDown)
 			{
-                Renderer.Engine.Instance.WCamera2D.MouseMove(Renderer.EventWatcher.MouseButton.RIGHT, point);
+                Renderer.Engine.Instance.WCamera2D.MouseMove(Renderer.EventWatcher.MouseButton.Right, point);
 			}
 			else if (_MouseMiddleDown)
 			{
-                Renderer.Engine.Instance.WCamera2D.MouseMove(Renderer.EventWatcher.MouseButton.MIDDLE, e.GetPosition(Image2D));
+                Renderer.Engine.Instance.WCamera2D.MouseMove(Renderer.EventWatcher.MouseButton.Middle, e.GetPosition(Image2D));
 			}
 			else
 			{
-                Renderer.Engine.Instance.WCamera2D.MouseMove(Renderer.EventWatcher.MouseButton.NO, point);
+                Renderer.Engine.Instance.WCamera2D.MouseMove(Renderer.EventWatcher.MouseButton.None, point);
 			}
 			e.Handled = true;
         }
@@ -241,14 +241,14 @@ namespace AlhenaUINet.View.Windows
                 
 				System.Windows.Input.Mouse.Capture(Image2D, CaptureMode.SubTree);
                 _MouseMiddleDown = true;
-                Renderer.Engine.Instance.WCamera2D.MouseDown(Renderer.EventWatcher.MouseButton.MIDDLE, _Point, e.ClickCount);
+                Renderer.Engine.Instance.WCamera2D.MouseDown(Renderer.EventWatcher.MouseButton.Middle, _Point, e.ClickCount);
             }
             if (e.MiddleButton != MouseButtonState.Pressed && e.LeftButton != MouseButtonState.Pressed && e.RightButton == MouseButtonState.Pressed)
             {
                 
 				System.Windows.Input.Mouse.Capture(Image2D, CaptureMode.SubTree);
 				_MouseRightDown = true;
-                Renderer.Engine.Instance.WCamera2D.MouseDown(Renderer.EventWatcher.MouseButton.RIGHT, _Point, e.ClickCount);
+                Renderer.Engine.Instance.WCamera2D.MouseDown(Renderer.EventWatcher.MouseButton.Right, _Point, e.ClickCount);
             }
             // The left single-click path alone requires ClickCount == 1, and it is the one that
             // captures the mouse. The double-click branch below sends ClickCount 2 without
@@ -258,19 +258,19 @@ namespace AlhenaUINet.View.Windows
                 
 				System.Windows.Input.Mouse.Capture(Image2D, CaptureMode.SubTree);
                 _MouseLeftDown = true;
-                Renderer.Engine.Instance.WCamera2D.MouseDown(Renderer.EventWatcher.MouseButton.LEFT, _Point, e.ClickCount);
+                Renderer.Engine.Instance.WCamera2D.MouseDown(Renderer.EventWatcher.MouseButton.Left, _Point, e.ClickCount);
             }
 
 			// check double click
 			if (e.MiddleButton != MouseButtonState.Pressed && e.LeftButton != MouseButtonState.Pressed && e.RightButton == MouseButtonState.Pressed && e.ClickCount == 2)
             {
                 _MouseRightDown = true;
-                Renderer.Engine.Instance.WCamera2D.MouseDown(Renderer.EventWatcher.MouseButton.RIGHT, _Point, e.ClickCount);
+                Renderer.Engine.Instance.WCamera2D.MouseDown(Renderer.EventWatcher.MouseButton.Right, _Point, e.ClickCount);
             }
             if (e.MiddleButton != MouseButtonState.Pressed && e.LeftButton == MouseButtonState.Pressed && e.RightButton != MouseButtonState.Pressed && e.ClickCount == 2)
             {
                 _MouseLeftDown = true;
-                Renderer.Engine.Instance.WCamera2D.MouseDown(Renderer.EventWatcher.MouseButton.LEFT, _Point, e.ClickCount);
+                Renderer.Engine.Instance.WCamera2D.MouseDown(Renderer.EventWatcher.MouseButton.Left, _Point, e.ClickCount);
             }
 
             e.Handled = true;
@@ -294,19 +294,19 @@ namespace AlhenaUINet.View.Windows
 			{
 				Image2D.ReleaseMouseCapture();
 				_MouseMiddleDown = false;
-				Renderer.Engine.Instance.WCamera2D.MouseUp(Renderer.EventWatcher.MouseButton.MIDDLE, _Point, inside);
+				Renderer.Engine.Instance.WCamera2D.MouseUp(Renderer.EventWatcher.MouseButton.Middle, _Point, inside);
 			}
 			if (e.RightButton != MouseButtonState.Pressed && _MouseRightDown)
 			{
 				Image2D.ReleaseMouseCapture();
 				_MouseRightDown = false;
-				Renderer.Engine.Instance.WCamera2D.MouseUp(Renderer.EventWatcher.MouseButton.RIGHT, _Point, inside);
+				Renderer.Engine.Instance.WCamera2D.MouseUp(Renderer.EventWatcher.MouseButton.Right, _Point, inside);
 			}
 			if (e.LeftButton != MouseButtonState.Pressed && _MouseLeftDown)
 			{
 				Image2D.ReleaseMouseCapture();
 				_MouseLeftDown = false;
-				Renderer.Engine.Instance.WCamera2D.MouseUp(Renderer.EventWatcher.MouseButton.LEFT, _Point, inside);
+				Renderer.Engine.Instance.WCamera2D.MouseUp(Renderer.EventWatcher.MouseButton.Left, _Point, inside);
 			}
 
 			e.Handled = true;

@@ -64,7 +64,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
             base.Initialise();
 
             // Set after base initialisation so this kind is the one that stays.
-            InspectorType = WEInspectorKind.WEInspectorKindAnimation;
+            InspectorType = WEInspectorKind.kWEInspectorAnimation;
         }
     }
 }

@@ -48,7 +48,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                     // Slider-driven values take Undoable from the base class, while discrete edits
                     // such as name or toggles always force mUndoable to true.
                     _LContainer.Data.mUndoable = Undoable;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETCOLOR);
+                    _LContainer.ValidateChange(WELightAction.kChangeColor);
                 }
             }
         }
@@ -70,7 +70,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mName = value;
                     _LContainer.Data.mUndoable = true;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETNAME);
+                    _LContainer.ValidateChange(WELightAction.kChangeName);
                 }
             }
         }
@@ -95,7 +95,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mOnOff = (value == true) ? true : false;
                     _LContainer.Data.mUndoable = true;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETONOFF);
+                    _LContainer.ValidateChange(WELightAction.kChangeOnOff);
                 }
             }
         }
@@ -118,7 +118,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mLensflareFlag = (value == true) ? true : false;
                     _LContainer.Data.mUndoable = true;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETLENSFLAREFLAG);
+                    _LContainer.ValidateChange(WELightAction.kChangeLensflareOnOff);
                 }
             }
         }
@@ -135,7 +135,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mLensflareType = value;
                     _LContainer.Data.mUndoable = true;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETLENSFLARETYPE);
+                    _LContainer.ValidateChange(WELightAction.kChangeLensflareKind);
                 }
             }
         }
@@ -152,7 +152,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mLensflareSizeValue = value;
                     _LContainer.Data.mUndoable = Undoable;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETLENSFLARESIZE);
+                    _LContainer.ValidateChange(WELightAction.kChangeLensflareValue);
                 }
             }
         }
@@ -169,7 +169,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mLockCoordinates = value;
                     _LContainer.Data.mUndoable = true;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETLOCKCOORDINATES);
+                    _LContainer.ValidateChange(WELightAction.kChangeLockCoordinates);
                 }
             }
         }
@@ -188,7 +188,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                     _LContainer.Data.mUndoable = Undoable;
                     // Near and far share one action, so the engine reads both distances from the
                     // container whatever field changed.
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETNEARFARDISTANCEVALUE);
+                    _LContainer.ValidateChange(WELightAction.kChangeNearDistance);
                 }
             }
         }
@@ -203,7 +203,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mFarDistance = value;
                     _LContainer.Data.mUndoable = Undoable;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETNEARFARDISTANCEVALUE);
+                    _LContainer.ValidateChange(WELightAction.kChangeNearDistance);
                 }
             }
         }
@@ -224,7 +224,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mFallofValue = value;
                     _LContainer.Data.mUndoable = Undoable;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETFALLOFF);
+                    _LContainer.ValidateChange(WELightAction.kChangeFallofValue);
                 }
             }
         }
@@ -246,7 +246,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                     _LContainer.Data.mUndoable = Undoable;
                     // The slider position and the numeric power are sent as separate actions, so
                     // the engine can map one onto the other.
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETPOWERSLIDERVALUE);
+                    _LContainer.ValidateChange(WELightAction.kChangePowerSlider);
                 }
             }
         }
@@ -260,7 +260,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mPowerValue = value;
                     _LContainer.Data.mUndoable = Undoable;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETPOWERVALUE);
+                    _LContainer.ValidateChange(WELightAction.kChangePower);
                 }
             }
         }
@@ -282,7 +282,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mShadowBox = (value == true) ? true : false;
                     _LContainer.Data.mUndoable = true;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETSHADOWBOX);
+                    _LContainer.ValidateChange(WELightAction.kChangeShadowOnOff);
                 }
             }
         }
@@ -302,7 +302,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mShadowDensityValue = value;
                     _LContainer.Data.mUndoable = Undoable;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETSHADOWDENSITYVALUE);
+                    _LContainer.ValidateChange(WELightAction.kChangeShadowDensity);
                 }
             }
         }
@@ -323,7 +323,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mSpotAngleSlider = value;
                     _LContainer.Data.mUndoable = Undoable;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETSPOTANGLESLIDERVALUE);
+                    _LContainer.ValidateChange(WELightAction.kChangeSpotAngleSlider);
                 }
             }
         }
@@ -339,7 +339,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                     _LContainer.Data.mUndoable = Undoable;
                     // Slider and numeric value for the spot angle are separate fields with
                     // separate actions, as with power.
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETSPOTANGLEVALUE);
+                    _LContainer.ValidateChange(WELightAction.kChangeSpotAngleEdit);
                 }
             }
         }
@@ -361,7 +361,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mTargetPopupIndex = value;
                     _LContainer.Data.mUndoable = true;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETTARGETPOPUP);
+                    _LContainer.ValidateChange(WELightAction.kChangeTargetKind);
                 }
             }
         }
@@ -375,7 +375,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mTargetX = value;
                     _LContainer.Data.mUndoable = Undoable;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETVECTOR_X);
+                    _LContainer.ValidateChange(WELightAction.kChangeTargetX);
                 }
             }
         }
@@ -390,7 +390,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mTargetY = value;
                     _LContainer.Data.mUndoable = Undoable;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETVECTOR_Y);
+                    _LContainer.ValidateChange(WELightAction.kChangeTargetY);
                 }
             }
         }
@@ -405,7 +405,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mTargetZ = value;
                     _LContainer.Data.mUndoable = Undoable;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETVECTOR_Z);
+                    _LContainer.ValidateChange(WELightAction.kChangeTargetZ);
                 }
             }
         }
@@ -427,9 +427,9 @@ namespace AlhenaUINet.ViewModel.Inspectors
                     // With several lights selected, the coordinate fields are an offset applied to
                     // all of them, not an absolute position, so a different action is sent.
                     if (_LContainer.Data.mMultipleLightsSelected ==  true)
-                        _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETTRANSITIONVALUEX);
+                        _LContainer.ValidateChange(WELightAction.kChangeTranslationX);
                     else
-                        _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETPOSITIONVALUEX);
+                        _LContainer.ValidateChange(WELightAction.kChangePositionX);
                 }
             }
         }
@@ -457,9 +457,9 @@ namespace AlhenaUINet.ViewModel.Inspectors
                     _LContainer.Data.mPositionY = value;
                     _LContainer.Data.mUndoable = Undoable;
                     if (_LContainer.Data.mMultipleLightsSelected == true)
-                        _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETTRANSITIONVALUEY);
+                        _LContainer.ValidateChange(WELightAction.kChangeTranslationY);
                     else
-                        _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETPOSITIONVALUEY);
+                        _LContainer.ValidateChange(WELightAction.kChangePositionY);
                 }
             }
         }
@@ -485,9 +485,9 @@ namespace AlhenaUINet.ViewModel.Inspectors
                     _LContainer.Data.mPositionZ = value;
                     _LContainer.Data.mUndoable = Undoable;
                     if (_LContainer.Data.mMultipleLightsSelected == true)
-                        _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETTRANSITIONVALUEZ);
+                        _LContainer.ValidateChange(WELightAction.kChangeTranslationZ);
                     else
-                        _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETPOSITIONVALUEZ);
+                        _LContainer.ValidateChange(WELightAction.kChangePositionZ);
                 }
             }
         }
@@ -526,13 +526,13 @@ namespace AlhenaUINet.ViewModel.Inspectors
                     {
                         _LContainer.Data.mAIESIndex = (uint)value;
                         _LContainer.Data.mUndoable = true;
-                        _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETAIESINDEX_K);
+                        _LContainer.ValidateChange(WELightAction.kChangeAIESConfiguration);
                     }
                     else
                     {
                         // Choosing the icon entry leaves mAIESIndex unchanged, still notifies the
                         // engine, and then opens the file dialog so the user can pick an IES file.
-                        _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETAIESINDEX_K);
+                        _LContainer.ValidateChange(WELightAction.kChangeAIESConfiguration);
                         Browse.Execute(null);
                     }
                 }
@@ -585,7 +585,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mLightConeFlag = (value == true) ? true : false;
                     _LContainer.Data.mUndoable = true;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETLIGHTCONEFLAG);
+                    _LContainer.ValidateChange(WELightAction.kChangeLightConeFlag);
                 }
             }
         }
@@ -602,7 +602,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _LContainer.Data.mLightConeValue = value;
                     _LContainer.Data.mUndoable = Undoable;
-                    _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETLIGHTCONEVALUE);
+                    _LContainer.ValidateChange(WELightAction.kChangeLightConeEdit);
                 }
             }
         }
@@ -660,7 +660,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                     {
                         _LContainer.Data.mIESPath = file;
                         _LContainer.Data.mUndoable = true;
-                        _LContainer.ValidateChange(WELightAction.LIGHTACTION_SETAIESPATH);
+                        _LContainer.ValidateChange(WELightAction.kChangeIESPath);
                     }
                 }
                     );
@@ -683,7 +683,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
 
             _AIESPreviewImages = null;
 
-            this.InspectorType = WEInspectorKind.INSPECTOR_LIGHT;
+            this.InspectorType = WEInspectorKind.kWEInspectorLight;
 
             // Event
             Renderer.Engine.Instance.UIUpdateLightData += new Renderer.Engine.UpdateLightDataHandler(Instance_UIUpdateLightData);

@@ -41,7 +41,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 // Toggling the lock is always recorded as undoable, unlike the position setters,
                 // which use the inspector's Undoable flag.
                 _PContainer.Data.mUndoable = true;
-                _PContainer.ValidateChange(ViewDataBase.WEViewAction.ePanoCoordLocked);
+                _PContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeLockCoordinates);
             }
         }
         public bool LockerState { get { return _PContainer != null && _PContainer.Data.mLockerState; } }
@@ -62,7 +62,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
 
                 _PContainer.Data.mPositionX = value;
                 _PContainer.Data.mUndoable = Undoable;
-                _PContainer.ValidateChange(ViewDataBase.WEViewAction.ePanoPosX);
+                _PContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeViewPositionX);
             }
         }
         public double PositionY
@@ -80,7 +80,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
 
                 _PContainer.Data.mPositionY = value;
                 _PContainer.Data.mUndoable = Undoable;
-                _PContainer.ValidateChange(ViewDataBase.WEViewAction.ePanoPosY);
+                _PContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeViewPositionY);
             }
         }
 
@@ -99,7 +99,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
 
                 _PContainer.Data.mPositionZ = value;
                 _PContainer.Data.mUndoable = Undoable;
-                _PContainer.ValidateChange(ViewDataBase.WEViewAction.ePanoPosZ);
+                _PContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeViewPositionZ);
             }
         }
 
@@ -151,7 +151,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
         public override void Initialise()
         {
             base.Initialise();
-            InspectorType = WEInspectorKind.ePanoramaInspector;
+            InspectorType = WEInspectorKind.kWEInspectorPanorama;
             // Paired with the unsubscribe in Dispose so the engine does not hold on to a disposed
             // inspector.
             Engine.Instance.UIUpdatePanoramaV2Data += _Instance_UIUpdatePanoramaV2Data;

@@ -41,7 +41,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                     // The undo flag is stored on the data before validating, so the engine sees it
                     // together with this change.
                     _PContainer.Data.mUndoable = Undoable;
-                    _PContainer.ValidateChange(ViewDataBase.WEViewAction.kViewName);
+                    _PContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeViewName);
                 }
             }
         }
@@ -57,7 +57,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 }
 
                 //If container is null return kNone
-                return ParallelData.WEProjectedViewType.kNone;
+                return ParallelData.WEProjectedViewType.ProjNone;
             }
             set
             {
@@ -66,7 +66,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _PContainer.Data.mProjectedViewType = value;
                     _PContainer.Data.mUndoable = Undoable;
-                    _PContainer.ValidateChange(ParallelData.WEViewAction.kProjectedViewType);
+                    _PContainer.ValidateChange(ParallelData.WEViewAction.kChangeProjectionType);
                 }
             }
         }
@@ -110,7 +110,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _PContainer.Data.mModelWidth = value;
                     _PContainer.Data.mUndoable = Undoable;
-                    _PContainer.ValidateChange(ParallelData.WEViewAction.kModelWidth);
+                    _PContainer.ValidateChange(ParallelData.WEViewAction.kChangeModelWidth);
                 }
             }
         }
@@ -152,7 +152,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                     _PContainer.Data.mUndoable = Undoable;
                     // The edit box and the slider both report the same kZAxisRotation action, but
                     // each writes its own field.
-                    _PContainer.ValidateChange(ParallelData.WEViewAction.kZAxisRotation);
+                    _PContainer.ValidateChange(ParallelData.WEViewAction.kChangeZAxisEdit);
                 }
             }
         }
@@ -177,7 +177,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 {
                     _PContainer.Data.mZAxisRotationSlider = value;
                     _PContainer.Data.mUndoable = Undoable;
-                    _PContainer.ValidateChange(ParallelData.WEViewAction.kZAxisRotation);
+                    _PContainer.ValidateChange(ParallelData.WEViewAction.kChangeZAxisEdit);
                 }
             }
         }
@@ -236,7 +236,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
         public override void Initialise()
         {
             base.Initialise();
-            InspectorType = WEInspectorKind.kInParallelView;
+            InspectorType = WEInspectorKind.kWEInspectorOrtho;
             // Initialise and Dispose must stay paired, or the engine keeps this panel alive
             // through the handler.
             Engine.Instance.UIUpdateParallelData += new Engine.UpdateParallelDataHandler(Instance_UIUpdateParallelData);

@@ -79,7 +79,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
 		public override void Initialise()
 		{
 			base.Initialise();
-			base.InspectorType = WEInspectorKind.WINSPECTORKIND_SHADER;
+			base.InspectorType = WEInspectorKind.kWEInspectorShader;
 			// Subscribes to the process-wide engine; Dispose must remove this handler or the
 			// engine keeps this view model alive and keeps calling it.
 			Engine.Instance.UIUpdateSubShader += Instance_UIUpdateSubShader;

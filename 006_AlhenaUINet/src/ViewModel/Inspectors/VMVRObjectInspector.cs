@@ -26,7 +26,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                     return;
                 _VRContainer.Data.mViewNameString = value;
                 _VRContainer.Data.mUndoable = Undoable;
-                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_CHANGE_VIEW_NAME);
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeViewName);
             }
         }
 
@@ -46,7 +46,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 // truncates toward zero, so 12.9 becomes 12 and -3.7 becomes -3.
                 _VRContainer.Data.mFocalValue = (int)value;
                 _VRContainer.Data.mUndoable = Undoable;
-                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_CHANGE_FOCAL);
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeFocal);
             }
         }
 
@@ -69,14 +69,14 @@ namespace AlhenaUINet.ViewModel.Inspectors
         public VRObjectData.WENavigationType Navigation
         {
             // One-way navigation is shown until the engine sends real data.
-            get { return (_VRContainer != null) ? _VRContainer.Data.mNavigation : VRObjectData.WENavigationType.WE_NAVIGATION_ONE_WAY; }
+            get { return (_VRContainer != null) ? _VRContainer.Data.mNavigation : VRObjectData.WENavigationType.eNavigation1; }
             set
             {
                 if (_UpdateInProgress)
                     return;
                 _VRContainer.Data.mNavigation = value;
                 _VRContainer.Data.mUndoable = Undoable;
-                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_SELECT_VRNAVIGATION);
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeVRObjectNavigation);
             }
         }
 
@@ -94,7 +94,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                     return;
                 _VRContainer.Data.mHpanStep = (int)value;
                 _VRContainer.Data.mUndoable = Undoable;
-                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_CHANGE_HPAN);
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeVRObjectHpanStep);
             }
         }
 
@@ -112,7 +112,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                     return;
                 _VRContainer.Data.mVpanStep = (int)value;
                 _VRContainer.Data.mUndoable = Undoable;
-                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_CHANGE_VPAN);
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeVRObjectVpanStep);
             }
         }
 
@@ -130,7 +130,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                     return;
                 _VRContainer.Data.mHorizontalShift = (int)value;
                 _VRContainer.Data.mUndoable = Undoable;
-                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_CHANGE_HORIZONTAL_SHIFT);
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeVRObjectHorizontalShift);
             }
         }
 
@@ -143,7 +143,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                     return;
                 _VRContainer.Data.mHorizontalAngle = (int)value;
                 _VRContainer.Data.mUndoable = Undoable;
-                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_CHANGE_HORIZONTAL_ANGLE);
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeVRObjectHorizontalAngle);
             }
         }
 
@@ -157,7 +157,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 // Radius is the only numeric setting stored without truncation.
                 _VRContainer.Data.mRadius = value;
                 _VRContainer.Data.mUndoable = Undoable;
-                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_CHANGE_RADIUS);
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeVRObjectRadius);
             }
         }
 
@@ -222,7 +222,7 @@ namespace AlhenaUINet.ViewModel.Inspectors
         public override void Initialise()
         {
             base.Initialise();
-            InspectorType = WEInspectorKind.WE_INSPECTOR_KIND_VR;
+            InspectorType = WEInspectorKind.kWEInspectorObjectVR;
             Engine.Instance.UIUpdateVRObjectData += new Engine.UpdateVRObjectDataHandler(Instance_UIUpdateVRObjectData);
         }
 

@@ -72,10 +72,10 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                 // matches the field that was written: TranslationX for a multiple selection,
                 // PositionX for a single object.
                 if (_OContainer.Data.mMultipleObjectSelected) {
-                    Action = ObjectBaseData.WEMultipleObjectAction.WE_MOD_TranslationX;
+                    Action = ObjectBaseData.WEMultipleObjectAction.kChangeTranslationX;
                     _OContainer.Data.mTranslationX = value;
                 } else {
-                    Action = ObjectBaseData.WEMultipleObjectAction.WE_MOD_PositionX;
+                    Action = ObjectBaseData.WEMultipleObjectAction.kChangePositionX;
                     _OContainer.Data.mPositionX = value;
                 }                
                 _OContainer.ValidateChange(Action);
@@ -85,7 +85,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
              // mUseUndefinedValue is indexed by the numeric value of the action enum, so that
              // array must have an entry for every action used here. A true value marks a field
              // whose value differs across the selected objects.
-             get { return ((_OContainer != null) ? _OContainer.Data.mUseUndefinedValue[(int)ObjectBaseData.WEMultipleObjectAction.WE_MOD_PositionX] : false); }
+             get { return ((_OContainer != null) ? _OContainer.Data.mUseUndefinedValue[(int)ObjectBaseData.WEMultipleObjectAction.kChangePositionX] : false); }
          }
 
          public double PositionY {
@@ -94,17 +94,17 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                  _OContainer.Data.mUndoable = Undoable;
                  ObjectBaseData.WEMultipleObjectAction Action;
                  if (_OContainer.Data.mMultipleObjectSelected) {
-                     Action = ObjectBaseData.WEMultipleObjectAction.WE_MOD_TranslationY;
+                     Action = ObjectBaseData.WEMultipleObjectAction.kChangeTranslationY;
                      _OContainer.Data.mTranslationY = value;
                  } else {
-                     Action = ObjectBaseData.WEMultipleObjectAction.WE_MOD_PositionY;
+                     Action = ObjectBaseData.WEMultipleObjectAction.kChangePositionY;
                      _OContainer.Data.mPositionY = value;
                  }                
                  _OContainer.ValidateChange(Action);
              }
         }
          public bool UndefinedPositionY {
-             get { return ((_OContainer != null) ? _OContainer.Data.mUseUndefinedValue[(int)ObjectBaseData.WEMultipleObjectAction.WE_MOD_PositionY] : false); }
+             get { return ((_OContainer != null) ? _OContainer.Data.mUseUndefinedValue[(int)ObjectBaseData.WEMultipleObjectAction.kChangePositionY] : false); }
          }
 
          public double PositionZ {
@@ -113,17 +113,17 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                  _OContainer.Data.mUndoable = Undoable;
                  ObjectBaseData.WEMultipleObjectAction Action;
                  if (_OContainer.Data.mMultipleObjectSelected) {
-                     Action = ObjectBaseData.WEMultipleObjectAction.WE_MOD_TranslationZ;
+                     Action = ObjectBaseData.WEMultipleObjectAction.kChangeTranslationZ;
                      _OContainer.Data.mTranslationZ = value;
                  } else {
-                     Action = ObjectBaseData.WEMultipleObjectAction.WE_MOD_PositionZ;
+                     Action = ObjectBaseData.WEMultipleObjectAction.kChangePositionZ;
                      _OContainer.Data.mPositionZ = value;
                  }                
                  _OContainer.ValidateChange(Action);
              }
          }
          public bool UndefinedPositionZ {
-             get { return ((_OContainer != null) ? _OContainer.Data.mUseUndefinedValue[(int)ObjectBaseData.WEMultipleObjectAction.WE_MOD_PositionZ] : false); }
+             get { return ((_OContainer != null) ? _OContainer.Data.mUseUndefinedValue[(int)ObjectBaseData.WEMultipleObjectAction.kChangePositionZ] : false); }
          }        
                   
          public double RotationXRelative {
@@ -131,11 +131,11 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
              set {
                  _OContainer.Data.mRotationXRelative = value;
                  _OContainer.Data.mUndoable = Undoable;
-                 _OContainer.ValidateChange(ObjectBaseData.WEMultipleObjectAction.WE_MOD_RotationXRelative);
+                 _OContainer.ValidateChange(ObjectBaseData.WEMultipleObjectAction.kChangeSliderRotationX);
              }
          }
          public bool UndefinedRotationX {
-             get { return ((_OContainer != null) ? _OContainer.Data.mUseUndefinedValue[(int)ObjectBaseData.WEMultipleObjectAction.WE_MOD_RotationXRelative] : false); }
+             get { return ((_OContainer != null) ? _OContainer.Data.mUseUndefinedValue[(int)ObjectBaseData.WEMultipleObjectAction.kChangeSliderRotationX] : false); }
          }
          
        
@@ -144,11 +144,11 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
              set {
                  _OContainer.Data.mRotationYRelative = value;                 
                  _OContainer.Data.mUndoable = Undoable;
-                 _OContainer.ValidateChange(ObjectBaseData.WEMultipleObjectAction.WE_MOD_RotationYRelative);
+                 _OContainer.ValidateChange(ObjectBaseData.WEMultipleObjectAction.kChangeSliderRotationY);
              }
          }
          public bool UndefinedRotationY {
-             get { return ((_OContainer != null) ? _OContainer.Data.mUseUndefinedValue[(int)ObjectBaseData.WEMultipleObjectAction.WE_MOD_RotationYRelative] : false); }
+             get { return ((_OContainer != null) ? _OContainer.Data.mUseUndefinedValue[(int)ObjectBaseData.WEMultipleObjectAction.kChangeSliderRotationY] : false); }
          }
                       
          public double RotationZRelative {
@@ -156,11 +156,11 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
              set {
                  _OContainer.Data.mRotationZRelative = value;
                  _OContainer.Data.mUndoable = Undoable;
-                 _OContainer.ValidateChange(ObjectBaseData.WEMultipleObjectAction.WE_MOD_RotationZRelative);
+                 _OContainer.ValidateChange(ObjectBaseData.WEMultipleObjectAction.kChangeSliderRotationZ);
              }
          }
          public bool UndefinedRotationZ {
-             get { return ((_OContainer != null) ? _OContainer.Data.mUseUndefinedValue[(int)ObjectBaseData.WEMultipleObjectAction.WE_MOD_RotationZRelative] : false); }
+             get { return ((_OContainer != null) ? _OContainer.Data.mUseUndefinedValue[(int)ObjectBaseData.WEMultipleObjectAction.kChangeSliderRotationZ] : false); }
          }
          
          public bool CameraBox {
@@ -171,7 +171,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                  // setter relies on a billboard having been shown at least once.
                  _BOContainer.Data.mCameraBox = value;
                  _BOContainer.Data.mUndoable = true;              
-                 _BOContainer.ValidateChange(ObjectBaseData.WEMultipleObjectAction.WE_MOD_CameraBox);
+                 _BOContainer.ValidateChange(ObjectBaseData.WEMultipleObjectAction.kChangeCameraBox);
              }
          }
          public bool CameraBoxState { get { return _CameraBoxState; } }
@@ -181,7 +181,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
              set {                 
                  _OContainer.Data.mPositionLocked = value;                 
                  _OContainer.Data.mUndoable = true;
-                 _OContainer.ValidateChange(ObjectBaseData.WEMultipleObjectAction.WE_MOD_PositionLocked);
+                 _OContainer.ValidateChange(ObjectBaseData.WEMultipleObjectAction.kChangeLockCoordinates);
              }
          }
          public bool LockerState { get { return (_OContainer != null) ? _OContainer.Data.mLockerState : false; } }

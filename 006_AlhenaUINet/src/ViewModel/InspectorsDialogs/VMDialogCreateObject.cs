@@ -103,7 +103,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 		{
 			get
 			{
-				return ((_NContainer == null) ? false : ((CancelState) && !IsInternalObject && (_NContainer.Data.mObjectTypeListIndex == WEObjectType.WEObjectTypeLight)));
+				return ((_NContainer == null) ? false : ((CancelState) && !IsInternalObject && (_NContainer.Data.mObjectTypeListIndex == WEObjectType.k3DLightObject)));
 			}
 		}
 
@@ -134,7 +134,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 		{
 			get
 			{
-				return ((_NContainer == null) ? WEObjectPlacement.WEObjectPlacementInside : _NContainer.Data.mObjectPlacement);
+				return ((_NContainer == null) ? WEObjectPlacement.kPerpendicular : _NContainer.Data.mObjectPlacement);
 			}
 			set
 			{
@@ -205,7 +205,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 					// An internal object is forced to the custom type; the type, its enabled state
 					// and the light list all depend on this, hence the four notifications below.
 					if (value)
-						{ _NContainer.Data.mObjectTypeListIndex = WEObjectType.WEObjectTypeCustom; }
+						{ _NContainer.Data.mObjectTypeListIndex = WEObjectType.k3DObject; }
 				}
 
 				OnPropertyChanged("IsInternalObject");

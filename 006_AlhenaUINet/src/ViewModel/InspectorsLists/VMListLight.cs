@@ -241,7 +241,7 @@ namespace AlhenaUINet.ViewModel.InspectorsLists
         {
             base.Initialise();
 
-            this.InspectorType = Renderer.WEInspectorKind.kInLLights;
+            this.InspectorType = Renderer.WEInspectorKind.kWEInspectorLight;
             Renderer.Engine.Instance.WLightMgr.OnAddLightItem += new Renderer.LightMgr.OnAddLightItemHandler(WLightMgr_OnAddLightItem);
             Renderer.Engine.Instance.WLightMgr.OnRefreshLightSelected += new Renderer.LightMgr.OnRefreshLightSelectedHandler(WLightMgr_OnRefreshLightSelected);
             Renderer.Engine.Instance.WLightMgr.OnRefreshLightItem += new Renderer.LightMgr.OnRefreshLightItemHandler(WLightMgr_OnRefreshLightItem);

@@ -102,7 +102,7 @@ namespace AlhenaUINet.ViewModel.InspectorsLists
                     // Copied onto the data before ValidateChange so the engine can tell whether
                     // this edit belongs in undo history.
                     _PV2Container.Data.mUndoable = Undoable;
-                    _PV2Container.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_ROTATION_X);
+                    _PV2Container.ValidateChange(ViewDataBase.WEViewAction.kChangeViewPositionX);
                 }
             }
         }
@@ -121,7 +121,7 @@ namespace AlhenaUINet.ViewModel.InspectorsLists
                     return;
                 _PV2Container.Data.mPositionY = value;
                 _PV2Container.Data.mUndoable = Undoable;
-                _PV2Container.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_ROTATION_Y);
+                _PV2Container.ValidateChange(ViewDataBase.WEViewAction.kChangeViewPositionY);
             }
         }
 
@@ -139,7 +139,7 @@ namespace AlhenaUINet.ViewModel.InspectorsLists
                     return;
                 _PV2Container.Data.mPositionZ = value;
                 _PV2Container.Data.mUndoable = Undoable;
-                _PV2Container.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_ROTATION_Z);
+                _PV2Container.ValidateChange(ViewDataBase.WEViewAction.kChangeViewPositionZ);
             }
         }
 
@@ -208,7 +208,7 @@ namespace AlhenaUINet.ViewModel.InspectorsLists
             {
                 return new RelayCommand((x) =>
                 {
-                    _PV2Container.ValidateChange(ViewDataBase.WEViewAction.WE_VIEWACTION_MAKE_START_NODE);
+                    _PV2Container.ValidateChange(ViewDataBase.WEViewAction.kChangeMakeFirstNode);
                 });
             }
         }
@@ -276,7 +276,7 @@ namespace AlhenaUINet.ViewModel.InspectorsLists
         public override void Initialise()
         {
             base.Initialise();
-            InspectorType = WEInspectorKind.WE_INSPECTOR_KIND_PANORAMA_V2;
+            InspectorType = WEInspectorKind.kWEInspectorPanorama;
             // Each handler subscribed here must be removed in Dispose, or the engine singleton
             // keeps this view model alive and keeps calling it.
             Engine.Instance.UIUpdatePanoramaV2Data += new Engine.UpdatePanoramaV2DataHandler(Instance_UIUpdatePanoramaV2Data);

@@ -246,10 +246,10 @@ namespace AlhenaUINet.ViewModel.InspectorsLists
 
                     // Only these four inspectors show the thumbnail list. Any other inspector kind
                     // hides it, and an argument that is not an inspector kind changes nothing.
-                    if (WEInspectorKind.eInspectorCameraPresets == lKind ||
-                        WEInspectorKind.eInspectorSceneInformation == lKind ||
-                        WEInspectorKind.eInspectorLightPresets == lKind ||
-                        WEInspectorKind.eInspectorMaterialPresets == lKind)
+                    if (WEInspectorKind.kWEInspectorCameraPresets == lKind ||
+                        WEInspectorKind.kWEInspectorSceneInformation == lKind ||
+                        WEInspectorKind.kWEInspectorLightPresets == lKind ||
+                        WEInspectorKind.kWEInspectorMaterialPresets == lKind)
                     {
                         IsOpen = true;
                     }

@@ -250,17 +250,17 @@ namespace AlhenaUINet.ViewModel.Items
             // Throws if Node is null; callers set the node before Initialize.
             switch (Node.mFontColorAndStyle)
             {
-                case BaseNode.WEFontColorAndStyle.WAF_BOLD_WHITE:
+                case BaseNode.WEFontColorAndStyle.eFontWhiteBold:
                     FontColor = new SolidColorBrush(Color.FromRgb(217, 217, 217));
                     FontWeight = FontWeights.Bold;
                     break;
 
-                case BaseNode.WEFontColorAndStyle.WAF_REGULAR_WHITE:
+                case BaseNode.WEFontColorAndStyle.eFontWhite:
                     FontColor = new SolidColorBrush(Color.FromRgb(217, 217, 217));
                     FontWeight = FontWeights.Normal;
                     break;
 
-                case BaseNode.WEFontColorAndStyle.WAF_BOLD_BLACK:
+                case BaseNode.WEFontColorAndStyle.eFontBlackBold:
                     if (IsSelected == false)
                         FontColor = new SolidColorBrush( Color.FromRgb(38, 38, 38) );
                     else
@@ -269,7 +269,7 @@ namespace AlhenaUINet.ViewModel.Items
                     FontWeight = FontWeights.Bold;
                     break;
 
-                case BaseNode.WEFontColorAndStyle.WAF_REGULAR_BLACK:
+                case BaseNode.WEFontColorAndStyle.eFontBlack:
                     if (IsSelected == false)
                         FontColor = new SolidColorBrush( Color.FromRgb(38, 38, 38) );
                     else
@@ -278,7 +278,7 @@ namespace AlhenaUINet.ViewModel.Items
                     FontWeight = FontWeights.Normal;
                     break;
 
-                case BaseNode.WEFontColorAndStyle.WAF_ITALIC_BLACK:
+                case BaseNode.WEFontColorAndStyle.eFontGreyItalic:
                     if (IsSelected == false)
                         FontColor = new SolidColorBrush( Color.FromRgb(50, 50, 50) );
                     else

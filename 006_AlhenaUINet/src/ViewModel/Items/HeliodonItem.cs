@@ -23,12 +23,12 @@ namespace AlhenaUINet.ViewModel.Items
         /// </summary>
         public bool IsHeliodon
         {
-            get { return (Node as HeliodonNode).Type == HelioData.WEHeliodonNodeType.huHeliodon; }
+            get { return (Node as HeliodonNode).Type == HelioData.WEHeliodonNodeType.eHeliodonNode; }
         }
 
         public bool IsView
         {
-            get { return (Node as HeliodonNode).Type == HelioData.WEHeliodonNodeType.huView; }
+            get { return (Node as HeliodonNode).Type == HelioData.WEHeliodonNodeType.eViewNode; }
         }
 
         public bool ViewIsCurrentView
@@ -57,7 +57,7 @@ namespace AlhenaUINet.ViewModel.Items
             base.Initialize(Args);
             // Placement 0, 1 and 2 each pick their own off-state icon, and any other value leaves
             // Image as it was. Entries that are not the heliodon get no image.
-            if ((Node as HeliodonNode).Type == HelioData.WEHeliodonNodeType.huHeliodon)
+            if ((Node as HeliodonNode).Type == HelioData.WEHeliodonNodeType.eHeliodonNode)
             {
                 if ((Node as HeliodonNode).Placement==0)
                 Image = ImageTools.GetResourceBitmapImage("img/i_heliodon_manual_off.png");

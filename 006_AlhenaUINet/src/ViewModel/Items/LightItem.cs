@@ -22,7 +22,7 @@ namespace AlhenaUINet.ViewModel.Items
                     return (Node as LightNode).Type;
                 }
                 // Without a node, the entry reports a plain item.
-                return LightData.WEListItemType.weItem;
+                return LightData.WEListItemType.eLight;
             }
         }
 
@@ -45,7 +45,7 @@ namespace AlhenaUINet.ViewModel.Items
                 {
                     Engine.Instance.LightContainer.Data.mOnOff = value;
                     Engine.Instance.LightContainer.Data.mUndoable = true;
-                    Engine.Instance.LightContainer.ValidateChange(LightData.WELightAction.ln_OnOff);
+                    Engine.Instance.LightContainer.ValidateChange(LightData.WELightAction.kChangeOnOff);
                 }
             }
         }

@@ -38,7 +38,7 @@ namespace AlhenaUINet.ViewModel.Items
                 {
                     return (Node as ObjectNode).Type;
                 }
-                return WEListItemType.wePreview;
+                return WEListItemType.eLayer;
             }
         }
 
@@ -101,33 +101,33 @@ namespace AlhenaUINet.ViewModel.Items
  
             // Only preview rows get type icons. A DefaultForType not listed below leaves both
             // images unchanged.
-            if (Type == WEListItemType.wePreview)
+            if (Type == WEListItemType.eLayer)
             {
                 // Every item decodes its own pair of pack resources, so no image instance is
                 // shared between entries.
                 switch ((Node as ObjectNode).DefaultForType)
                 {
-                    case WEDefaultForType.WE_DEFAULT_FOR_PEOPLE:
+                    case WEDefaultForType.eDefaultForAnimated:
                         Image = new BitmapImage(new Uri("pack://application:,,,/Resources/img/i_layer_people_off.png"));
                         ImageB = new BitmapImage(new Uri("pack://application:,,,/Resources/img/i_layer_people_on.png"));
                         break;
-                    case WEDefaultForType.WE_DEFAULT_FOR_BILLBOARD:
+                    case WEDefaultForType.eDefaultForBillboards:
                         Image = new BitmapImage(new Uri("pack://application:,,,/Resources/img/i_layer_billboard_off.png"));
                         ImageB = new BitmapImage(new Uri("pack://application:,,,/Resources/img/i_layer_billboard_on.png"));
                         break;
-                    case WEDefaultForType.WE_DEFAULT_FOR_LIGHT:
+                    case WEDefaultForType.eDefaultForLightObjects:
                         Image = new BitmapImage(new Uri("pack://application:,,,/Resources/img/i_layer_light_off.png"));
                         ImageB = new BitmapImage(new Uri("pack://application:,,,/Resources/img/i_layer_light_on.png"));
                         break;
-                    case WEDefaultForType.WE_DEFAULT_FOR_PROP:
+                    case WEDefaultForType.eDefaultForObject:
                         Image = new BitmapImage(new Uri("pack://application:,,,/Resources/img/i_layer_object_off.png"));
                         ImageB = new BitmapImage(new Uri("pack://application:,,,/Resources/img/i_layer_object_on.png"));
                         break;
-                    case WEDefaultForType.WE_DEFAULT_FOR_PLANT:
+                    case WEDefaultForType.eDefaultForPlants:
                         Image = new BitmapImage(new Uri("pack://application:,,,/Resources/img/i_layer_plant_off.png"));
                         ImageB = new BitmapImage(new Uri("pack://application:,,,/Resources/img/i_layer_plant_on.png"));
                         break;
-                    case WEDefaultForType.WE_DEFAULT_NONE:
+                    case WEDefaultForType.eDefaultForNone:
                         Image = new BitmapImage(new Uri("pack://application:,,,/Resources/img/i_layer_std_off.png"));
                         ImageB = new BitmapImage(new Uri("pack://application:,,,/Resources/img/i_layer_std_on.png"));
                         break;

@@ -13,7 +13,7 @@ namespace AlhenaUINet.ViewModel.Items
         public bool IsPanoNode
         {
             // Throws if the node is not a PanoramaV2Node.
-            get { return (Node as PanoramaV2Node).mType == PanoramaV2Data.WEListItemType.WEI_PANO; }
+            get { return (Node as PanoramaV2Node).mType == PanoramaV2Data.WEListItemType.ePanoramaV2Node; }
         }
 
         public bool IsFirstNode
@@ -29,7 +29,7 @@ namespace AlhenaUINet.ViewModel.Items
                     if (_IsFirstNode != value)
                     {
                         Engine.Instance.PanoramaV2Container.Data.mUndoable = true;
-                        Engine.Instance.PanoramaV2Container.ValidateChange(ViewDataBase.WEViewAction.WVA_FIRST_PANORAMANODE_CHANGED);
+                        Engine.Instance.PanoramaV2Container.ValidateChange(ViewDataBase.WEViewAction.kChangeMakeFirstNode);
                     }
                 }
                 _IsFirstNode = value;
@@ -80,7 +80,7 @@ namespace AlhenaUINet.ViewModel.Items
 
             if (Item != null)
             {
-                if (Item.mType != PanoramaV2Data.WEListItemType.WEI_SET)
+                if (Item.mType != PanoramaV2Data.WEListItemType.ePanoramaV2)
                     _IsFirstNode = Item.mIsFirstNode;
             }
             OnPropertyChanged();

@@ -53,7 +53,7 @@ namespace AlhenaUINet.ViewModel.Windows
         /// A light group only applies to interior objects; the list is disabled for every other
         /// type.
         /// </summary>
-        public bool LightListEnabled { get { return _ObjectTypeListIndex == WEObjectType.Interior; } }
+        public bool LightListEnabled { get { return _ObjectTypeListIndex == WEObjectType.k3DLightObject; } }
         WEObjectType _ObjectTypeListIndex;
         ArrayList _ObjectTypeList;
         public ArrayList LightList
@@ -113,7 +113,7 @@ namespace AlhenaUINet.ViewModel.Windows
                 Engine.Instance.WDocument.ConstructObjectTypeList(ref _ObjectTypeList);
                 // Fields are written directly here, so the notifications below are needed for the
                 // bindings to pick up the initial values.
-                _ObjectTypeListIndex = WEObjectType.Object;
+                _ObjectTypeListIndex = WEObjectType.k3DObject;
                 OnPropertyChanged("ObjectTypeListIndex");
                 OnPropertyChanged("ObjectTypeList");
 
@@ -214,7 +214,7 @@ namespace AlhenaUINet.ViewModel.Windows
                 
                 int SendLightListIndex = LightListIndex;
                 // Only interior objects carry a light group; -1 is sent for every other type.
-                if (_ObjectTypeListIndex != WEObjectType.Interior)
+                if (_ObjectTypeListIndex != WEObjectType.k3DLightObject)
                 {
                     SendLightListIndex = -1;
                 }
@@ -225,7 +225,7 @@ namespace AlhenaUINet.ViewModel.Windows
                     LogTools.Write(String.Format("Try to Save: {0}", FilePath));
                     // The object type is passed as two flags, actor and drop cap; other types send
                     // both false.
-                    Engine.Instance.WDocument.ExportAsObject(FilePath, ObjectPlacement, SendLightListIndex, _ObjectTypeListIndex == WEObjectType.Actor, _ObjectTypeListIndex == WEObjectType.DropCap);
+                    Engine.Instance.WDocument.ExportAsObject(FilePath, ObjectPlacement, SendLightListIndex, _ObjectTypeListIndex == WEObjectType.k3DBillboard, _ObjectTypeListIndex == WEObjectType.k3DPlant);
                 };
                 // Event handlers are detached only once the export finishes, so the terminate
                 // callback can still close the progress window after the dialog is gone.
