@@ -46,7 +46,7 @@ namespace AlhenaUINet.Controls
         }
         protected override bool FTBTryFilterBack(out double Value, string EnterValue)
         {
-            return (_UnitManager.string_2_value(out Value, EnterValue) == WCUnitManager.WEResult.OK);
+            return (_UnitManager.string_2_value(out Value, EnterValue) == WCUnitManager.WEResult.kValid);
         }
         protected override bool FTBTryFilterChar(int Char, string Text, int SelectionStart, int SelectionLength)
         {

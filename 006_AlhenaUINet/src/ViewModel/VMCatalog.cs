@@ -56,7 +56,7 @@ namespace AlhenaUINet.ViewModel
                     // NULL keeps any real media tab from being shown. The MediaType setter turns
                     // IsAllUsed off only for non-NULL values, so this assignment does not undo the
                     // flag being set here.
-                    MediaType = (WEMediaType)WEMediaType.NULL; // value used to prevent displaying the first tab
+                    MediaType = (WEMediaType)WEMediaType.kUndefinedCode; // value used to prevent displaying the first tab
                     // The RecentTabValue setter refreshes only when the value changes. When the
                     // tab is already AllUsed, the refresh has to be called directly, or the list
                     // would stay stale.
@@ -79,7 +79,7 @@ namespace AlhenaUINet.ViewModel
             {
                 // True only while the recent view is active (MediaType is NULL) and the Selection
                 // tab is chosen.
-                return ((_MediaType == (WEMediaType)WEMediaType.NULL) && (_recentTabValue == RecentTabType.Selection));
+                return ((_MediaType == (WEMediaType)WEMediaType.kUndefinedCode) && (_recentTabValue == RecentTabType.Selection));
             }
         }
         private RecentTabType _recentTabValue;
@@ -136,7 +136,7 @@ namespace AlhenaUINet.ViewModel
                     RefreshMediaType();
                     // Choosing a real media type leaves the recent-item view. NULL is excluded
                     // because IsAllUsed itself assigns NULL.
-                    if(value != (WEMediaType)WEMediaType.NULL)
+                    if(value != (WEMediaType)WEMediaType.kUndefinedCode)
                         IsAllUsed = false;
                 }
                 OnPropertyChanged("MediaType");
@@ -425,7 +425,7 @@ namespace AlhenaUINet.ViewModel
             _CatalogFolders = ConfigFileTools.GetCatalogFolders();
 
             // Initialize Media type at low level = 1
-            MediaType = WEMediaType.LOW;
+            MediaType = WEMediaType.k01_Material;
 
             // Assigning the current value takes the setter's unchanged path, so this only
             // re-raises MediaType for the bindings and does not reload.
@@ -576,10 +576,10 @@ namespace AlhenaUINet.ViewModel
         public void DeleteCatalogFolder(CatalogFolder CatalogFolderToDel)
         {
             // The folder is removed from the config only after the user confirms.
-            WEAlertAnswer Answer = AppManager.Instance.Alert(WEAlertType.Alert_Yes_No,
+            WEAlertAnswer Answer = AppManager.Instance.Alert(WEAlertType.eTypeYesNo,
                                                         Engine.Instance.GetPlatformString("str_Label_Catalogue_RemoveFolder"),
                                                         "", null);
-            if (Answer == WEAlertAnswer.Alert_Yes)
+            if (Answer == WEAlertAnswer.eAnswerYes)
             {
                 CurrentCatalogFolder = null;
                 _CatalogFolders = ConfigFileTools.RemoveCatalogFolder(CatalogFolderToDel);
@@ -593,10 +593,10 @@ namespace AlhenaUINet.ViewModel
 
         public void DeleteSubCatalogFolder(CatalogFolder CatalogFolderToDel)
         {
-            WEAlertAnswer Answer = AppManager.Instance.Alert(WEAlertType.Alert_Yes_No,
+            WEAlertAnswer Answer = AppManager.Instance.Alert(WEAlertType.eTypeYesNo,
                 Engine.Instance.GetPlatformString("str_Label_Catalogue_RemoveFolder"),
                 "", null);
-            if (Answer == WEAlertAnswer.Alert_Yes)
+            if (Answer == WEAlertAnswer.eAnswerYes)
             {
                 CurrentCatalogFolder = null;
                 _CatalogFolders = ConfigFileTools.RemoveCatalogFolder(CatalogFolderToDel);

@@ -819,11 +819,11 @@ namespace AlhenaUINet.ViewModel
                     IsOpen = false;
                     // The question is asked after the menu has closed, so the alert is not shown
                     // over an open menu.
-                    Renderer.Engine.WEAlertAnswer answer = AppManager.Instance.Alert(Renderer.Engine.WEAlertType.WE_ALERT_QUESTION,
+                    Renderer.Engine.WEAlertAnswer answer = AppManager.Instance.Alert(Renderer.Engine.WEAlertType.eTypeYesNo,
                         Renderer.Engine.Instance.GetPlatformString("str_AlertClearRecent"), "", null);
                     // Only an explicit yes clears the list. Any other answer leaves recent files
                     // untouched.
-                    if (answer == Renderer.Engine.WEAlertAnswer.WE_ALERT_ANSWER_Y)
+                    if (answer == Renderer.Engine.WEAlertAnswer.eAnswerYes)
                     {
                         Common.ViewModel.Items.RecentFilesCollection oRecentFiles = Common.Wrapper.ConfigFileTools.GetRecentFiles();
                         // With no collection there is nothing to clear, and no refresh message is

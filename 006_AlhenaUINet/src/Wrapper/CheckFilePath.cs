@@ -17,7 +17,7 @@ namespace AlhenaUINet.Wrapper
             //Check file Path
             if (!Path.IsPathRooted(FilePath) || string.IsNullOrEmpty(Path.GetFileNameWithoutExtension(FilePath)))
             {
-                AppManager.Instance.Alert(WEAlertType.Simple, Engine.Instance.GetPlatformString("str_AlertPathNotValid"));
+                AppManager.Instance.Alert(WEAlertType.eTypeOk, Engine.Instance.GetPlatformString("str_AlertPathNotValid"));
                 return false;
             }
 
@@ -27,7 +27,7 @@ namespace AlhenaUINet.Wrapper
             // HasExtension is needed because an empty extension would search for "(*)".
             if (!Path.HasExtension(FilePath) || (!ValidExtension.Contains("(*" + Extension + ")")))
             {
-                AppManager.Instance.Alert(WEAlertType.Simple, Engine.Instance.GetPlatformString("str_AlertExtensionNotAllowed"));
+                AppManager.Instance.Alert(WEAlertType.eTypeOk, Engine.Instance.GetPlatformString("str_AlertExtensionNotAllowed"));
                 return false;
             }
 
@@ -35,10 +35,10 @@ namespace AlhenaUINet.Wrapper
             string DirectoryPath = Path.GetDirectoryName(FilePath);
             if (!Directory.Exists(DirectoryPath))
             {
-                WEAlertAnswer Answer = AppManager.Instance.Alert(WEAlertType.YesNoNo, Engine.Instance.GetPlatformString("str_AlertAskCreateFolder"));
+                WEAlertAnswer Answer = AppManager.Instance.Alert(WEAlertType.eTypeYesNo, Engine.Instance.GetPlatformString("str_AlertAskCreateFolder"));
 
                 // Only Answer1 (yes) creates the folder. Any other answer cancels the check.
-                if (Answer != WEAlertAnswer.Answer1)
+                if (Answer != WEAlertAnswer.eAnswerYes)
                 {
                     return false;
                 }
@@ -49,7 +49,7 @@ namespace AlhenaUINet.Wrapper
                 }
                 catch
                 {
-                    AppManager.Instance.Alert(WEAlertType.Simple, Engine.Instance.GetPlatformString("str_AlertImpossibleCreateFolder"));
+                    AppManager.Instance.Alert(WEAlertType.eTypeOk, Engine.Instance.GetPlatformString("str_AlertImpossibleCreateFolder"));
                     return false;
                 }
             }
@@ -69,7 +69,7 @@ namespace AlhenaUINet.Wrapper
                 }
                 catch
                 {
-                    AppManager.Instance.Alert(WEAlertType.Simple, Engine.Instance.GetPlatformString("str_AlertPathNotValid"));
+                    AppManager.Instance.Alert(WEAlertType.eTypeOk, Engine.Instance.GetPlatformString("str_AlertPathNotValid"));
                     return false;
                 }
             }
@@ -78,7 +78,7 @@ namespace AlhenaUINet.Wrapper
             // still rejected.
             if (!UtilsTools.HasWritePermission(DirectoryPath))
             {
-                AppManager.Instance.Alert(WEAlertType.Simple, Engine.Instance.GetPlatformString("str_AlertNoAccesWrite"));
+                AppManager.Instance.Alert(WEAlertType.eTypeOk, Engine.Instance.GetPlatformString("str_AlertNoAccesWrite"));
                 return false;
             }
 

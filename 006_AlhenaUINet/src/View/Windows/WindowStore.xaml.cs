@@ -414,12 +414,12 @@ namespace AlhenaUINet.View.Windows
             if (e.Error != null)
             {
                 SendResult(DownloadFile.DFileErrorType.DownloadError);
-                AlhenaUINet.Wrapper.AppManager.Instance.Alert(Renderer.Engine.WEAlertType.Ok, Renderer.Engine.Instance.GetPlatformString("str_AlertErrorDownload"), "");
+                AlhenaUINet.Wrapper.AppManager.Instance.Alert(Renderer.Engine.WEAlertType.eTypeOk, Renderer.Engine.Instance.GetPlatformString("str_AlertErrorDownload"), "");
             }
             else if (!String.IsNullOrEmpty(status))
             {
                 String error = String.Format("{0} : {1}", status, File.ReadAllText(this._TmpZipFile));
-                AlhenaUINet.Wrapper.AppManager.Instance.Alert(Renderer.Engine.WEAlertType.Ok, Renderer.Engine.Instance.GetPlatformString("str_AlertErrorDownload"), error);
+                AlhenaUINet.Wrapper.AppManager.Instance.Alert(Renderer.Engine.WEAlertType.eTypeOk, Renderer.Engine.Instance.GetPlatformString("str_AlertErrorDownload"), error);
             }
             else if (CheckMD5())
             {
@@ -437,7 +437,7 @@ namespace AlhenaUINet.View.Windows
                 else
                 {
                     SendResult(DownloadFile.DFileErrorType.MD5Incorrect);
-                    AlhenaUINet.Wrapper.AppManager.Instance.Alert(Renderer.Engine.WEAlertType.Ok, Renderer.Engine.Instance.GetPlatformString("str_AlertErrorDownload"), "");
+                    AlhenaUINet.Wrapper.AppManager.Instance.Alert(Renderer.Engine.WEAlertType.eTypeOk, Renderer.Engine.Instance.GetPlatformString("str_AlertErrorDownload"), "");
                 }
             }
 
@@ -558,11 +558,11 @@ namespace AlhenaUINet.View.Windows
             }
             catch (System.Net.WebException exWeb)
             {
-                AlhenaUINet.Wrapper.AppManager.Instance.Alert(Renderer.Engine.WEAlertType.Ok, Renderer.Engine.Instance.GetPlatformString("str_AlertErrorDownload"), exWeb.Message);
+                AlhenaUINet.Wrapper.AppManager.Instance.Alert(Renderer.Engine.WEAlertType.eTypeOk, Renderer.Engine.Instance.GetPlatformString("str_AlertErrorDownload"), exWeb.Message);
             }
             catch
             {
-                AlhenaUINet.Wrapper.AppManager.Instance.Alert(Renderer.Engine.WEAlertType.Ok, Renderer.Engine.Instance.GetPlatformString("str_AlertErrorDownload"), "unknown exception caught");
+                AlhenaUINet.Wrapper.AppManager.Instance.Alert(Renderer.Engine.WEAlertType.eTypeOk, Renderer.Engine.Instance.GetPlatformString("str_AlertErrorDownload"), "unknown exception caught");
             }
 
             return false;

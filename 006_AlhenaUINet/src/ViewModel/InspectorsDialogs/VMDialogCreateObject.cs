@@ -247,12 +247,12 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 				                        			{
 				                        				if (System.IO.File.Exists(FilePath))
 				                        				{
-				                        					Engine.WEAlertAnswer lAlert = AppManager.Instance.Alert(Engine.WEAlertType.WEAlertTypeYesNo, Engine.Instance.GetPlatformStringMediaAlreadyExists(FilePath), string.Empty, null);
+				                        					Engine.WEAlertAnswer lAlert = AppManager.Instance.Alert(Engine.WEAlertType.eTypeYesNo, Engine.Instance.GetPlatformStringMediaAlreadyExists(FilePath), string.Empty, null);
 
 				                        					// Any answer other than Yes keeps the dialog open,
 				                        					// but the name below is still taken from the chosen
 				                        					// file.
-				                        					if (lAlert != Engine.WEAlertAnswer.WEAlertAnswerYes)
+				                        					if (lAlert != Engine.WEAlertAnswer.eAnswerYes)
 				                        						{ lShouldApplyClose = false; }
 				                        				}
 

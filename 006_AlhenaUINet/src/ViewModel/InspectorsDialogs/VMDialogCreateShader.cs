@@ -384,8 +384,8 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                         {
                             // Any answer other than Yes keeps the dialog open, so the user can
                             // choose another name.
-                            Engine.WEAlertAnswer answer = AppManager.Instance.Alert(Engine.WEAlertType.ReplaceFile, Engine.Instance.GetPlatformStringMediaAlreadyExists(mac), string.Empty, null);
-                            if (answer != Engine.WEAlertAnswer.Yes)
+                            Engine.WEAlertAnswer answer = AppManager.Instance.Alert(Engine.WEAlertType.eTypeYesNo, Engine.Instance.GetPlatformStringMediaAlreadyExists(mac), string.Empty, null);
+                            if (answer != Engine.WEAlertAnswer.eAnswerYes)
                                 ok = false;
                         }
 

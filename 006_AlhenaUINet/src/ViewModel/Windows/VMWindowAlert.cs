@@ -170,13 +170,13 @@ namespace AlhenaUINet.ViewModel.Windows
 
                 // Setting AlertType overwrites any InfoType set earlier, so order matters; alert
                 // types not listed fall back to Info.
-                if (_AlertType == Engine.WEAlertType.kWEAlertWarningDeleteLayer || _AlertType == Engine.WEAlertType.kWEAlertWarningDeleteLayerSubLayers
-                    || _AlertType == Engine.WEAlertType.kWEAlertErrorDeleteLightUsedByRayTracing)
+                if (_AlertType == Engine.WEAlertType.eTypeCriticalYesNo || _AlertType == Engine.WEAlertType.eTypeCriticalOk
+                    || _AlertType == Engine.WEAlertType.eTypeCriticalQuit)
                 {
                     _InfoType = InfoTypes.Warning;
                 }
-                else if (_AlertType == Engine.WEAlertType.kWEAlertErrorEmptyLayer || _AlertType == Engine.WEAlertType.kWEAlertErrorUngroupEmptyLayer
-                    || _AlertType == Engine.WEAlertType.kWEAlertErrorEmptyAndOnlyGroup)
+                else if (_AlertType == Engine.WEAlertType.eTypeErrorOk || _AlertType == Engine.WEAlertType.eTypeErrorYesNo
+                    || _AlertType == Engine.WEAlertType.eTypeErrorQuit)
                 {
                     _InfoType = InfoTypes.Error;
                 }
@@ -222,7 +222,7 @@ namespace AlhenaUINet.ViewModel.Windows
                 {
                     // Result is set before the window closes, so whoever reacts to the close can
                     // read the answer.
-                    Result = Engine.WEAlertAnswer.kWEAlertAnswerYes;
+                    Result = Engine.WEAlertAnswer.eAnswerYes;
                     Wrapper.AppManager.Instance.CloseWindow(Wrapper.AppManager.WEWindowType.Alert);
                 });
             }
@@ -234,7 +234,7 @@ namespace AlhenaUINet.ViewModel.Windows
             {
                 return new RelayCommand(x =>
                 {
-                    Result = Engine.WEAlertAnswer.kWEAlertAnswerNo;
+                    Result = Engine.WEAlertAnswer.eAnswerNo;
                     Wrapper.AppManager.Instance.CloseWindow(Wrapper.AppManager.WEWindowType.Alert);
                 });
             }
@@ -246,7 +246,7 @@ namespace AlhenaUINet.ViewModel.Windows
             {
                 return new RelayCommand(x =>
                 {
-                    Result = Engine.WEAlertAnswer.kWEAlertAnswerOk;
+                    Result = Engine.WEAlertAnswer.eAnswerOk;
                     Wrapper.AppManager.Instance.CloseWindow(Wrapper.AppManager.WEWindowType.Alert);
                 });
             }
@@ -258,7 +258,7 @@ namespace AlhenaUINet.ViewModel.Windows
             {
                 return new RelayCommand(x =>
                 {
-                    Result = Engine.WEAlertAnswer.kWEAlertAnswerCancel;
+                    Result = Engine.WEAlertAnswer.eAnswerCancel;
                     Wrapper.AppManager.Instance.CloseWindow(Wrapper.AppManager.WEWindowType.Alert);
                 });
             }

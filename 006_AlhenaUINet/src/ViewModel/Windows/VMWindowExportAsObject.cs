@@ -256,8 +256,8 @@ namespace AlhenaUINet.ViewModel.Windows
 
             if (File.Exists(FilePath))
             {
-                WEAlertAnswer Answer = AppManager.Instance.Alert(WEAlertType.YesNo, Engine.Instance.GetPlatformStringMediaAlreadyExists(FilePath), string.Empty);
-                if (Answer != WEAlertAnswer.Yes)
+                WEAlertAnswer Answer = AppManager.Instance.Alert(WEAlertType.eTypeYesNo, Engine.Instance.GetPlatformStringMediaAlreadyExists(FilePath), string.Empty);
+                if (Answer != WEAlertAnswer.eAnswerYes)
                 {
                     return false;
                 }

@@ -433,7 +433,7 @@ namespace AlhenaUINet.ViewModel.Windows
                 {
 					string confirmMessage = Engine.Instance.GetPlatformString("str_AlertClosingFinalRenderWindow");
 					// Only an explicit Yes stops the render; No and Cancel both leave it running.
-					if (AppManager.Instance.Alert(Engine.WEAlertType.Alert_YesNoCancel, confirmMessage, string.Empty, null) == Engine.WEAlertAnswer.Alert_Yes)
+					if (AppManager.Instance.Alert(Engine.WEAlertType.eTypeYesNoCancel, confirmMessage, string.Empty, null) == Engine.WEAlertAnswer.eAnswerYes)
 					{
 						Reset();
 
@@ -660,9 +660,9 @@ namespace AlhenaUINet.ViewModel.Windows
             // If file exist -> alert
             if (File.Exists(FilePath))
             {
-				Engine.WEAlertAnswer result = AppManager.Instance.Alert(Engine.WEAlertType.Alert_YesNo, Engine.Instance.GetPlatformString("str_AlertDeletingFileBeforeRender"), string.Empty, null);
+				Engine.WEAlertAnswer result = AppManager.Instance.Alert(Engine.WEAlertType.eTypeYesNo, Engine.Instance.GetPlatformString("str_AlertDeletingFileBeforeRender"), string.Empty, null);
 
-                if (result != Engine.WEAlertAnswer.Alert_Yes)
+                if (result != Engine.WEAlertAnswer.eAnswerYes)
                     return false;
             }
             return true;

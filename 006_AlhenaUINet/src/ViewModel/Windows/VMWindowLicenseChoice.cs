@@ -186,7 +186,7 @@ namespace AlhenaUINet.ViewModel.Windows
         {
             get { return new RelayCommand(x =>
             {
-                Result = WELicenseAnswer.kDemo;
+                Result = WELicenseAnswer.eDemo;
                 AppManager.Instance.CloseWindow(AppManager.WEWindowType.LicenseChoice);
             }); }
         }
@@ -195,7 +195,7 @@ namespace AlhenaUINet.ViewModel.Windows
         {
             get { return new RelayCommand(x =>
             {
-                Result = WELicenseAnswer.kActivate;
+                Result = WELicenseAnswer.eActivated;
                 AppManager.Instance.CloseWindow(AppManager.WEWindowType.LicenseChoice);
             }); }
         }
@@ -209,7 +209,7 @@ namespace AlhenaUINet.ViewModel.Windows
                 Loading = true;
                 IsInKeyserver = true;
                 Engine.Instance.WSubInspector.ShowSubInspector(Renderer.SubInspector.SubInspectorType.KeyServer);
-                Result = WELicenseAnswer.kKeyServer;
+                Result = WELicenseAnswer.eKeyServer;
             }); }
         }
 
@@ -222,7 +222,7 @@ namespace AlhenaUINet.ViewModel.Windows
                     {
                         Engine.Instance.WSubInspector.Close(Renderer.SubInspector.SubInspectorType.KeyServer, Renderer.SubInspector.WEDialogClosingAction.eCancel);
                     }
-                    Result = WELicenseAnswer.kQuit;
+                    Result = WELicenseAnswer.eQuit;
                     AppManager.Instance.CloseWindow(AppManager.WEWindowType.LicenseChoice);
                 }); }
         }
@@ -298,7 +298,7 @@ namespace AlhenaUINet.ViewModel.Windows
                 if (args.Error == null && args.Result is bool && (bool)args.Result)
                 {
                     Engine.Instance.WSubInspector.Close(Renderer.SubInspector.SubInspectorType.KeyServer, Renderer.SubInspector.WEDialogClosingAction.eOK);
-                    Result = WELicenseAnswer.kKeyServer;
+                    Result = WELicenseAnswer.eKeyServer;
                     AppManager.Instance.CloseWindow(AppManager.WEWindowType.LicenseChoice);
                 }
 

@@ -49,7 +49,7 @@ namespace AlhenaUINet.ViewModel.Windows
                     {
                         // The encoded password and username are each written and applied in turn,
                         // as two separate preference applies.
-                        Result = Engine.WEAlertAnswer.ESAlertOk;
+                        Result = Engine.WEAlertAnswer.eAnswerOk;
                         
                         (Engine.Instance.GetPreferences().Data as WCPreferencesContainer).Data.mMelravanID_Password = Engine.Instance.EncodeString(Password);
                         Engine.Instance.ApplyPreferences();
@@ -79,7 +79,7 @@ namespace AlhenaUINet.ViewModel.Windows
                 {
                     // Result records how the dialog closed, so the caller can tell cancel from a
                     // successful sign-in.
-                    Result = Engine.WEAlertAnswer.ESAlertCancel;
+                    Result = Engine.WEAlertAnswer.eAnswerCancel;
                     AppManager.Instance.CloseWindow(AppManager.WEWindowType.MelravanID);
                 });
             }

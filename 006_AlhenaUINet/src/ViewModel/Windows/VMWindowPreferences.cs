@@ -89,7 +89,7 @@ namespace AlhenaUINet.ViewModel.Windows {
 
         // Renderering
          public Renderer.PreferencesData.WERenderPathConvention DefaultPath {
-            get { if (_PContainer != null) { return _PContainer.Data.mDefaultPath; } else { return Renderer.PreferencesData.WERenderPathConvention.WEDefaultPath_DocPath; } }
+            get { if (_PContainer != null) { return _PContainer.Data.mDefaultPath; } else { return Renderer.PreferencesData.WERenderPathConvention.eUseDocumentPath; } }
             set { if (!_UpdateInProgress) { _PContainer.Data.mDefaultPath = value; }; OnPropertyChanged("DefaultPath"); }
         }
 
@@ -99,7 +99,7 @@ namespace AlhenaUINet.ViewModel.Windows {
         }
 
         public Renderer.PreferencesData.WERenderNamingConvention RenderName {
-            get { if (_PContainer != null) { return _PContainer.Data.mRenderName; } else { return Renderer.PreferencesData.WERenderNamingConvention.WEDefaultName_ProjectName; } }
+            get { if (_PContainer != null) { return _PContainer.Data.mRenderName; } else { return Renderer.PreferencesData.WERenderNamingConvention.eDocPlusViewNames; } }
             set { if (!_UpdateInProgress) { _PContainer.Data.mRenderName = value; } OnPropertyChanged("RenderName"); }
         }
 
@@ -236,7 +236,7 @@ namespace AlhenaUINet.ViewModel.Windows {
                     if(AppManager.Instance.PreferencesManager.GetLang() != _LangType)
                     {
                         AppManager.Instance.PreferencesManager.SetLang(_LangType);
-                        AppManager.Instance.Alert(Renderer.Engine.WEAlertType.ALERT_INFO, Renderer.Engine.Instance.GetPlatformString("str_Label_Preferences_Restart"), "", null);
+                        AppManager.Instance.Alert(Renderer.Engine.WEAlertType.eTypeOk, Renderer.Engine.Instance.GetPlatformString("str_Label_Preferences_Restart"), "", null);
                     }
                     // The preferences are applied to the engine before the catalog folders are
                     // reset and the refresh is published. The refresh then sees the new paths.
@@ -250,7 +250,7 @@ namespace AlhenaUINet.ViewModel.Windows {
         }
 
         public ICommand DefaultPrefCmd {
-            get { return new RelayCommand(x => {AppManager.Instance.Alert(Renderer.Engine.WEAlertType.ALERT_INFO, Renderer.Engine.Instance.GetPlatformString("str_Label_Preferences_Restart"), "", null); AppManager.Instance.ResetPreferences(); } ); }
+            get { return new RelayCommand(x => {AppManager.Instance.Alert(Renderer.Engine.WEAlertType.eTypeOk, Renderer.Engine.Instance.GetPlatformString("str_Label_Preferences_Restart"), "", null); AppManager.Instance.ResetPreferences(); } ); }
         }
         
         public ICommand CancelCmd {

@@ -186,7 +186,7 @@ namespace AlhenaUINet.ViewModel.Windows
 
             if (!System.IO.File.Exists(FilePath))
             {
-                AppManager.Instance.Alert(Engine.WEAlertType.ALERT_INFORMATION, Renderer.Engine.Instance.GetPlatformString("str_AlertPathNotValid"), string.Empty, null);
+                AppManager.Instance.Alert(Engine.WEAlertType.eTypeOk, Renderer.Engine.Instance.GetPlatformString("str_AlertPathNotValid"), string.Empty, null);
                 return false;
             }
 
