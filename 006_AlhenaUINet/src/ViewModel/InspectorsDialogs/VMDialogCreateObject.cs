@@ -28,7 +28,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 		{
 			get
 			{
-				return ((_NContainer == null) ? Renderer.CreateObjectData.WESelectionMode.WESelectionModeNone : _NContainer.Data.mCurrentMode);
+				return ((_NContainer == null) ? Renderer.CreateObjectData.WESelectionMode.eNone : _NContainer.Data.mCurrentMode);
 			}
 			set
 			{
@@ -103,7 +103,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 		{
 			get
 			{
-				return ((_NContainer == null) ? false : ((CancelState) && !IsInternalObject && (_NContainer.Data.mObjectTypeListIndex == WEObjectType.WEObjectTypeLight)));
+				return ((_NContainer == null) ? false : ((CancelState) && !IsInternalObject && (_NContainer.Data.mObjectTypeListIndex == WEObjectType.k3DLightObject)));
 			}
 		}
 
@@ -134,7 +134,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 		{
 			get
 			{
-				return ((_NContainer == null) ? WEObjectPlacement.WEObjectPlacementInside : _NContainer.Data.mObjectPlacement);
+				return ((_NContainer == null) ? WEObjectPlacement.kPerpendicular : _NContainer.Data.mObjectPlacement);
 			}
 			set
 			{
@@ -205,7 +205,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 					// An internal object is forced to the custom type; the type, its enabled state
 					// and the light list all depend on this, hence the four notifications below.
 					if (value)
-						{ _NContainer.Data.mObjectTypeListIndex = WEObjectType.WEObjectTypeCustom; }
+						{ _NContainer.Data.mObjectTypeListIndex = WEObjectType.k3DObject; }
 				}
 
 				OnPropertyChanged("IsInternalObject");
@@ -247,12 +247,12 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 				                        			{
 				                        				if (System.IO.File.Exists(FilePath))
 				                        				{
-				                        					Engine.WEAlertAnswer lAlert = AppManager.Instance.Alert(Engine.WEAlertType.WEAlertTypeYesNo, Engine.Instance.GetPlatformStringMediaAlreadyExists(FilePath), string.Empty, null);
+				                        					Engine.WEAlertAnswer lAlert = AppManager.Instance.Alert(Engine.WEAlertType.eTypeYesNo, Engine.Instance.GetPlatformStringMediaAlreadyExists(FilePath), string.Empty, null);
 
 				                        					// Any answer other than Yes keeps the dialog open,
 				                        					// but the name below is still taken from the chosen
 				                        					// file.
-				                        					if (lAlert != Engine.WEAlertAnswer.WEAlertAnswerYes)
+				                        					if (lAlert != Engine.WEAlertAnswer.eAnswerYes)
 				                        						{ lShouldApplyClose = false; }
 				                        				}
 
@@ -271,7 +271,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 				                        		{
 				                        			// The engine is told to close with the Ok action
 				                        			// before the view is hidden.
-				                        			Engine.Instance.WSubInspector.Close(SubInspectorType.WESubInspectorTypeCreateObject, WEDialogClosingAction.WEDialogClosingAction_Ok);
+				                        			Engine.Instance.WSubInspector.Close(SubInspectorType.CreateObject, WEDialogClosingAction.eOK);
 				                        			IsOpen = false;
 				                        		}
 				                        	});
@@ -309,7 +309,7 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
 		{
 			base.Initialise();
 
-			_InspectorType = SubInspectorType.WESubInspectorTypeCreateObject;
+			_InspectorType = SubInspectorType.CreateObject;
 			// Subscribed here and removed in Dispose, so a disposed view model no longer receives
 			// container updates.
 			Engine.Instance.WSubInspector.UIUpdateCreateObjectParam += WSubInspector_UIUpdateCreateObjectParam;
