@@ -248,19 +248,19 @@ namespace AlhenaUINet.ViewModel.Windows
 						// until that event has fired at least once.
 						switch (_RPContainer.Data.mDialogType)
                         {
-                            case Renderer.RenderParamData.WEDialogType.Cylindrical:
+                            case Renderer.RenderParamData.WEDialogType.eCylindrical:
                                 type = WHelpType.Final_Render_Cylindrical;
                                 break;
-                            case Renderer.RenderParamData.WEDialogType.Panorama:
+                            case Renderer.RenderParamData.WEDialogType.ePanorama:
                                 type = WHelpType.Final_Render_Panoramic;
                                 break;
-                            case Renderer.RenderParamData.WEDialogType.SingleImage:
+                            case Renderer.RenderParamData.WEDialogType.eViewpoint:
                                 type = WHelpType.Final_Render_Sphere;
                                 break;
-                            case Renderer.RenderParamData.WEDialogType.VR:
+                            case Renderer.RenderParamData.WEDialogType.eViewObject:
                                 type = WHelpType.Final_Render_VR;
                                 break;
-                            case Renderer.RenderParamData.WEDialogType.Movie:
+                            case Renderer.RenderParamData.WEDialogType.eAnimation:
                                 type = WHelpType.Final_Render_Movie;
                                 break;
                             default:
@@ -290,7 +290,7 @@ namespace AlhenaUINet.ViewModel.Windows
             {
                 return new RelayCommand((x) =>
                 {
-                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.SI_RenderParam);                    
+                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.RenderParam);                    
                 });
             }
         }
@@ -404,7 +404,7 @@ namespace AlhenaUINet.ViewModel.Windows
                     // Cancel is ignored while a render runs; Stop or Quit must be used then.
                     if (_OkCancelEnabled)
                     {
-						Engine.Instance.WSubInspector.Close(SubInspector.SubInspectorType.SI_RenderParam, SubInspector.WEDialogClosingAction.Cancel);
+						Engine.Instance.WSubInspector.Close(SubInspector.SubInspectorType.RenderParam, SubInspector.WEDialogClosingAction.eCancel);
 
 						AppManager.Instance.CloseWindow(AppManager.WEWindowType.Final);
                     }
@@ -433,7 +433,7 @@ namespace AlhenaUINet.ViewModel.Windows
                 {
 					string confirmMessage = Engine.Instance.GetPlatformString("str_AlertClosingFinalRenderWindow");
 					// Only an explicit Yes stops the render; No and Cancel both leave it running.
-					if (AppManager.Instance.Alert(Engine.WEAlertType.Alert_YesNoCancel, confirmMessage, string.Empty, null) == Engine.WEAlertAnswer.Alert_Yes)
+					if (AppManager.Instance.Alert(Engine.WEAlertType.eTypeYesNoCancel, confirmMessage, string.Empty, null) == Engine.WEAlertAnswer.eAnswerYes)
 					{
 						Reset();
 
@@ -660,9 +660,9 @@ namespace AlhenaUINet.ViewModel.Windows
             // If file exist -> alert
             if (File.Exists(FilePath))
             {
-				Engine.WEAlertAnswer result = AppManager.Instance.Alert(Engine.WEAlertType.Alert_YesNo, Engine.Instance.GetPlatformString("str_AlertDeletingFileBeforeRender"), string.Empty, null);
+				Engine.WEAlertAnswer result = AppManager.Instance.Alert(Engine.WEAlertType.eTypeYesNo, Engine.Instance.GetPlatformString("str_AlertDeletingFileBeforeRender"), string.Empty, null);
 
-                if (result != Engine.WEAlertAnswer.Alert_Yes)
+                if (result != Engine.WEAlertAnswer.eAnswerYes)
                     return false;
             }
             return true;
