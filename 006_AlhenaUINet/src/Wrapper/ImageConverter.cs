@@ -7,12 +7,12 @@ namespace AlhenaUINet.Wrapper
 {
     /// <summary>
     /// The main program's images for WindowsStyle's ImageTools: image files that WPF decodes, and
-    /// the program's own pictures, named by their path under Resources/ ("img/curs_pan.png",
+    /// the program's own pictures, named by their path in the program ("img/curs_pan.png",
     /// "Unload.png", "icone/ArtlantisRdocument.png").
     /// </summary>
     public class ImageConverter : IConverterToBitmapImage
     {
-        private const string _ResourceUri = "pack://application:,,,/AlhenaUINet;component/Resources/{0}";
+        private const string _ResourceUri = "pack://application:,,,/AlhenaUINet;component/{0}";
 
         /// <summary>
         /// Decodes the file itself (ImageTools.ConvertToBitmapImage(string) comes here first, so it
