@@ -1,0 +1,5 @@
+using System.Windows;
+
+// The default styles of the program's own controls (Controls/History*, TextBoxDate) are in
+// Themes/Generic.xaml of this assembly.
+[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
