@@ -340,6 +340,7 @@ namespace Renderer
 			kChangeBTMSelectPreviousUserTexture,
 			kChangeBTMScaleSlider,
 			kChangeBTMBrightness,
+			// The contrast edit of the main program's billboard texture mapping box.
 			kChangeBTMContrast
 		}
 	}

@@ -576,10 +576,10 @@ namespace AlhenaUINet.ViewModel
         public void DeleteCatalogFolder(CatalogFolder CatalogFolderToDel)
         {
             // The folder is removed from the config only after the user confirms.
-            WEAlertAnswer Answer = AppManager.Instance.Alert(WEAlertType.Alert_Yes_No,
+            WEAlertAnswer Answer = AppManager.Instance.Alert(WEAlertType.eTypeYesNo,
                                                         Engine.Instance.GetPlatformString("str_Label_Catalogue_RemoveFolder"),
                                                         "", null);
-            if (Answer == WEAlertAnswer.Alert_Yes)
+            if (Answer == WEAlertAnswer.eAnswerYes)
             {
                 CurrentCatalogFolder = null;
                 _CatalogFolders = ConfigFileTools.RemoveCatalogFolder(CatalogFolderToDel);
@@ -593,10 +593,10 @@ namespace AlhenaUINet.ViewModel
 
         public void DeleteSubCatalogFolder(CatalogFolder CatalogFolderToDel)
         {
-            WEAlertAnswer Answer = AppManager.Instance.Alert(WEAlertType.Alert_Yes_No,
+            WEAlertAnswer Answer = AppManager.Instance.Alert(WEAlertType.eTypeYesNo,
                 Engine.Instance.GetPlatformString("str_Label_Catalogue_RemoveFolder"),
                 "", null);
-            if (Answer == WEAlertAnswer.Alert_Yes)
+            if (Answer == WEAlertAnswer.eAnswerYes)
             {
                 CurrentCatalogFolder = null;
                 _CatalogFolders = ConfigFileTools.RemoveCatalogFolder(CatalogFolderToDel);

@@ -32,7 +32,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     // The undo flag is copied before validating so the engine can decide whether
                     // this change opens an undo step.
                     _DSContainer.Data.mUndoable = this.Undoable;
-                    _DSContainer.ValidateChange(ShaderData.WEShaderAction.WE_SHADER_ACTION_TRANSPARENCY_VALUE);
+                    _DSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeMatteShadowTransparencyValue);
                 }
             }
         }
@@ -44,7 +44,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
             {
                 return new RelayCommand(
                                         x => {
-                                            Engine.Instance.WSubInspector.ShowSubInspector(Renderer.SubInspector.SubInspectorType.Sub_Inspector_Type_Matte_Shadow_Shader_Options);
+                                            Engine.Instance.WSubInspector.ShowSubInspector(Renderer.SubInspector.SubInspectorType.CreateShader);
                                         }
                                         );
             }

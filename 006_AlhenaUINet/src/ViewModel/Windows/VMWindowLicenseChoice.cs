@@ -186,7 +186,7 @@ namespace AlhenaUINet.ViewModel.Windows
         {
             get { return new RelayCommand(x =>
             {
-                Result = WELicenseAnswer.kDemo;
+                Result = WELicenseAnswer.eDemo;
                 AppManager.Instance.CloseWindow(AppManager.WEWindowType.LicenseChoice);
             }); }
         }
@@ -195,7 +195,7 @@ namespace AlhenaUINet.ViewModel.Windows
         {
             get { return new RelayCommand(x =>
             {
-                Result = WELicenseAnswer.kActivate;
+                Result = WELicenseAnswer.eActivated;
                 AppManager.Instance.CloseWindow(AppManager.WEWindowType.LicenseChoice);
             }); }
         }
@@ -208,8 +208,8 @@ namespace AlhenaUINet.ViewModel.Windows
                 // itself starts once the inspector sends its parameters back.
                 Loading = true;
                 IsInKeyserver = true;
-                Engine.Instance.WSubInspector.ShowSubInspector(Renderer.SubInspector.SubInspectorType.kKeyServer);
-                Result = WELicenseAnswer.kKeyServer;
+                Engine.Instance.WSubInspector.ShowSubInspector(Renderer.SubInspector.SubInspectorType.KeyServer);
+                Result = WELicenseAnswer.eKeyServer;
             }); }
         }
 
@@ -220,9 +220,9 @@ namespace AlhenaUINet.ViewModel.Windows
                     // The key server inspector is closed only when it was opened from this dialog.
                     if (IsInKeyserver)
                     {
-                        Engine.Instance.WSubInspector.Close(Renderer.SubInspector.SubInspectorType.kKeyServer, Renderer.SubInspector.WEDialogClosingAction.kNone);
+                        Engine.Instance.WSubInspector.Close(Renderer.SubInspector.SubInspectorType.KeyServer, Renderer.SubInspector.WEDialogClosingAction.eCancel);
                     }
-                    Result = WELicenseAnswer.kQuit;
+                    Result = WELicenseAnswer.eQuit;
                     AppManager.Instance.CloseWindow(AppManager.WEWindowType.LicenseChoice);
                 }); }
         }
@@ -297,8 +297,8 @@ namespace AlhenaUINet.ViewModel.Windows
                 // result leave the dialog open.
                 if (args.Error == null && args.Result is bool && (bool)args.Result)
                 {
-                    Engine.Instance.WSubInspector.Close(Renderer.SubInspector.SubInspectorType.kKeyServer, Renderer.SubInspector.WEDialogClosingAction.kNone);
-                    Result = WELicenseAnswer.kKeyServer;
+                    Engine.Instance.WSubInspector.Close(Renderer.SubInspector.SubInspectorType.KeyServer, Renderer.SubInspector.WEDialogClosingAction.eOK);
+                    Result = WELicenseAnswer.eKeyServer;
                     AppManager.Instance.CloseWindow(AppManager.WEWindowType.LicenseChoice);
                 }
 
