@@ -30,6 +30,15 @@ namespace Renderer
 			Application->Preview2D.Window = (HWND__*)Handle.ToPointer();
 		}
 
+		/// <summary>
+		/// The side the plan is seen from: the engine tells it back (UIUpdateViewType).
+		/// </summary>
+		public unsafe void SetViewType(WEViewType Type)
+		{
+			Application->Preview2D.ViewType = Type;
+			ViewType(Type);
+		}
+
 		public unsafe void Show()
 		{
 			Application->Preview2D.Visible = true;

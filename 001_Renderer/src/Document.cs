@@ -13,8 +13,7 @@ namespace Renderer
     public partial class Document : IDisposable
     {
         /// <summary>
-        /// Never assigned in this class, so GetIsDocumentOpen returns false unless it is set
-        /// elsewhere.
+        /// Set when a document is opened or saved, cleared when it is closed (Document.File.cs).
         /// </summary>
         private bool documentOpen;
 

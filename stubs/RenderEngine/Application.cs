@@ -157,6 +157,16 @@ namespace Renderer
 			Changed();
 		}
 
+		/// <summary>
+		/// A new history: nothing to undo or redo.
+		/// </summary>
+		public void Clear()
+		{
+			UndoCount = 0;
+			RedoCount = 0;
+			Changed();
+		}
+
 		public void Undo()
 		{
 			if (UndoCount == 0) { return; }

@@ -59,6 +59,7 @@ namespace Renderer
 		public bool Visible;
 		public int Width;
 		public int Height;
+		public Camera2D.WEViewType ViewType;
 		public double Zoom;
 		public double ScrollX;
 		public double ScrollY;

@@ -184,6 +184,11 @@ namespace Renderer
 		}
 
 		private static readonly Dictionary<IntPtr, SceneDialog> Dialogs = new Dictionary<IntPtr, SceneDialog>();
+
+		/// <summary>
+		/// The dialogs in the order the engine made them: a document file names a dialog by its place.
+		/// </summary>
+		private static readonly List<SceneDialog> Registered = new List<SceneDialog>();
 		private static readonly List<SceneStep> UndoSteps = new List<SceneStep>();
 		private static readonly List<SceneStep> RedoSteps = new List<SceneStep>();
 		private static ulong LastID;
@@ -222,6 +227,7 @@ namespace Renderer
 		{
 			SceneDialog Entry = new SceneDialog(Dialog);
 			Dialogs[(IntPtr)Dialog] = Entry;
+			Registered.Add(Entry);
 			return Entry;
 		}
 

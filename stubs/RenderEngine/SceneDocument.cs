@@ -2,8 +2,7 @@
 // name, the views' stored positions, the media dropped on it (objects, shaders, images) and the
 // materials given to its objects, the edit menu on the selected objects, the export of objects,
 // the relocation of missing media, the postcards (the materials of a scene kept in an image), the
-// view a batch task renders, and the settings of the final renderings. Documents are not read or
-// written as files here: the document is the in-memory scene.
+// view a batch task renders, and the settings of the final renderings. Its file is in SceneFile.cs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,7 +18,7 @@ namespace Renderer
 	internal static unsafe partial class XCScene
 	{
 		/// <summary>
-		/// The document's file: none until it is saved, which the stand-in never does.
+		/// The document's file (SceneFile.cs): none until it is opened or saved.
 		/// </summary>
 		public static string DocumentPath;
 
@@ -320,14 +319,6 @@ namespace Renderer
 		}
 
 		// The document
-
-		/// <summary>
-		/// Whether the document changed since it was opened: the history has steps to undo.
-		/// </summary>
-		public static bool IsModified()
-		{
-			return RenderWindow.Wrap.Application->UndoManager.UndoCount > 0;
-		}
 
 		public static bool HasObjects()
 		{

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Windows;
 using System.Xml;
 using BATCH_BatchWrapper;
@@ -93,18 +92,58 @@ namespace Renderer.Tests
         }
 
         [Fact]
+        public void ASavedDocumentComesBackOnRevertAndAFileThatIsNoDocumentIsRefused()
+        {
+            string Folder = Path.Combine(Path.GetTempPath(), "RendererDocument_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            Engine E = Engine.Instance;
+            try
+            {
+                E.SetInspector(WEInspectorKind.kWEInspectorPerspective, true);
+                string View = E.PerspectiveContainer.Data.mViewNameString;
+                double TargetX = E.PerspectiveContainer.Data.mTargetX;
+                Assert.True(E.WDocument.SaveAs(Path.Combine(Folder, "House.atl")));
+                Assert.False(E.WDocument.SaveEnabled());
+
+                E.WCamera.MouseDown(EventWatcher.MouseButton.Left, new Point(100, 100), 1);
+                E.WCamera.MouseUp(EventWatcher.MouseButton.Left, new Point(160, 100), true);
+                Assert.NotEqual(TargetX, E.PerspectiveContainer.Data.mTargetX, 6);
+                Assert.True(E.WDocument.SaveEnabled());
+
+                // The inspectors get again the items they showed, as saved.
+                E.WDocument.Revert();
+                Assert.Equal(View, E.PerspectiveContainer.Data.mViewNameString);
+                Assert.Equal(TargetX, E.PerspectiveContainer.Data.mTargetX, 6);
+                Assert.False(E.WDocument.SaveEnabled());
+
+                string NotADocument = Path.Combine(Folder, "Notes.atl");
+                File.WriteAllText(NotADocument, "not a document");
+                Assert.False(E.WDocument.Open(NotADocument));
+                Assert.Equal(View, E.PerspectiveContainer.Data.mViewNameString);
+            }
+            finally
+            {
+                E.WDocument.Close();
+                Directory.Delete(Folder, true);
+            }
+        }
+
+        [Fact]
         public void ARenderingQueuedFromTheFinalWindowReachesTheBatchQueueFile()
         {
             string Folder = Path.Combine(Path.GetTempPath(), "RendererBatch_" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Folder);
-            // The batch renders the document's file: the stand-in's document is given one, as a
-            // document opened from a file has (nothing of the interface opens one yet).
-            FieldInfo DocumentPath = typeof(Engine).Assembly.GetType("Renderer.XCScene").GetField("DocumentPath");
             string Document = Path.Combine(Folder, "House.atl");
-            DocumentPath.SetValue(null, Document);
+            Directory.CreateDirectory(Folder);
             try
             {
                 Engine E = Engine.Instance;
+                // The batch renders the document's file: only a saved document can be queued.
+                E.WDocument.Close();
+                Assert.False(E.WDocument.CanRenderLater());
+                Assert.True(E.WDocument.SaveAs(Document));
+                Assert.True(E.WDocument.CanRenderLater());
+
                 E.SetInspector(WEInspectorKind.kWEInspectorPerspective, true);
                 string View = E.PerspectiveContainer.Data.mViewNameString;
                 string Output = Path.Combine(Folder, "Out", "Front.png");
@@ -132,7 +171,7 @@ namespace Renderer.Tests
             }
             finally
             {
-                DocumentPath.SetValue(null, null);
+                Engine.Instance.WDocument.Close();
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
                 if (Directory.Exists(Folder)) { Directory.Delete(Folder, true); }
             }

@@ -131,6 +131,18 @@ namespace WCTools
         }
 
         /// <summary>
+        /// The media given (their paths, as the items give them) become the first of the recent
+        /// media, the last one first.
+        /// </summary>
+        public void AddRecentItems(ArrayList Items)
+        {
+            foreach (object Item in Items)
+            {
+                AddRecentItem(Item.ToString());
+            }
+        }
+
+        /// <summary>
         /// The engine used a media in the document (dropped on the scene, a list or a view): it is
         /// a recent media, one of the media used and of the objects or the shaders of the project.
         /// </summary>

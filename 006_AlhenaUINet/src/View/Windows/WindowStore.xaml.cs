@@ -265,7 +265,7 @@ namespace AlhenaUINet.View.Windows
             ShortcutMgr.KeyUp += new EventHandler<ShortcutMgrEventArgs>(Engine.Instance.ShortcutsManager.SendShortcutUp);
             foreach (Wrapper.ArtlantisShortcut ashortcut in Wrapper.ArtlantisShortcutMgr.ArtlantisShortcut)
             {
-                if (ashortcut.Group == Wrapper.ArtlantisShortcut.EShortcutGroup.File)
+                if (ashortcut.Group == Wrapper.ArtlantisShortcutType.General)
                 {
                     bool bPrimaryDefault = false;
                     if (ashortcut.PrimaryEnabled == false ||
