@@ -137,7 +137,7 @@ namespace Renderer
 
 
         /// <summary>
-        /// Held privately; no emitter for UIUpdatePhysicalCameraData appears in this class.
+        /// The physical camera as the engine last sent it (UpdatePhysicalCameraData, Camera.Native.cs).
         /// </summary>
         private WCPhysicalCameraData PhysicalCameraData;
 
