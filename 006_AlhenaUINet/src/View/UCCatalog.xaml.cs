@@ -27,10 +27,13 @@ namespace AlhenaUINet.View
 			this.InitializeComponent();
 			_DWindowTools = new DragWindowTools(this);
 			_DWindowTools.DragElemCompleted += new EventHandler<DragElemEventArgs>(DragElemCompleted);
+			// The catalogue starts once the main window's bottom panel is shown (UCMain).
+			Messager<EActionType>.Subscribe(EActionType.StartCatalog, this, arg => Initialise());
 		}
 
 		~UCCatalog()
 		{
+			Messager<EActionType>.Unsubscribe(EActionType.StartCatalog, this);
 		}
 
 		private void UCCatalog_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)

@@ -289,7 +289,7 @@ namespace AlhenaUINet.View
 
             switch (InspectorType)
             {
-                case Renderer.WEInspectorKind.kWEInspectorTimeLine:
+                case Renderer.WEInspectorKind.kWEInspectorAnimation:
                     #region Animation
                     if (_UCAnimationInspector == null)
                     {
@@ -440,7 +440,7 @@ namespace AlhenaUINet.View
 
                 case Renderer.WEInspectorKind.kWEInspectorPerspective:
                 case Renderer.WEInspectorKind.kWEInspectorOrtho:
-                case Renderer.WEInspectorKind.kWEInspectorTimeLine:
+                case Renderer.WEInspectorKind.kWEInspectorAnimation:
                 case Renderer.WEInspectorKind.kWEInspectorObjectVR:
                     #region Thumbnail
                     // Moving between the four thumbnail kinds keeps the list already shown: with

@@ -5,8 +5,8 @@ namespace WindowsStyle.Controls
 {
     /// <summary>
     /// Ties a view to its view model: initialising the view initialises the Notifier in its
-    /// DataContext (directly or through an ObjectDataProvider) and makes the view its parent UI;
-    /// disposing the view disposes it.
+    /// DataContext (directly or through an ObjectDataProvider), when the Notifier can be, and makes
+    /// the view its parent UI; disposing the view disposes it, when it can be.
     /// </summary>
     public class BaseNotifierControl : IInitialisable
     {
@@ -39,14 +39,17 @@ namespace WindowsStyle.Controls
             if (Current != null)
             {
                 Current.SetParentUI(_Owner);
-                Current.Initialise();
+                // A view model that several views show starts once, and one that waits for its
+                // view (CanInitialize) starts at a later call.
+                if (Current.CanInitialize())
+                    Current.Initialise();
             }
         }
 
         public void Dispose()
         {
             Notifier Current = Notifier;
-            if (Current != null)
+            if (Current != null && Current.CanDispose())
                 Current.Dispose();
         }
     }

@@ -40,6 +40,10 @@ namespace AlhenaUINet.View.Inspectors
         public UCObjectsInspector()
         {
             InitializeComponent();
+            // The engine names the box of the selected object's kind; the coordinates box follows
+            // every kind of object.
+            Renderer.Engine.Instance.UIUpdateSubObject += SetSubInspector;
+            UCBoxObjectCoordinates.Initialise();
         }
         #endregion
 

@@ -66,6 +66,20 @@ namespace AlhenaUINet.View.Windows
             InitShortcut();
             #endregion
 
+            #region View models
+            // The window's views start their view models once it is shown, after the engine has
+            // started: the workspace (inspector bar, lists, inspectors, dialogs), its preview,
+            // footer and bottom panel (catalogue and timeline), the home page's gallery and the
+            // office menu.
+            UCMain.Initialise();
+            UCMain.UCMainContent.UCPreview.Initialise();
+            UCMain.UCMainContent.TBarFooter.Initialise();
+            UCMain.UCSwitch.Initialise();
+            UCHome.UCGallery.Initialise();
+            VMBase.GetInstance<ViewModel.InspectorsBox.VMBoxEnvironment>().Initialise();
+            BtnMenu.Initialise();
+            #endregion
+
             #region Window
             // Size and content-rendered handlers are attached only after Loaded, so the startup
             // sequence begins once the window is laid out.
