@@ -806,6 +806,8 @@ namespace AlhenaUINet.Wrapper
                     _Windows.Remove(WindowType);
             };
             Place(WindowType, Modeless, WindowStartupLocation.CenterOwner);
+            // Their view models are shared by the program and kept once started.
+            new BaseNotifierControl(Modeless).Initialise();
             Modeless.Show();
             if (_PreferencesManager.GetWindowMaximized(WindowType))
                 Modeless.WindowState = WindowState.Maximized;
@@ -838,6 +840,9 @@ namespace AlhenaUINet.Wrapper
                 Modal.WindowStartupLocation = WindowStartupLocation.CenterScreen;
             }
             Modal.InputBindings.Add(new KeyBinding(new RelayCommand(x => CloseWindow(WindowType)), new KeyGesture(Key.F4, ModifierKeys.Alt)));
+            // The view model in the window's DataContext lives as long as the window.
+            BaseNotifierControl Context = new BaseNotifierControl(Modal);
+            Context.Initialise();
 
             _ModalCount++;
             Messager<EActionType>.Publish(new MessagerArg<EActionType>(EActionType.ModalWindowOpen));
@@ -849,6 +854,7 @@ namespace AlhenaUINet.Wrapper
             {
                 if (GetWindow(WindowType) == Modal)
                     _Windows.Remove(WindowType);
+                Context.Dispose();
                 _ModalCount--;
                 Messager<EActionType>.Publish(new MessagerArg<EActionType>(EActionType.ModalWindowClose));
             }

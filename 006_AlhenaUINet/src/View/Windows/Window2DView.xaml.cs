@@ -524,6 +524,24 @@ namespace AlhenaUINet.View.Windows
         /// _ForceClose must be set before Close, because OnClosing reads it to decide whether to
         /// cancel.
         /// </summary>
+        /// <summary>
+        /// A side button turns the 2D view to the side named in its Tag.
+        /// </summary>
+        private void ViewSide_Click(object sender, RoutedEventArgs e)
+        {
+            AppManager.Instance.Set2DViewType((Renderer.Camera2D.WEViewType)((FrameworkElement)sender).Tag);
+        }
+
+        /// <summary>
+        /// A tool button acts as the shortcut key named in its Tag, pressed then released.
+        /// </summary>
+        private void Tool_Click(object sender, RoutedEventArgs e)
+        {
+            PreviewKey PKey = (PreviewKey)((FrameworkElement)sender).Tag;
+            SendKey(PKey);
+            SendUpKey(PKey);
+        }
+
         public void ForceClose()
         {
             _ForceClose = true;

@@ -35,6 +35,9 @@ namespace AlhenaUINet.View.Windows
             // The renderer needs the native handle, which is looked up again each time the window
             // becomes visible.
             this.IsVisibleChanged += new DependencyPropertyChangedEventHandler(WindowFinal_IsVisibleChanged);
+            // The shared view model (the DataContext) is started once, before the Reset below
+            // reads the final camera.
+            this.Initialise();
             this.RenderParamater.Initialise();
             VMWindowFinal Vm = VMBase.GetInstance<VMWindowFinal>();
             // The shared view model is reset on every construction, so a new window never starts
