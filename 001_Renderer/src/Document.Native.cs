@@ -117,13 +117,15 @@ namespace Renderer
         }
 
         /// <summary>
-        /// The document follows a reference document for the elements chosen. The stand-in's
-        /// documents are not files: the reference and its options are kept, nothing is read.
+        /// The document takes the elements chosen from a reference document: with Identical they
+        /// replace its own of each element that the reference holds, otherwise they are added. The
+        /// reference is kept in the document's file. False, and nothing changed, when the file is
+        /// no document.
         /// </summary>
-        public void UseReferenceFile(string FilePath, [MarshalAs(UnmanagedType.U1)] bool Identical, [MarshalAs(UnmanagedType.U1)] bool UseLight, [MarshalAs(UnmanagedType.U1)] bool UseHeliodon, [MarshalAs(UnmanagedType.U1)] bool UseObject, [MarshalAs(UnmanagedType.U1)] bool UsePerspective, [MarshalAs(UnmanagedType.U1)] bool UseParallel, [MarshalAs(UnmanagedType.U1)] bool UsePanorama, [MarshalAs(UnmanagedType.U1)] bool UseVR, [MarshalAs(UnmanagedType.U1)] bool UseAnimation)
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool UseReferenceFile(string FilePath, [MarshalAs(UnmanagedType.U1)] bool Identical, [MarshalAs(UnmanagedType.U1)] bool UseLight, [MarshalAs(UnmanagedType.U1)] bool UseHeliodon, [MarshalAs(UnmanagedType.U1)] bool UseObject, [MarshalAs(UnmanagedType.U1)] bool UsePerspective, [MarshalAs(UnmanagedType.U1)] bool UseParallel, [MarshalAs(UnmanagedType.U1)] bool UsePanorama, [MarshalAs(UnmanagedType.U1)] bool UseVR, [MarshalAs(UnmanagedType.U1)] bool UseAnimation)
         {
-            XCScene.ReferenceFile = FilePath;
-            XCScene.ReferenceOptions = new[] { Identical, UseLight, UseHeliodon, UseObject, UsePerspective, UseParallel, UsePanorama, UseVR, UseAnimation };
+            return XCScene.UseReference(FilePath, new[] { Identical, UseLight, UseHeliodon, UseObject, UsePerspective, UseParallel, UsePanorama, UseVR, UseAnimation });
         }
 
         /// <summary>

@@ -269,8 +269,9 @@ namespace BatchRenderer
 
 		/// <summary>
 		/// Queues every view of the given kind, of the documents of the selected tasks (of every
-		/// document when none is selected), that is not queued yet. The new tasks render into the
-		/// document's folder, named after the view, and wait to be checked.
+		/// document when none is selected), that is not queued yet: the views listed in the queue
+		/// and those that the document's file holds. The new tasks render into the document's
+		/// folder, named after the view, and wait to be checked.
 		/// </summary>
 		internal void AddAllViews(WCBatchTaskData.WETypeView Type)
 		{
@@ -289,6 +290,7 @@ namespace BatchRenderer
 					{
 						continue;
 					}
+					Document.ReadViews();
 					foreach (BatchView View in Document.Views)
 					{
 						if (View.Type != Type || _Tasks.Exists(x => x.Document == Document.Path && x.ViewName == View.Name))

@@ -3,8 +3,9 @@
 // its modes, the crop), the 2D view (its window, its zoom and scroll, its overlay) and the physical
 // camera of the views. A navigation changes the current view's data as a change of its inspector
 // would (Engine.Update*Data brings it back); the last move of a drag is the step of the history. No
-// pixels are drawn.
+// pixels are drawn: a frame of the preview is a blank image of its size.
 using System;
+using System.Drawing;
 using System.Runtime.InteropServices;
 
 namespace Renderer
@@ -119,6 +120,37 @@ namespace Renderer
 			Preview->Width = Math.Max(Width, 1);
 			Preview->Height = Math.Max(Height, 1);
 			Engine.Instance.WCamera.UpdatePreviewSize(Preview->Width, Preview->Height);
+			SendFrame();
+		}
+
+		[DllImport("gdi32.dll")]
+		private static extern bool DeleteObject(IntPtr Object);
+
+		/// <summary>
+		/// Sends the preview's frame of the current view through Engine.UpdateImage: a blank image of
+		/// the preview's size, whose handle is freed once the interface has taken it.
+		/// </summary>
+		public static void SendFrame()
+		{
+			using (Bitmap Frame = new Bitmap(Math.Max(1, Application->Preview.Width), Math.Max(1, Application->Preview.Height)))
+			{
+				using (Graphics Drawing = Graphics.FromImage(Frame))
+				{
+					Drawing.Clear(Color.White);
+				}
+				IntPtr Handle = Frame.GetHbitmap();
+				Engine.Instance.UpdateImage(Handle);
+				try
+				{
+					DeleteObject(Handle);
+				}
+				catch (DllNotFoundException)
+				{
+				}
+				catch (EntryPointNotFoundException)
+				{
+				}
+			}
 		}
 
 		public static void Resize(XCPreview* Preview, int AreaWidth, int AreaHeight)

@@ -2,7 +2,8 @@
 // objects (document, cameras, sub-inspector, undo/redo, list managers, preferences), every
 // container with its native dialog or inspector and its data, and a document whose scene is a few
 // views, lights, heliodons, materials, layers with objects and a panorama; then it sent the first
-// data (Engine.Update*Data, the lists, UpdateInspector, the units). Engine.Init calls it once.
+// data (Engine.Update*Data, the lists, UpdateInspector, the preview's size and frame, the units).
+// Engine.Init calls it once.
 using System.Collections;
 using Renderer;
 using WCTools;
@@ -53,6 +54,10 @@ namespace RenderWindow
 			XCScene.Panoramas.Send();
 			XCScene.Show(XCScene.CurrentView);
 			StartPhysicalCamera(Application);
+			// Until the interface gives the preview its area, the preview takes the rendering's size:
+			// its first frame is sent.
+			XCRenderParameter* Render = (XCRenderParameter*)E.WSubInspector.RenderParamContainer.Inspector->Base.Data;
+			XCNavigation.Resize(&Application->Preview, Render->mWidth, Render->mHeight);
 			XCPreferencesData* Preferences = (XCPreferencesData*)E.PreferencesContainer.Inspector->Base.Data;
 			E.UpdateUnitType(Preferences->mEditFieldUnits);
 			E.UpdateUnitAngleType(Preferences->mFocalInDegrees);

@@ -1,7 +1,8 @@
 // Stands in for the render engine's document: the things of its scene that the dialogs and
 // inspectors show and change, the dialog that shows each of them, how an applied change goes back
-// to the managed side (Engine.Update*Data, SubInspector.Update*Param), the selection, and the
-// history of applied changes that undo and redo walk. The lists themselves are in SceneLists.cs.
+// to the managed side (Engine.Update*Data, SubInspector.Update*Param, and the preview's frame when
+// the current view changes), the selection, and the history of applied changes that undo and redo
+// walk. The lists themselves are in SceneLists.cs.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -288,6 +289,7 @@ namespace Renderer
 			if (Entry.Applied != null) { Entry.Applied(Dialog->Data); }
 			Refresh(Item);
 			Entry.Send();
+			if (Item == CurrentView) { XCNavigation.SendFrame(); }
 			return true;
 		}
 
@@ -372,6 +374,7 @@ namespace Renderer
 				Entry.Send();
 			}
 			Refresh(Item);
+			if (Item == CurrentView) { XCNavigation.SendFrame(); }
 		}
 
 		// Selection and lists
@@ -401,6 +404,7 @@ namespace Renderer
 			Engine.Instance.UpdateInspector(Entry.Inspector, true);
 			if (Entry.ShowPart != null) { Entry.ShowPart(); }
 			Entry.Send();
+			if (Item.List == Views || Item.List == Panoramas) { XCNavigation.SendFrame(); }
 		}
 
 		/// <summary>
@@ -449,7 +453,8 @@ namespace Renderer
 
 		/// <summary>
 		/// The interface shows the inspector of the given kind: a view inspector opens on the
-		/// selected view of its kind, the others on the last selected item of their list.
+		/// selected view of its kind, the others on the last selected item of their list, which is
+		/// sent after the inspector.
 		/// </summary>
 		public static void SetInspector(WEInspectorKind Kind, bool ShowInspector)
 		{
@@ -472,9 +477,14 @@ namespace Renderer
 			if (ShowInspector && Item != null)
 			{
 				Show(Item);
-				return;
 			}
-			Engine.Instance.UpdateInspector(Kind, ShowInspector);
+			else
+			{
+				Engine.Instance.UpdateInspector(Kind, ShowInspector);
+			}
+			// The list that the interface shows with the inspector (made when it is first shown) gets
+			// its items.
+			if (ShowInspector && List != null) { List.Send(); }
 		}
 
 		/// <summary>

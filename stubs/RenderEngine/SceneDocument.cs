@@ -57,7 +57,8 @@ namespace Renderer
 		private static readonly List<SceneItem> Clipboard = new List<SceneItem>();
 
 		/// <summary>
-		/// The reference document and what follows it (Document.UseReferenceFile).
+		/// The reference document and what the document takes from it (Document.UseReferenceFile;
+		/// SceneReference.cs), kept in the document's file.
 		/// </summary>
 		public static string ReferenceFile;
 		public static bool[] ReferenceOptions;
@@ -157,11 +158,12 @@ namespace Renderer
 		}
 
 		/// <summary>
-		/// A new item of the dialog's kind, holding what it holds now, renamed.
+		/// A new item of the dialog's kind, holding what it holds now, renamed (or, without Rename,
+		/// named so).
 		/// </summary>
-		private static SceneItem NewItem(SceneDialog Kind, SceneList List, string Name, int Type, ulong Parent)
+		private static SceneItem NewItem(SceneDialog Kind, SceneList List, string Name, int Type, ulong Parent, bool Rename = true)
 		{
-			SceneItem Item = new SceneItem { ID = NewID(), ParentID = Parent, Name = List.NewName(Name), Type = Type, Dialog = Kind, Values = Kind.Read() };
+			SceneItem Item = new SceneItem { ID = NewID(), ParentID = Parent, Name = Rename ? List.NewName(Name) : Name, Type = Type, Dialog = Kind, Values = Kind.Read() };
 			if (Kind.SetName != null)
 			{
 				fixed (byte* Data = Item.Values) { Kind.SetName(Data, Item.Name); }
@@ -183,6 +185,7 @@ namespace Renderer
 			Item.Media = FilePath;
 			Objects.Add(Item);
 			Reselect(Objects, new List<SceneItem> { Item });
+			XCNavigation.SendFrame();
 			return true;
 		}
 
@@ -591,6 +594,22 @@ namespace Renderer
 		private static Melravan.Alhena.XCAutoViewData* AutoView;
 
 		/// <summary>
+		/// The kind of view, as a batch task names it, that the inspector of the given kind shows.
+		/// </summary>
+		public static Document.WETypeView ViewType(WEInspectorKind Kind)
+		{
+			switch (Kind)
+			{
+				case WEInspectorKind.kWEInspectorPerspective: return Document.WETypeView.ePerspective;
+				case WEInspectorKind.kWEInspectorOrtho: return Document.WETypeView.eParallel;
+				case WEInspectorKind.kWEInspectorAnimation: return Document.WETypeView.eAnimation;
+				case WEInspectorKind.kWEInspectorObjectVR: return Document.WETypeView.eViewObject;
+				case WEInspectorKind.kWEInspectorPanorama: return Document.WETypeView.ePanoramaV2;
+				default: return Document.WETypeView.eNoView;
+			}
+		}
+
+		/// <summary>
 		/// The current view as a batch task names it: its kind, its name, the document's file and the
 		/// size of the rendering. The
 		/// data stays until the next call.
@@ -604,17 +623,7 @@ namespace Renderer
 			}
 			Marshal.FreeHGlobal(AutoView->mViewName);
 			Marshal.FreeHGlobal(AutoView->mDocumentPath);
-			Document.WETypeView Type;
-			switch (CurrentKind)
-			{
-				case WEInspectorKind.kWEInspectorPerspective: Type = Document.WETypeView.ePerspective; break;
-				case WEInspectorKind.kWEInspectorOrtho: Type = Document.WETypeView.eParallel; break;
-				case WEInspectorKind.kWEInspectorAnimation: Type = Document.WETypeView.eAnimation; break;
-				case WEInspectorKind.kWEInspectorObjectVR: Type = Document.WETypeView.eViewObject; break;
-				case WEInspectorKind.kWEInspectorPanorama: Type = Document.WETypeView.ePanoramaV2; break;
-				default: Type = Document.WETypeView.eNoView; break;
-			}
-			AutoView->mType = (int)Type;
+			AutoView->mType = (int)ViewType(CurrentKind);
 			AutoView->mViewName = Marshal.StringToHGlobalUni(CurrentView != null ? CurrentView.Name : string.Empty);
 			AutoView->mDocumentPath = Marshal.StringToHGlobalUni(DocumentPath ?? string.Empty);
 			XCRenderParameter* Render = (XCRenderParameter*)Engine.Instance.WSubInspector.RenderParamContainer.Inspector->Base.Data;

@@ -1,7 +1,10 @@
 // Stands in for the render engine's document file: the scene written as XML (each list with its
-// order and filter, each item with its data, the settings of the document's dialogs and the current
-// view), read back to open or revert a document, or added to the scene to merge another one. The
-// file is the stand-in's own: the engine's documents of the product are not read.
+// order and filter, each item with its data and, for a view, its kind as the batch names it, the
+// settings of the document's dialogs, the current view and the reference document), read back to
+// open or revert a document, or added to the scene to merge another one. Opening a document whose
+// media are missing asks for their relocation (Document.ShowRelocation). An object file is opened
+// and merged by SceneObjectFile.cs. The file is the stand-in's own: the engine's documents of the
+// product are not read.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -47,6 +50,11 @@ namespace Renderer
 					Node.SetAttribute("Material", Item.MaterialID.ToString());
 					Node.SetAttribute("Link", Item.Link != null ? Item.Link.ID.ToString() : "0");
 					Node.SetAttribute("Shown", Item.Dialog != null && Item.Dialog.Shown == Item ? "true" : "false");
+					if (List == Views || (List == Panoramas && Item.Type == (int)PanoramaV2Data.WEListItemType.ePanoramaV2))
+					{
+						// What the batch reads of the document: its views of each kind.
+						Node.SetAttribute("View", ViewType(List == Views ? (WEInspectorKind)Item.Type : WEInspectorKind.kWEInspectorPanorama).ToString());
+					}
 					Element.AppendChild(Node);
 				}
 				Root.AppendChild(Element);
@@ -62,6 +70,13 @@ namespace Renderer
 			XmlElement Current = File.CreateElement("CurrentView");
 			Current.SetAttribute("ID", CurrentView != null ? CurrentView.ID.ToString() : "0");
 			Root.AppendChild(Current);
+			if (ReferenceFile != null)
+			{
+				XmlElement Reference = File.CreateElement("Reference");
+				Reference.SetAttribute("File", ReferenceFile);
+				Reference.SetAttribute("Options", string.Join(",", Array.ConvertAll(ReferenceOptions, Option => Option ? "true" : "false")));
+				Root.AppendChild(Reference);
+			}
 			try
 			{
 				File.Save(FilePath);
@@ -100,7 +115,8 @@ namespace Renderer
 				{
 					File.Load(Stream);
 				}
-				return File.DocumentElement != null && File.DocumentElement.Name == "Document" ? File.DocumentElement : null;
+				string Name = File.DocumentElement != null ? File.DocumentElement.Name : null;
+				return Name == "Document" || Name == "Object" ? File.DocumentElement : null;
 			}
 			catch (Exception E) when (E is IOException || E is UnauthorizedAccessException || E is ArgumentException || E is XmlException)
 			{
@@ -164,12 +180,14 @@ namespace Renderer
 
 		/// <summary>
 		/// Opens the document's file: its scene replaces the scene, the history starts again and
-		/// everything is sent anew. False, and the scene kept, when the file is not a document.
+		/// everything is sent anew; an object file is opened as OpenObject says. False, and the scene
+		/// kept, when the file is neither.
 		/// </summary>
 		public static bool Open(string FilePath)
 		{
 			XmlElement Root = Read(FilePath);
 			if (Root == null) { return false; }
+			if (Root.Name == "Object") { return OpenObject(Root, FilePath); }
 			Dictionary<ulong, SceneItem> ByID = new Dictionary<ulong, SceneItem>();
 			List<KeyValuePair<SceneItem, XmlElement>> Links = new List<KeyValuePair<SceneItem, XmlElement>>();
 			List<KeyValuePair<SceneItem, XmlElement>> Shown = new List<KeyValuePair<SceneItem, XmlElement>>();
@@ -232,6 +250,9 @@ namespace Renderer
 			ulong Current;
 			CurrentView = ulong.TryParse(((XmlElement)Root.GetElementsByTagName("CurrentView")[0])?.GetAttribute("ID"), out Current) ? Views.Find(Current) : null;
 			CurrentView = CurrentView ?? (Views.Items.Count > 0 ? Views.Items[0] : null);
+			XmlElement Reference = (XmlElement)Root.GetElementsByTagName("Reference")[0];
+			ReferenceFile = Reference != null ? Reference.GetAttribute("File") : null;
+			ReferenceOptions = Reference != null ? Array.ConvertAll(Reference.GetAttribute("Options").Split(','), Option => Option == "true") : null;
 			foreach (SceneDialog Entry in Registered)
 			{
 				if (Entry.InHistory) { Entry.Send(); }
@@ -241,17 +262,50 @@ namespace Renderer
 				if (Kind != EList.eViews) { List(Kind).Send(); }
 			}
 			if (CurrentView != null) { Show(CurrentView); } else { Views.Send(); }
+			AskRelocation();
 			return true;
 		}
 
 		/// <summary>
-		/// Adds the items of another document to the scene, under new IDs; its settings are not
-		/// taken. False when the file is not a document.
+		/// The media that the document uses and that are missing are to be relocated: the
+		/// interface is asked to (Document.OnShowRelocation).
+		/// </summary>
+		private static void AskRelocation()
+		{
+			if (MissingMedia().Count > 0) { Engine.Instance.WDocument.ShowRelocation(); }
+		}
+
+		/// <summary>
+		/// Adds the items of another document (or an object file's objects) to the scene, under new
+		/// IDs; its settings are not taken. False when the file is not a document.
 		/// </summary>
 		public static bool Merge(string FilePath)
 		{
 			XmlElement Root = Read(FilePath);
 			if (Root == null) { return false; }
+			if (Root.Name == "Object")
+			{
+				AddObjectFile(Root, FilePath);
+			}
+			else
+			{
+				Take(Root, (Kind, Item) => true);
+				foreach (EList Kind in Enum.GetValues(typeof(EList)))
+				{
+					List(Kind).Send();
+				}
+			}
+			AskRelocation();
+			return true;
+		}
+
+		/// <summary>
+		/// Adds the items of a document's file that Which chooses to the scene, under new IDs. A view
+		/// node of a heliodon whose view is not taken stands for the scene's view of its name, else it
+		/// is left out. Returns the items added.
+		/// </summary>
+		private static List<SceneItem> Take(XmlElement Root, Func<EList, SceneItem, bool> Which)
+		{
 			Dictionary<ulong, ulong> NewIDs = new Dictionary<ulong, ulong>();
 			List<KeyValuePair<SceneItem, XmlElement>> Added = new List<KeyValuePair<SceneItem, XmlElement>>();
 			Dictionary<SceneItem, SceneList> Lists = new Dictionary<SceneItem, SceneList>();
@@ -261,6 +315,7 @@ namespace Renderer
 				if (!Enum.TryParse(Element.GetAttribute("Kind"), out Kind)) { continue; }
 				foreach (KeyValuePair<SceneItem, XmlElement> Pair in ReadList(Element))
 				{
+					if (!Which(Kind, Pair.Key)) { continue; }
 					NewIDs[Pair.Key.ID] = NewID();
 					Added.Add(Pair);
 					Lists[Pair.Key] = XCScene.List(Kind);
@@ -277,16 +332,22 @@ namespace Renderer
 				Item.IsSelected = false;
 				Lists[Item].Add(Item);
 			}
+			List<SceneItem> Taken = new List<SceneItem>();
 			foreach (KeyValuePair<SceneItem, XmlElement> Pair in Added)
 			{
 				ulong Link;
-				if (ulong.TryParse(Pair.Value.GetAttribute("Link"), out Link) && NewIDs.ContainsKey(Link)) { Pair.Key.Link = ByID[NewIDs[Link]]; }
+				if (ulong.TryParse(Pair.Value.GetAttribute("Link"), out Link) && Link != 0)
+				{
+					Pair.Key.Link = NewIDs.ContainsKey(Link) ? ByID[NewIDs[Link]] : Views.Items.Find(View => View.Name == Pair.Key.Name);
+					if (Pair.Key.Link == null)
+					{
+						Pair.Key.List.Remove(Pair.Key);
+						continue;
+					}
+				}
+				Taken.Add(Pair.Key);
 			}
-			foreach (EList Kind in Enum.GetValues(typeof(EList)))
-			{
-				List(Kind).Send();
-			}
-			return true;
+			return Taken;
 		}
 
 		/// <summary>
