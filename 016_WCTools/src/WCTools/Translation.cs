@@ -32,13 +32,31 @@ namespace WCTools
 					CultureCode = "en";
 				}
 			}
-			Dictionary<string, string> Table = Read(Helpers.GetTranslationFilePath(true, CultureCode));
+			Dictionary<string, string> Table = Read(FindFile(CultureCode));
 			string Text;
 			if (StringID != null && Table.TryGetValue(StringID, out Text))
 			{
 				return Text;
 			}
 			return StringID;
+		}
+
+		/// <summary>
+		/// The translation file beside the program (Helpers.GetTranslationFilePath); when the process's
+		/// exe is a host lying elsewhere (a test runner), the same file beside these assemblies.
+		/// </summary>
+		private static string FindFile(string CultureCode)
+		{
+			string FilePath = Helpers.GetTranslationFilePath(true, CultureCode);
+			foreach (string Code in new[] { CultureCode, "en" })
+			{
+				string Beside = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "translations", "Translations_" + Code + ".xml");
+				if (FilePath.Length == 0 && File.Exists(Beside))
+				{
+					FilePath = Beside;
+				}
+			}
+			return FilePath;
 		}
 
 		private static Dictionary<string, string> Read(string FilePath)
