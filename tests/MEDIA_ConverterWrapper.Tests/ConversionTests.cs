@@ -53,7 +53,8 @@ namespace MEDIA_ConverterWrapper.Tests
 
         private WCEngine.WEAlertAnswer OnAlert(string StringID, WCEngine.WEAlertType AlertType, string Message)
         {
-            lock (Alerts) Alerts.Add(string.Format("{0} {1}", AlertType, Message));
+            // As the converter's alert window: the text of StringID, then the message.
+            lock (Alerts) Alerts.Add(string.Format("{0} {1} {2}", AlertType, WCEngine.Instance.GetPlatformString(StringID), Message));
             return WCEngine.WEAlertAnswer.eAnswerOk;
         }
 
@@ -119,7 +120,7 @@ namespace MEDIA_ConverterWrapper.Tests
                 Convert();
             }
 
-            Assert.Equal(new[] { "eTypeErrorOk " + Locked }, Alerts);
+            Assert.Equal(new[] { "eTypeErrorOk A media file could not be read and was not converted. " + Locked }, Alerts);
             Assert.Equal(new[] { true, false }, Blocking);
             Assert.Equal(3, Progress.Count);
             Assert.Equal("readable", File.ReadAllText(Library("02_Wall", "a.atls")));

@@ -171,9 +171,10 @@ namespace PROTECTION_ProtectionWrapper.Tests
         }
 
         [Fact]
-        public void AnUnknownPlatformStringComesBackAsItsKey()
+        public void TheAboutTextComesInEnglishFromTheBuiltTranslationFile()
         {
-            Assert.Equal("str_Label_NotInAnyTranslation", WCEngine.Instance.GetPlatformString("str_Label_NotInAnyTranslation"));
+            Assert.Equal("Activates, deactivates and resets the licences of the rendering programs on this computer.",
+                WCEngine.Instance.GetPlatformString("str_APLabel_About_Description"));
         }
     }
 }

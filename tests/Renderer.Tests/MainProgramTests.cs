@@ -18,20 +18,11 @@ namespace Renderer.Tests
         }
 
         [Fact]
-        public void ATextComesFromTheTranslationFileAndAnUnknownKeyAsItself()
+        public void ATextComesFromTheBuiltTranslationFileAndAnUnknownKeyAsItself()
         {
-            string FilePath = Path.Combine(System.Windows.Forms.Application.StartupPath, "translations\\Translations_en.xml");
-            Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
-            File.WriteAllText(FilePath, "<Strings><String ID=\"str_Label_About_Description\">A renderer</String></Strings>");
-            try
-            {
-                Assert.Equal("A renderer", Engine.Instance.GetPlatformString("str_Label_About_Description"));
-                Assert.Equal("str_Label_NotInTheFile", Engine.Instance.GetPlatformString("str_Label_NotInTheFile"));
-            }
-            finally
-            {
-                File.Delete(FilePath);
-            }
+            // translations\Translations_en.xml, which the build puts beside the program (and this test).
+            Assert.Equal("Chair.atlo already exists. Replace it?", Engine.Instance.GetPlatformStringMediaAlreadyExists(Path.Combine("Media", "Chair.atlo")));
+            Assert.Equal("str_Label_NotInTheFile", Engine.Instance.GetPlatformString("str_Label_NotInTheFile"));
         }
 
         [Fact]
