@@ -9,8 +9,8 @@ using WindowsStyle.Commands;
 namespace AlhenaUINet.ViewModel.Inspectors
 {
     /// <summary>
-    /// Animation inspector; only offers help and opens the tone, filter and renderer
-    /// sub-inspectors.
+    /// Animation inspector; only offers help and opens the tone, filter, renderer and animation
+    /// parameter sub-inspectors.
     /// </summary>
     public class VMAnimationInspector : VMBaseInspector
     {
@@ -55,6 +55,17 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 return new RelayCommand(x =>
                 {
                     Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.RenderParam);
+                });
+            }
+        }
+
+        public ICommand OpenSubInspectorAnimationParameter
+        {
+            get
+            {
+                return new RelayCommand(x =>
+                {
+                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.AnimationParameter);
                 });
             }
         }

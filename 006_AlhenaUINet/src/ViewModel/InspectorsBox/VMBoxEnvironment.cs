@@ -1,12 +1,14 @@
 using System.Collections;
+using System.Windows.Input;
 using Renderer;
+using WindowsStyle.Commands;
 using WindowsStyle.Tools;
 
 namespace AlhenaUINet.ViewModel.InspectorsBox
 {
     /// <summary>
     /// Environment box of the camera view inspectors (perspective, parallel, VR object): the
-    /// background popup and its image. It follows the view the engine last pushed, whose shared view container holds the
+    /// background popup and its image, the panels that edit them and the ground. It follows the view the engine last pushed, whose shared view container holds the
     /// background fields and applies them.
     /// </summary>
     public class VMBoxEnvironment : VMBase
@@ -38,6 +40,35 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                 _VContainer.Data.mBackgroundUrl = value;
                 _VContainer.Data.mUndoable = true;
                 _VContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeViewBackgroundImage);
+            }
+        }
+
+        public ICommand OpenSubInspectorGround
+        {
+            get { return new RelayCommand(x => Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.Ground)); }
+        }
+
+        /// <summary>
+        /// Run as the background choice closes: the chosen background is applied by then, and the
+        /// engine's answer tells which panel edits it: the insertion's when the view shows its
+        /// insertion, else the gradient's or the image's. No background opens nothing.
+        /// </summary>
+        public ICommand OpenSubInspectorBackground
+        {
+            get
+            {
+                return new RelayCommand(x =>
+                {
+                    if (_VContainer == null)
+                        return;
+                    ViewDataBase Data = _VContainer.Data;
+                    if (Data.mShowInsertion)
+                        Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.InsertionBackground);
+                    else if (Data.mBackgroundType == ViewDataBase.WEBackgroundType.kBackgroundTypeGradient)
+                        Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.Gradient);
+                    else if (Data.mBackgroundType != ViewDataBase.WEBackgroundType.kBackgroundTypeNone)
+                        Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.Background);
+                });
             }
         }
 
