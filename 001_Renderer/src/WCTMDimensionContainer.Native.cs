@@ -43,6 +43,16 @@ namespace Renderer
 		public override unsafe bool ValidateChange(TMDimensionData.WETextureAction Action)
 		{
 			if (DataBase == null) { return false; }
+			Copy(Data, DataBase, Action);
+			return Inspector->Base.ValidateChange((int)Action);
+		}
+
+		/// <summary>
+		/// Copies the field(s) that Action names from Data into the native data; the texture mapping
+		/// part of the shaders inspector (WCTextureMappingContainer) holds the same data.
+		/// </summary>
+		internal static unsafe void Copy(TMDimensionData Data, XCTextureMappingData* DataBase, TMDimensionData.WETextureAction Action)
+		{
 			switch (Action)
 			{
 				case TMDimensionData.WETextureAction.kChangeTMAll:
@@ -103,7 +113,6 @@ namespace Renderer
 					DataBase->mYMirror = Data.mYMirror;
 					break;
 			}
-			return Inspector->Base.ValidateChange((int)Action);
 		}
 	}
 }

@@ -1,3 +1,5 @@
+using System.Runtime.InteropServices;
+
 namespace Renderer
 {
 	public partial class WCTextureMappingContainer
@@ -31,6 +33,18 @@ namespace Renderer
 			Data.mVSpacing = Source->mVSpacing;
 			Data.mSpacingLinked = Source->mSpacingLinked;
 			Data.mSpacingState = Source->mSpacingState;
+		}
+
+		/// <summary>
+		/// Copies the field(s) that Action names from Data into the native data, then lets the native
+		/// dialog apply them. Returns whether a change was applied.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool ValidateChange(TMDimensionData.WETextureAction Action)
+		{
+			if (DataBase == null || Inspector == null) { return false; }
+			WCTMDimensionContainer.Copy(Data, DataBase, Action);
+			return Inspector->Base.ValidateChange((int)Action);
 		}
 	}
 }

@@ -9,5 +9,10 @@ namespace Renderer
 		public TMDimensionData Data { get; set; } = new TMDimensionData();
 
 		public unsafe XCTextureMappingData* DataBase { get; set; }
+
+		/// <summary>
+		/// The native dialog that holds the data and applies a change (the dimension dialog's).
+		/// </summary>
+		public unsafe WCTMDimensionDialog* Inspector { get; set; }
 	}
 }

@@ -600,6 +600,7 @@ namespace RenderWindow
 			});
 			S.TMDimensionContainer = new WCTMDimensionContainer();
 			S.TMDimensionContainer.InitInspector(Dimension, new TMDimensionData());
+			Engine.Instance.TextureMappingContainer.Inspector = Dimension;
 			Engine.Instance.UpdateTextureMappingData((XCTextureMappingData*)Dimension->Base.Data);
 
 			WCToneSettingsDialog* Tone;
