@@ -54,6 +54,8 @@ namespace AlhenaUINet.View.Inspectors
         public UCShadersInspector()
         {
             InitializeComponent();
+            // The info box above the editors follows every shader kind.
+            UCBoxShaderInfo.Initialise();
         }
         /// <summary>
         /// Swaps the editor matching Inspector into CurrentShaderContainer. A value with no case

@@ -12,7 +12,7 @@ namespace AlhenaUINet.View.InspectorsBox
     public partial class UCBoxShaderInfo : NotifierControl
     {
         /// <summary>
-        /// Builds the shader info panel from its XAML, which currently holds an empty grid.
+        /// Builds the shader info panel from its XAML: the material's name and its shader.
         /// </summary>
         public UCBoxShaderInfo()
         {
