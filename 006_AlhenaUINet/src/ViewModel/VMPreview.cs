@@ -212,12 +212,13 @@ namespace AlhenaUINet.ViewModel
 
         private void Instance_UIUpdateImage(IntPtr bmp)
         {
-            // The first frame applies the size held back during the first draw and switches to the
-            // thin border.
+            // The first frame applies the size held back during the first draw, switches to the
+            // thin border and shows the preview again.
             if (_FirstDraw)
             {
                 _FirstDraw = false;
                 BorderSize = 2;
+                PreviewVisibility = Visibility.Visible;
                 _PreviewHeight = _PreviewTmpHeight;
                 _PreviewWidth = _PreviewTmpWidth;
                 OnPropertyChanged("PreviewHeight");
