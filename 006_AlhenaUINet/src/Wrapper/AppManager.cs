@@ -551,6 +551,7 @@ namespace AlhenaUINet.Wrapper
                 _ShortcutsManager.RedirectSaveToSaveAs = false;
                 ConfigFileTools.GetRecentFiles().AddRecentFile(new RecentFile(Path.GetFileNameWithoutExtension(FilePath), FilePath));
                 ConfigFileTools.SaveConfigFile(true);
+                AppMgr.RefreshRecentFilesList(ConfigFileTools.GetRecentFiles());
                 Messager<EActionType>.Publish(new MessagerArg<EActionType>(EActionType.RefreshFileName, FilePath));
             }
             return true;
