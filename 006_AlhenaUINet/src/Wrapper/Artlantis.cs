@@ -353,7 +353,7 @@ namespace AlhenaUINet.Wrapper
         public static void Save()
         {
             // Every entry is written, locked and default ones included, and the whole file is
-            // replaced. File.WriteAllText does not create the Melravan_Artlantis7 folder.
+            // replaced.
             if (!string.IsNullOrEmpty(UserShortcutFile))
             {
                 string data = string.Empty;
@@ -373,6 +373,7 @@ namespace AlhenaUINet.Wrapper
                 }
                 // Drops the leading "\r\n" added before the first line.
                 data = data.Substring(2);
+                Directory.CreateDirectory(Path.GetDirectoryName(UserShortcutFile));
                 File.WriteAllText(UserShortcutFile, data);
             }
         }
