@@ -79,9 +79,9 @@ namespace ImportOBJUI
             // value would throw here.
             if (DefaultOptions.Length > 0)
             {
-                // DefaultOptions is encoded as ASCII before deserializing, so any non-ASCII
-                // characters in saved settings become '?' in the stream.
-                MemoryStream BinStream = new MemoryStream (Encoding.ASCII.GetBytes (DefaultOptions));
+                // DefaultOptions is the text of WriteXMLOptions, which declares utf-16: read back
+                // as such.
+                MemoryStream BinStream = new MemoryStream (Encoding.Unicode.GetBytes (DefaultOptions));
                 OptionsDialog.ImportOptions.DeSerializeFrom(BinStream);
             }
 

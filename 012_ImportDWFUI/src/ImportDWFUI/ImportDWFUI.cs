@@ -84,7 +84,7 @@ namespace ImportDWFUI
             // An empty string keeps the constructor defaults; a null string throws here.
             if (DefaultOptions.Length > 0)
             {
-                MemoryStream stream = new MemoryStream(Encoding.ASCII.GetBytes(DefaultOptions));
+                MemoryStream stream = new MemoryStream(Encoding.Unicode.GetBytes(DefaultOptions));
                 OptionsDialog.ImportOptions.DeSerializeFrom(stream);
             }
 

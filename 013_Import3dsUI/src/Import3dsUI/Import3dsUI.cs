@@ -136,7 +136,7 @@ namespace Import3dsUI
             if (DefaultOptions.Length > 0)
             {
                 System.IO.MemoryStream ms = new System.IO.MemoryStream(
-                    System.Text.ASCIIEncoding.ASCII.GetBytes(DefaultOptions));
+                    System.Text.Encoding.Unicode.GetBytes(DefaultOptions));
 
                 OptionsDialog.ImportOptions.DeSerializeFrom(ms);
             }

@@ -164,9 +164,8 @@ namespace ImportDWGUI
             // DefaultOptions must not be null; an empty string keeps the constructor defaults.
             if (DefaultOptions.Length > 0)
             {
-                // Decoded as ASCII, so non-ASCII characters in the saved options are not
-                // preserved.
-                MemoryStream memoryStream = new MemoryStream(Encoding.ASCII.GetBytes(DefaultOptions));
+                // The text of WriteXMLOptions declares utf-16: its bytes are read back as such.
+                MemoryStream memoryStream = new MemoryStream(Encoding.Unicode.GetBytes(DefaultOptions));
                 OptionsDialog.ImportOptions.DeSerializeFrom(memoryStream);
             }
 
