@@ -5,8 +5,8 @@ namespace ProtectionUINet.View
 {
     /// <summary>
     /// The licence manager's window: the menu of VMWindowMain and the licence of VMProtection.
-    /// Quitting goes through AppManager's Quit shortcut, which saves the placement and shuts the
-    /// application down; closing the window does not quit a second time.
+    /// Closing it (the menu's Quit, the close box) goes through AppManager.Quit, which saves the
+    /// placement; it stays open while the engine cannot quit.
     /// </summary>
     public partial class WindowMain
     {
@@ -22,6 +22,7 @@ namespace ProtectionUINet.View
         public WindowMain()
         {
             InitializeComponent();
+            Closing += (sender, e) => e.Cancel = !AppManager.Instance.Quit();
         }
 
         public void InitShortcut()

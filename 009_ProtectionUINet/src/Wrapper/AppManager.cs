@@ -421,10 +421,13 @@ namespace ProtectionUINet.Wrapper
 
         /// <summary>
         /// When the engine refuses to quit, returns false and leaves the windows and saved
-        /// placement untouched.
+        /// placement untouched. Once quit (the main window is gone), it quits no more: the Quit
+        /// shortcut's shutdown closes the main window, whose Closing comes back here.
         /// </summary>
         public bool Quit()
         {
+            if (_MainWindow == null)
+                return true;
             if (!WCEngine.Instance.CanQuit())
             {
                 return false;
