@@ -1,45 +1,55 @@
-using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 using Xunit;
 
 namespace Renderer.Tests
 {
+    // The lists' context menu as the main program runs it: a right click on a list item
+    // (VMBaseList.RightClic) asks the engine for the item's menu, and an entry's command sends its
+    // Id back (ContextMenuItem.Command → SelectOption).
+    [Collection("Engine")]
     public class ContextualMenuTests
     {
-        [Fact]
-        public unsafe void TheFlatNativeMenuBecomesNestedItems()
+        public ContextualMenuTests(StartedEngine inStarted)
         {
-            ContextualMenuMgr.WEMenuItemOptions[] Options =
+        }
+
+        [Fact]
+        public void ARightClickOnALightGivesItsMenuWhoseDuplicateEntryCopiesTheLight()
+        {
+            LightMgr Lights = Engine.Instance.WLightMgr;
+            ContextualMenuMgr Menus = Engine.Instance.WContextualMenuMgr;
+            List<LightNode> Nodes = new List<LightNode>();
+            LightMgr.OnResetLightHandler Reset = Nodes.Clear;
+            LightMgr.OnAddLightItemHandler Add = Nodes.Add;
+            Lights.OnResetLight += Reset;
+            Lights.OnAddLightItem += Add;
+            try
             {
-                ContextualMenuMgr.WEMenuItemOptions.eActiveTextItem,
-                ContextualMenuMgr.WEMenuItemOptions.eStartSubMenu,
-                ContextualMenuMgr.WEMenuItemOptions.eCheckedInactiveTextItem,
-                ContextualMenuMgr.WEMenuItemOptions.eEndSubMenu,
-                ContextualMenuMgr.WEMenuItemOptions.eSeparator,
-            };
-            NativeMenuItem* Items = (NativeMenuItem*)Marshal.AllocHGlobal(Options.Length * sizeof(NativeMenuItem));
-            for (int i = 0; i < Options.Length; i++)
-            {
-                Items[i].Option = Options[i];
-                Items[i].Id = i;
-                Items[i].Name.Set("Item " + i);
+                // The list sent again, as in another order.
+                Lights.SetListOrder(LightMgr.WEListOrder.kAlphabetical);
+                LightNode Light = Nodes.Find(Node => Node.Type == LightData.WEListItemType.eLight);
+                int Count = Nodes.Count;
+                List<ContextMenuItem> Menu = null;
+
+                Menus.CreateContextMenu(Light.ID, Items => Menu = Items);
+                ContextMenuItem Duplicate = Menu.Find(Item => Item.Name == "Duplicate");
+                Assert.True(Duplicate.IsEnabled);
+                Assert.False(Duplicate.Separator);
+                Menus.SelectOption(Duplicate.Id);
+
+                Assert.Equal(Count + 1, Nodes.Count);
+                LightNode Copy = Nodes.Find(Node => Node.IsSelected);
+                Assert.Equal(Light.ParentID, Copy.ParentID);
+                Assert.NotEqual(Light.ID, Copy.ID);
+                Lights.Delete();
+                Assert.Equal(Count, Nodes.Count);
             }
-            NativeMenuItemList List = new NativeMenuItemList { Count = Options.Length, Items = Items };
-
-            List<ContextMenuItem> Menu = ContextualMenuMgr.ConvertToMngContextMenu(&List);
-
-            Assert.Equal(new[] { 0, 1, 4 }, Menu.ConvertAll(m => m.Id));
-            Assert.True(Menu[0].IsEnabled);
-            Assert.False(Menu[0].Separator);
-            Assert.Equal("Item 1", Menu[1].Name);
-            ContextMenuItem Child = Assert.Single(Menu[1].Children);
-            Assert.Equal(2, Child.Id);
-            Assert.True(Child.IsChecked);
-            Assert.False(Child.IsEnabled);
-            Assert.True(Menu[2].Separator);
-
-            Marshal.FreeHGlobal((IntPtr)Items);
+            finally
+            {
+                Lights.SetListOrder(LightMgr.WEListOrder.kStandard);
+                Lights.OnResetLight -= Reset;
+                Lights.OnAddLightItem -= Add;
+            }
         }
     }
 }
