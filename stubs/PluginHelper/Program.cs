@@ -3,10 +3,10 @@
 // ExportOBJ.exe, ExportDWF.exe, ExportSKP.exe), which can't be had. The build copies this one
 // program into the main program's Plugins folder under each of those names; the name it runs under
 // says what it does. PluginManager.RunHelper runs it as "source" "destination" -"Tag" "options".
-// Import writes at the destination a document that the render-engine stand-in opens
-// (stubs/RenderEngine/SceneFile.cs): a layer named after the source, holding one object for each
-// object or group that a text source names (OBJ "o"/"g" lines), else one object named after the
-// file. Export reads the document given as source and writes one "o" line per object of it, the
+// Import writes at the destination an object file that the render-engine stand-in opens as a
+// document (stubs/RenderEngine/SceneObjectFile.cs: its objects in a layer named after the file),
+// holding one object for each object or group that a text source names (OBJ "o"/"g" lines), else
+// one object named after the file. Export reads the document given as source and writes one "o" line per object of it, the
 // same list for OBJ, DWF and SKP. No geometry is read or written, so the options (the plug-in's
 // WriteXMLOptions: a scale, units, axes) have nothing to act on and are left. A missing or
 // unreadable source ends with 1 and writes nothing.
@@ -21,8 +21,7 @@ namespace PluginHelper
 {
     public static class Program
     {
-        // LayerData.WEListItemType, as the document's items give it.
-        private const string LayerType = "0";
+        // LayerData.WEListItemType.eObject, as the document's items give it.
         private const string ObjectType = "1";
 
         public static int Main(string[] Args)
@@ -37,7 +36,7 @@ namespace PluginHelper
             {
                 if (Import)
                 {
-                    WriteDocument(Args[1], Path.GetFileNameWithoutExtension(Args[0]), ReadNames(Args[0]));
+                    WriteDocument(Args[1], ReadNames(Args[0]));
                     return 0;
                 }
                 List<string> Objects = ReadObjects(Args[0]);
@@ -81,44 +80,21 @@ namespace PluginHelper
         }
 
         /// <summary>
-        /// A document of the render-engine stand-in holding only its objects list: one layer and
-        /// the objects in it. The items have no dialog data (as a group has none).
+        /// An object file of the render-engine stand-in (the one Document.ExportAsObject writes),
+        /// which it opens as a document: a part for each object, in a layer named after the file.
         /// </summary>
-        private static void WriteDocument(string Destination, string LayerName, List<string> Names)
+        private static void WriteDocument(string Destination, List<string> Names)
         {
             XmlDocument File = new XmlDocument();
-            XmlElement Root = File.CreateElement("Document");
+            XmlElement Root = File.CreateElement("Object");
             File.AppendChild(Root);
-            XmlElement List = File.CreateElement("List");
-            List.SetAttribute("Kind", "eObjects");
-            List.SetAttribute("Order", "0");
-            List.SetAttribute("Text", string.Empty);
-            List.SetAttribute("Filter", "false");
-            Root.AppendChild(List);
-            List.AppendChild(Item(File, 1, 0, LayerName, LayerType));
-            for (int i = 0; i < Names.Count; i++)
+            foreach (string Name in Names)
             {
-                List.AppendChild(Item(File, i + 2, 1, Names[i], ObjectType));
+                XmlElement Part = File.CreateElement("Part");
+                Part.SetAttribute("Name", Name);
+                Root.AppendChild(Part);
             }
             File.Save(Destination);
-        }
-
-        private static XmlElement Item(XmlDocument File, int ID, int ParentID, string Name, string Type)
-        {
-            XmlElement Node = File.CreateElement("Item");
-            Node.SetAttribute("Dialog", "-1");
-            Node.SetAttribute("Values", string.Empty);
-            Node.SetAttribute("ID", ID.ToString());
-            Node.SetAttribute("ParentID", ParentID.ToString());
-            Node.SetAttribute("Name", Name);
-            Node.SetAttribute("Type", Type);
-            Node.SetAttribute("Expanded", "true");
-            Node.SetAttribute("Selected", "false");
-            Node.SetAttribute("Media", string.Empty);
-            Node.SetAttribute("Material", "0");
-            Node.SetAttribute("Link", "0");
-            Node.SetAttribute("Shown", "false");
-            return Node;
         }
 
         /// <summary>
