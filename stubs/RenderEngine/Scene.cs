@@ -322,9 +322,21 @@ namespace Renderer
 		{
 			SceneDialog Entry = Find(Dialog);
 			if (Entry == null) { return; }
+			if (Dialog == (XCDialog*)Engine.Instance.WSubInspector.BackForegroundContainer.Inspector) { OpenBackForeground((XCBackForegroundData*)Dialog->Data, (SubInspector.SubInspectorType)Type); }
 			Entry.Opened = Entry.Read();
 			Engine.Instance.WSubInspector.UpdateOpening((SubInspector.SubInspectorType)Type);
 			Entry.Send();
+		}
+
+		/// <summary>
+		/// The background, foreground and gradient panels share one dialog: its data names the panel
+		/// that opens and the current view's kind of background (a gradient for the gradient's).
+		/// </summary>
+		private static void OpenBackForeground(XCBackForegroundData* Data, SubInspector.SubInspectorType Type)
+		{
+			Data->mDialogType = Type == SubInspector.SubInspectorType.Foreground ? BackForegroundData.WEDialogType.eForeground : BackForegroundData.WEDialogType.eBackground;
+			XCViewDataBase* View = CurrentView != null && CurrentView.Dialog.Shown == CurrentView ? (XCViewDataBase*)CurrentView.Dialog.Dialog->Data : null;
+			Data->mBackgroundType = Type == SubInspector.SubInspectorType.Gradient ? BackForegroundData.WEBackgroundType.kBackgroundTypeGradient : View != null ? (BackForegroundData.WEBackgroundType)View->mBackgroundType : Data->mBackgroundType;
 		}
 
 		/// <summary>
