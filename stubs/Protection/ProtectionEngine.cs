@@ -259,7 +259,7 @@ internal static unsafe class ProtectionEngine
 		}
 		else if (!IsSerial(Serial) || Request != RequestCode(Serial, ApplicationID))
 		{
-			WCEngine.Instance.PlatformUserAlert("str_Alert_Protection_SerialNotValid", WCEngine.WEAlertType.eTypeErrorOk,
+			WCEngine.Instance.PlatformUserAlert(WCEngine.Instance.GetPlatformString("str_Alert_Protection_SerialNotValid"), WCEngine.WEAlertType.eTypeErrorOk,
 				string.Format("The serial number \"{0}\" is not valid. Nothing was sent to the licence server.", Serial));
 			return false;
 		}
@@ -273,7 +273,7 @@ internal static unsafe class ProtectionEngine
 		}
 
 		LastAnswer = Answer;
-		WCEngine.Instance.PlatformUserAlert("str_Alert_Protection_Refused", WCEngine.WEAlertType.eTypeErrorOk, Answer);
+		WCEngine.Instance.PlatformUserAlert(WCEngine.Instance.GetPlatformString("str_Alert_Protection_Refused"), WCEngine.WEAlertType.eTypeErrorOk, Answer);
 		if (Inspector != null)
 			Module1.cvl((XCProtectionInspector*)Inspector);
 		return false;

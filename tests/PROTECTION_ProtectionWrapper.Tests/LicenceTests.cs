@@ -100,7 +100,7 @@ namespace PROTECTION_ProtectionWrapper.Tests
             Assert.False(Activation.Register());
 
             string Refusal = Assert.Single(Alerts);
-            Assert.StartsWith("str_Alert_Protection_SerialNotValid|eTypeErrorOk|", Refusal);
+            Assert.StartsWith("The serial number is not valid.|eTypeErrorOk|", Refusal);
             WCProtectionMgr.Instance.Refresh();
             Assert.DoesNotContain("licence server", Licence.mStatusString);
         }
@@ -113,7 +113,7 @@ namespace PROTECTION_ProtectionWrapper.Tests
             Assert.False(Activation.Register());
 
             string Refusal = Assert.Single(Alerts);
-            Assert.StartsWith("str_Alert_Protection_Refused|eTypeErrorOk|", Refusal);
+            Assert.StartsWith("The licence server refused the request.|eTypeErrorOk|", Refusal);
             Assert.Contains(Serial, Refusal);
             Assert.True(Activation.mIsOpen);
             WCProtectionObjectData After = Refreshed[Refreshed.Count - 1];
@@ -136,7 +136,7 @@ namespace PROTECTION_ProtectionWrapper.Tests
             Assert.False(Activation.Register());
 
             string Refusal = Assert.Single(Alerts);
-            Assert.StartsWith("str_Alert_Protection_Refused|", Refusal);
+            Assert.StartsWith("The licence server refused the request.|", Refusal);
             Assert.Contains("0000-1111-2222", Refusal);
             Assert.Contains(Request, Refusal);
             Assert.Equal(WCProtectionObjectData.WEProtectionStatus.eLicenseNotFound, Refreshed[Refreshed.Count - 1].mStatus);
@@ -150,7 +150,7 @@ namespace PROTECTION_ProtectionWrapper.Tests
 
             Assert.False(Activation.Register());
 
-            Assert.StartsWith("str_Alert_Protection_Refused|eTypeErrorOk|", Assert.Single(Alerts));
+            Assert.StartsWith("The licence server refused the request.|eTypeErrorOk|", Assert.Single(Alerts));
         }
 
         [Fact]
