@@ -1,3 +1,4 @@
+using System.Collections;
 using System.ComponentModel;
 using System.Windows.Input;
 
@@ -196,6 +197,151 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 return false;
             }
         }
+
+        public ArrayList LightsPopup
+        {
+            get
+            {
+                //if container is not null, return the good info
+                if (_PContainer != null)
+                {
+                    return _PContainer.Data.mLightsPopup;
+                }
+
+                //If container is null return null
+                return null;
+            }
+        }
+
+        public int LightsPopupIndex
+        {
+            get
+            {
+                //if container is not null, return the good info
+                if (_PContainer != null)
+                {
+                    return _PContainer.Data.mLightsPopupIndex;
+                }
+
+                //If container is null return 0
+                return 0;
+            }
+            set
+            {
+                //If no update is in progress, set the info to container and send to the engine the changes
+                if (!_UpdateInProgress)
+                {
+                    _PContainer.Data.mLightsPopupIndex = value;
+                    _PContainer.Data.mUndoable = Undoable;
+                    _PContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeActiveLights);
+                }
+            }
+        }
+
+        public ArrayList NeonShaderPopup
+        {
+            get
+            {
+                //if container is not null, return the good info
+                if (_PContainer != null)
+                {
+                    return _PContainer.Data.mNeonShaderPopup;
+                }
+
+                //If container is null return null
+                return null;
+            }
+        }
+
+        public int NeonShaderPopupIndex
+        {
+            get
+            {
+                //if container is not null, return the good info
+                if (_PContainer != null)
+                {
+                    return _PContainer.Data.mNeonShaderPopupIndex;
+                }
+
+                //If container is null return 0
+                return 0;
+            }
+            set
+            {
+                //If no update is in progress, set the info to container and send to the engine the changes
+                if (!_UpdateInProgress)
+                {
+                    _PContainer.Data.mNeonShaderPopupIndex = value;
+                    _PContainer.Data.mUndoable = Undoable;
+                    _PContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeActiveNeonShaders);
+                }
+            }
+        }
+
+        public ArrayList LayersPopup
+        {
+            get
+            {
+                //if container is not null, return the good info
+                if (_PContainer != null)
+                {
+                    return _PContainer.Data.mLayersPopup;
+                }
+
+                //If container is null return null
+                return null;
+            }
+        }
+
+        public int LayersPopupIndex
+        {
+            get
+            {
+                //if container is not null, return the good info
+                if (_PContainer != null)
+                {
+                    return _PContainer.Data.mLayersPopupIndex;
+                }
+
+                //If container is null return 0
+                return 0;
+            }
+            set
+            {
+                //If no update is in progress, set the info to container and send to the engine the changes
+                if (!_UpdateInProgress)
+                {
+                    _PContainer.Data.mLayersPopupIndex = value;
+                    _PContainer.Data.mUndoable = Undoable;
+                    _PContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeVisibleLayers);
+                }
+            }
+        }
+
+        public bool LaserActiveFlag
+        {
+            get
+            {
+                //if container is not null, return the good info
+                if (_PContainer != null)
+                {
+                    return _PContainer.Data.mLaserActiveFlag;
+                }
+
+                //else, return false;
+                return false;
+            }
+            set
+            {
+                //If no update is in progress, set the info to container and send to the engine the changes
+                if (!_UpdateInProgress)
+                {
+                    _PContainer.Data.mLaserActiveFlag = value;
+                    _PContainer.Data.mUndoable = Undoable;
+                    _PContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeLaserActiveFlag);
+                }
+            }
+        }
         #endregion
 
         #region Commands
@@ -220,6 +366,22 @@ namespace AlhenaUINet.ViewModel.Inspectors
             get
             {
                 return new RelayCommand(x => Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.RenderParam));
+            }
+        }
+
+        public ICommand OpenSubInspectorLaser
+        {
+            get
+            {
+                return new RelayCommand(x => Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.Laser));
+            }
+        }
+
+        public ICommand OpenSubInspectorCoordinate
+        {
+            get
+            {
+                return new RelayCommand(x => Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.Coordinate));
             }
         }
 

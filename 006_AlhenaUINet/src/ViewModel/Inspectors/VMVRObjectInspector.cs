@@ -2,6 +2,7 @@ using WindowsStyle.Commands;
 using WindowsStyle.Tools;
 using AlhenaUINet.Wrapper;
 using System.Windows.Input;
+using System.Collections;
 using Renderer;
 
 namespace AlhenaUINet.ViewModel.Inspectors
@@ -172,6 +173,73 @@ namespace AlhenaUINet.ViewModel.Inspectors
             get { return (_VRContainer != null) ? _VRContainer.Data.mNBTotalImagesString : ""; }
         }
 
+        public ArrayList LightsPopup
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mLightsPopup : null; }
+        }
+
+        public int LightsPopupIndex
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mLightsPopupIndex : 0; }
+            set
+            {
+                if (_UpdateInProgress)
+                    return;
+                _VRContainer.Data.mLightsPopupIndex = value;
+                _VRContainer.Data.mUndoable = Undoable;
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeActiveLights);
+            }
+        }
+
+        public ArrayList NeonShaderPopup
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mNeonShaderPopup : null; }
+        }
+
+        public int NeonShaderPopupIndex
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mNeonShaderPopupIndex : 0; }
+            set
+            {
+                if (_UpdateInProgress)
+                    return;
+                _VRContainer.Data.mNeonShaderPopupIndex = value;
+                _VRContainer.Data.mUndoable = Undoable;
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeActiveNeonShaders);
+            }
+        }
+
+        public ArrayList LayersPopup
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mLayersPopup : null; }
+        }
+
+        public int LayersPopupIndex
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mLayersPopupIndex : 0; }
+            set
+            {
+                if (_UpdateInProgress)
+                    return;
+                _VRContainer.Data.mLayersPopupIndex = value;
+                _VRContainer.Data.mUndoable = Undoable;
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeVisibleLayers);
+            }
+        }
+
+        public bool LaserActiveFlag
+        {
+            get { return (_VRContainer != null) ? _VRContainer.Data.mLaserActiveFlag : false; }
+            set
+            {
+                if (_UpdateInProgress)
+                    return;
+                _VRContainer.Data.mLaserActiveFlag = value;
+                _VRContainer.Data.mUndoable = Undoable;
+                _VRContainer.ValidateChange(ViewDataBase.WEViewAction.kChangeLaserActiveFlag);
+            }
+        }
+
         #region ICommands
 
         public ICommand OpenSubInspectorToneOption
@@ -203,6 +271,28 @@ namespace AlhenaUINet.ViewModel.Inspectors
                 return new RelayCommand((x) =>
                 {
                     Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.RenderParam);
+                });
+            }
+        }
+
+        public ICommand OpenSubInspectorLaser
+        {
+            get
+            {
+                return new RelayCommand((x) =>
+                {
+                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.Laser);
+                });
+            }
+        }
+
+        public ICommand OpenSubInspectorCoordinate
+        {
+            get
+            {
+                return new RelayCommand((x) =>
+                {
+                    Engine.Instance.WSubInspector.ShowSubInspector(SubInspector.SubInspectorType.Coordinate);
                 });
             }
         }

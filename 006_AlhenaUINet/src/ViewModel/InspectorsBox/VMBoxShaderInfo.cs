@@ -60,6 +60,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
 			Engine.Instance.UIUpdateNeonLightShaderData += Instance_UIUpdateNeonLightShaderData;
 			Engine.Instance.UIUpdateTransparentFresnelShaderData += Instance_UIUpdateTransparentFresnelShaderData;
 			Engine.Instance.UIUpdateWangTilesShaderData += Instance_UIUpdateWangTilesShaderData;
+			Engine.Instance.UIUpdateBillboardTextureMappingData += Instance_UIUpdateBillboardTextureMappingData;
 		}
 
 		public override void Dispose()
@@ -81,6 +82,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
 			Engine.Instance.UIUpdateNeonLightShaderData -= Instance_UIUpdateNeonLightShaderData;
 			Engine.Instance.UIUpdateTransparentFresnelShaderData -= Instance_UIUpdateTransparentFresnelShaderData;
 			Engine.Instance.UIUpdateWangTilesShaderData -= Instance_UIUpdateWangTilesShaderData;
+			Engine.Instance.UIUpdateBillboardTextureMappingData -= Instance_UIUpdateBillboardTextureMappingData;
 		}
 
 		private void Instance_UIUpdateDefaultShaderData(WCDefaultShaderContainer Container) { Show(Container.Data, Container.ValidateChange); }
@@ -98,6 +100,8 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
 		private void Instance_UIUpdateNeonLightShaderData(WCNeonLightShaderContainer Container) { Show(Container.Data, Container.ValidateChange); }
 		private void Instance_UIUpdateTransparentFresnelShaderData(WCTransparentFresnelShaderContainer Container) { Show(Container.Data, Container.ValidateChange); }
 		private void Instance_UIUpdateWangTilesShaderData(WCWangTilesShaderContainer Container) { Show(Container.Data, Container.ValidateChange); }
+		// The billboard's texture mapping names its edits by its own actions: a new name is kChangeBTMMaterialName.
+		private void Instance_UIUpdateBillboardTextureMappingData(WCBillboardTextureMappingContainer Container) { Show(Container.Data, Action => Container.ValidateChange(BillboardTextureMappingData.WEBillboardTextureAction.kChangeBTMMaterialName)); }
 
 		private void Show(ShaderData Data, Func<ShaderData.WEShaderAction, bool> ValidateChange)
 		{
