@@ -3,9 +3,10 @@ using Xunit;
 
 namespace Renderer.Tests
 {
-    // The main program's perspective inspector and filter dialog, through Renderer as their view
-    // models (VMPerspectiveInspector, VMDialogFilter) call it: the container comes with the engine's
-    // event, an edit goes back through its ValidateChange and returns through the same event.
+    // The main program's perspective and parallel inspectors and filter dialog, through Renderer as
+    // their view models (VMPerspectiveInspector, VMParallelInspector, VMDialogFilter) call it: the
+    // container comes with the engine's event, an edit goes back through its ValidateChange and
+    // returns through the same event.
     [Collection("Engine")]
     public class InspectorTests
     {
@@ -37,6 +38,45 @@ namespace Renderer.Tests
             finally
             {
                 Engine.Instance.UIUpdatePerspectiveData -= Handler;
+            }
+        }
+
+        [Fact]
+        public void TheVisibleLayersAndTheLaserOfAParallelViewComeBackThroughTheEngine()
+        {
+            List<int> Layers = new List<int>();
+            List<bool> Lasers = new List<bool>();
+            WCParallelContainer Container = null;
+            Engine.UpdateParallelDataHandler Handler = c =>
+            {
+                Container = c;
+                Layers.Add(c.Data.mLayersPopupIndex);
+                Lasers.Add(c.Data.mLaserActiveFlag);
+            };
+            Engine.Instance.UIUpdateParallelData += Handler;
+            try
+            {
+                Engine.Instance.SetInspector(WEInspectorKind.kWEInspectorOrtho, true);
+                Assert.Same(Engine.Instance.ParallelContainer, Container);
+                int Layer = Layers[Layers.Count - 1] + 1;
+                bool Laser = !Lasers[Lasers.Count - 1];
+
+                // The visibility box's list, then the coordinates box's laser check box.
+                Container.Data.mLayersPopupIndex = Layer;
+                Container.Data.mUndoable = true;
+                Assert.True(Container.ValidateChange(ViewDataBase.WEViewAction.kChangeVisibleLayers));
+                Assert.Equal(Layer, Layers[Layers.Count - 1]);
+                Container.Data.mLaserActiveFlag = Laser;
+                Container.Data.mUndoable = true;
+                Assert.True(Container.ValidateChange(ViewDataBase.WEViewAction.kChangeLaserActiveFlag));
+
+                Assert.Equal(Laser, Lasers[Lasers.Count - 1]);
+                Assert.Equal(Layer, Layers[Layers.Count - 1]);
+            }
+            finally
+            {
+                Engine.Instance.UIUpdateParallelData -= Handler;
+                Engine.Instance.SetInspector(WEInspectorKind.kWEInspectorPerspective, true);
             }
         }
 
