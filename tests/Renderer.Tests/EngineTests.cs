@@ -178,6 +178,36 @@ namespace Renderer.Tests
         }
 
         [Fact]
+        public void TheForegroundDialogOpensAsTheForegroundTakesABrightnessAndCloses()
+        {
+            SubInspector Sub = Engine.Instance.WSubInspector;
+            WCBackForegroundContainer Container = Sub.BackForegroundContainer;
+            List<string> Told = new List<string>();
+            // What VMDialogForeground reads: an open dialog whose data names the foreground.
+            SubInspector.UpdateBackForegroundParamHandler Foreground = c => Told.Add(c.mIsOpen + " " + c.Data.mDialogType + " " + c.Data.mForegroundBrightnessValue);
+            SubInspector.UpdateClosedHandler Closed = () => Told.Add("closed");
+            Sub.UIUpdateBackForegroundParam += Foreground;
+            Sub.UIUpdateClosed += Closed;
+            try
+            {
+                Sub.ShowSubInspector(SubInspector.SubInspectorType.Foreground);
+                int Old = Container.Data.mForegroundBrightnessValue;
+                int Brightness = Old > Container.Data.mForegroundBrightnessMin ? Old - 1 : Old + 1;
+                Container.Data.mForegroundBrightnessValue = Brightness;
+                Assert.True(Container.ValidateChange(BackForegroundData.WEViewAction.kChangeViewForegroundBrightness));
+                Sub.Close(SubInspector.SubInspectorType.Foreground, SubInspector.WEDialogClosingAction.eOK);
+
+                Assert.False(Container.mIsOpen);
+                Assert.Equal(new[] { "True eForeground " + Old, "True eForeground " + Brightness, "closed" }, Told);
+            }
+            finally
+            {
+                Sub.UIUpdateBackForegroundParam -= Foreground;
+                Sub.UIUpdateClosed -= Closed;
+            }
+        }
+
+        [Fact]
         public void ACancelledDialogGetsBackTheDataItOpenedWith()
         {
             SubInspector Sub = Engine.Instance.WSubInspector;
