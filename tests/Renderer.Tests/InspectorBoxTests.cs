@@ -39,6 +39,33 @@ namespace Renderer.Tests
         }
 
         [Fact]
+        public void ALightsColourChosenFromItsSwatchComesBackChanged()
+        {
+            WCLightContainer Container = Engine.Instance.LightContainer;
+            byte Red = (byte)(Container.Data.mLightColorRed + 64);
+            WCLightContainer Updated = null;
+            Engine.UpdateLightDataHandler Handler = c => Updated = c;
+            Engine.Instance.UIUpdateLightData += Handler;
+            try
+            {
+                // As VMLightInspector.LightColor sends the colour that its swatch's chooser gave.
+                Container.Data.mLightColorRed = Red;
+                Container.Data.mLightColorGreen = 128;
+                Container.Data.mLightColorBlue = 8;
+                Container.Data.mUndoable = false;
+                Assert.True(Container.ValidateChange(LightData.WELightAction.kChangeColor));
+
+                Assert.Same(Container, Updated);
+                Assert.True(Updated.Data.mLightColorState);
+                Assert.Equal(new byte[] { Red, 128, 8 }, new[] { Updated.Data.mLightColorRed, Updated.Data.mLightColorGreen, Updated.Data.mLightColorBlue });
+            }
+            finally
+            {
+                Engine.Instance.UIUpdateLightData -= Handler;
+            }
+        }
+
+        [Fact]
         public void ATextureMappingEditComesBackThroughTheDialogThatHoldsItsData()
         {
             WCTextureMappingContainer Container = Engine.Instance.TextureMappingContainer;

@@ -38,6 +38,13 @@ namespace WindowsStyle.Tools
         }
 
         /// <summary>
+        /// A colour swatch's click: its parameter is the swatch's brush, whose Color binds the view
+        /// model's colour both ways, so the colour chosen from the brush's own goes to the view model
+        /// (none on cancel, as the colour is unchanged).
+        /// </summary>
+        public static readonly ICommand ColorDialogCommand = new Commands.RelayCommand(Brush => ((SolidColorBrush)Brush).Color = GetWindowColorDialog(((SolidColorBrush)Brush).Color));
+
+        /// <summary>
         /// Open the window save file dialog
         /// </summary>
         /// <param name="Filter" example="Map file|*.bin"></param>

@@ -32,12 +32,19 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
             }
         }
 
-        /// <summary>
-        /// Shown only: the colour is picked by the colour chooser, which is not joined.
-        /// </summary>
         public Color MixColor
         {
             get { return _FContainer != null ? Color.FromRgb((byte)_FContainer.Data.mMixColorRed, (byte)_FContainer.Data.mMixColorGreen, (byte)_FContainer.Data.mMixColorBlue) : Colors.Black; }
+            set
+            {
+                if (!_UpdateInProgress)
+                {
+                    _FContainer.Data.mMixColorRed = value.R;
+                    _FContainer.Data.mMixColorGreen = value.G;
+                    _FContainer.Data.mMixColorBlue = value.B;
+                    _FContainer.ValidateChange(FilterData.WEChangedWhat.kChangeFilterImageMixColor);
+                }
+            }
         }
         #endregion
 
