@@ -48,6 +48,12 @@ namespace AlhenaUINet.View
 			}
 		}
 
+		private void UCCatalog_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
+		{
+			// Shown again (true): the view model reloads the recent items or the chosen media.
+			VMBase.GetInstance<VMCatalog>().Reselect.Execute(e.NewValue);
+		}
+
 		void UCCatalog_SourceUpdated(object sender, EventArgs e)
 		{
 			// When the catalog source changes, the strip returns to its left end so the new items

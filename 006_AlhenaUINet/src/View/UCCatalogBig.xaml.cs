@@ -191,6 +191,17 @@ namespace AlhenaUINet.View
         }
 
         /// <summary>
+        /// A sub-folder of the chosen folder picked: its images are shown, and it may be removed
+        /// if the user added it. The list of a newly chosen folder starts with none picked.
+        /// </summary>
+        private void SubFolders_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            SubCategoryItem Elem = this.CBSubFolders.SelectedItem as SubCategoryItem;
+            if (Elem != null)
+                VMBase.GetInstance<VMCatalog>().Select(Elem);
+        }
+
+        /// <summary>
         /// Only dropped directories are added as catalogue folders; files are ignored. Several
         /// folders in one drop are added one by one.
         /// </summary>

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Common.ViewModel.Items;
 using Common.Wrapper;
 
@@ -34,6 +36,14 @@ namespace AlhenaUINet.ViewModel
                 string Library = Path.GetFullPath(MediaPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                 return !Path.GetFullPath(FolderPath).StartsWith(Library, StringComparison.OrdinalIgnoreCase);
             }
+        }
+
+        /// <summary>
+        /// The folder's sub-folders, as the catalogue lists them for VMCatalog.Select.
+        /// </summary>
+        public List<SubCategoryItem> Children
+        {
+            get { return BaseCatalog.Children.Select(Child => new SubCategoryItem(Child)).ToList(); }
         }
 
         public SubCategoryItem(CatalogFolder BaseCatalog)

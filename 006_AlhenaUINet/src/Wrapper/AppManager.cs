@@ -765,6 +765,8 @@ namespace AlhenaUINet.Wrapper
             _Windows[WEWindowType.Main] = Main;
             Application.Current.MainWindow = Main;
             Place(WEWindowType.Main, Main, WindowStartupLocation.CenterScreen);
+            // Its view model (VMWindowMain: the document's progress) lives as long as the program.
+            new BaseNotifierControl(Main).Initialise();
             Main.Show();
             Main.Activate();
             if (_PreferencesManager.GetWindowMaximized(WEWindowType.Main))
