@@ -332,24 +332,29 @@ internal static unsafe class Module1
 	}
 
 	/// <summary>
-	/// Drops the chosen material.
+	/// Drops the faces picked so far.
 	/// </summary>
 	public static void bcki(XCReaffectMaterialDialog* Dialog)
 	{
-		((XCReaffectMaterialData*)Dialog->Base.Data)->mMaterialListIndex = -1;
+		((XCReaffectMaterialData*)Dialog->Base.Data)->mSelectionMode = ReaffectMaterialData.WESelectionMode.eNone;
 		Dialog->Base.Notify();
 	}
 
 	/// <summary>
-	/// Makes a material of the new name and selects it; refuses an empty name or one the list
-	/// already holds.
+	/// The dialog's OK: with a new name, makes a material of it in the document (a copy of the chosen
+	/// one when duplicated) and chooses it. Refuses while OK is off (no faces picked, no material
+	/// named or chosen), or when the document has a material of the name.
 	/// </summary>
 	public static bool bckh(XCReaffectMaterialDialog* Dialog)
 	{
 		XCReaffectMaterialData* Data = (XCReaffectMaterialData*)Dialog->Base.Data;
 		ArrayList Materials = Data->mMaterialList.Get();
 		string Name = Data->mNewMaterialName.Get();
-		if (Name.Length == 0 || Materials.Contains(Name) || Materials.Count >= AStringArray.Capacity)
+		if (!Data->mOKState || Name.Length == 0)
+		{
+			return Data->mOKState;
+		}
+		if (Materials.Count >= AStringArray.Capacity || !XCScene.NewMaterial(Name, Data->mDuplicateMaterial ? Data->mMaterialListIndex : -1))
 		{
 			return false;
 		}

@@ -500,8 +500,9 @@ namespace RenderWindow
 			S.BackForegroundContainer.InitInspector(BackForeground, new BackForegroundData());
 
 			WCCreateObjectDialog* CreateObject;
-			SceneDialog CreateObjectEntry = Dialog<WCCreateObjectDialog, XCCreateObjectData>(out CreateObject, Data => S.UpdateCreateObjectParam(((XCCreateObjectData*)Data)->mOkState, ((XCCreateObjectData*)Data)->mCancelState), Data => ((XCCreateObjectData*)Data)->mCancelState = true);
+			SceneDialog CreateObjectEntry = Dialog<WCCreateObjectDialog, XCCreateObjectData>(out CreateObject, Data => S.UpdateCreateObjectParam(((XCCreateObjectData*)Data)->mOkState, ((XCCreateObjectData*)Data)->mCancelState), null);
 			CreateObjectEntry.InHistory = false;
+			XCScene.HandleCreateObject(CreateObjectEntry);
 			S.CreateObjectContainer = new WCCreateObjectContainer();
 			S.CreateObjectContainer.InitInspector(CreateObject, new CreateObjectData());
 
@@ -545,13 +546,9 @@ namespace RenderWindow
 			S.CloudContainer.InitInspector(Cloud, new CloudData());
 
 			WCReaffectMaterialDialog* Reaffect;
-			SceneDialog ReaffectEntry = Dialog<WCReaffectMaterialDialog, XCReaffectMaterialData>(out Reaffect, Data => S.UpdateReaffectMaterialParam(), Data =>
-			{
-				XCReaffectMaterialData* Values = (XCReaffectMaterialData*)Data;
-				Values->mMaterialList.Set(Popup("Brick", "Glass", "Water"));
-				Values->mMaterialListIndex = -1;
-			});
+			SceneDialog ReaffectEntry = Dialog<WCReaffectMaterialDialog, XCReaffectMaterialData>(out Reaffect, Data => S.UpdateReaffectMaterialParam(), null);
 			ReaffectEntry.InHistory = false;
+			XCScene.HandleReaffectMaterial(ReaffectEntry);
 			S.ReaffectMaterialContainer = new WCReaffectMaterialContainer();
 			S.ReaffectMaterialContainer.InitInspector(Reaffect, new ReaffectMaterialData());
 
@@ -620,12 +617,12 @@ namespace RenderWindow
 			S.KeyServerContainer.InitInspector(KeyServer, new KeyServerData());
 
 			WCLightCoordinatesDialog* LightCoordinates;
-			Dialog<WCLightCoordinatesDialog, XCLightCoordinatesDialogData>(out LightCoordinates, Data => S.UpdateLightCoordinatesParam((XCLightCoordinatesDialogData*)Data), null);
+			XCScene.HandleLightCoordinates(Dialog<WCLightCoordinatesDialog, XCLightCoordinatesDialogData>(out LightCoordinates, Data => S.UpdateLightCoordinatesParam((XCLightCoordinatesDialogData*)Data), null));
 			S.LightCoordinatesContainer = new WCLightCoordinatesContainer();
 			S.LightCoordinatesContainer.InitInspector(LightCoordinates, new LightCoordinatesData());
 
 			WCViewCoordinateDialog* ViewCoordinate;
-			Dialog<WCViewCoordinateDialog, XCViewCoordinatesDialogData>(out ViewCoordinate, Data => S.UpdateViewCoordinateParam((XCViewCoordinatesDialogData*)Data), null);
+			XCScene.HandleViewCoordinates(Dialog<WCViewCoordinateDialog, XCViewCoordinatesDialogData>(out ViewCoordinate, Data => S.UpdateViewCoordinateParam((XCViewCoordinatesDialogData*)Data), null));
 			S.ViewCoordinateContainer = new WCViewCoordinateContainer();
 			S.ViewCoordinateContainer.InitInspector(ViewCoordinate, new ViewCoordinateData());
 

@@ -97,6 +97,13 @@ namespace Renderer
 		public DataHandler Applied;
 
 		/// <summary>
+		/// What the engine puts into the data of a sub-inspector dialog as it opens (from the scene),
+		/// and does as it closes with a closing action (after a cancel put its data back).
+		/// </summary>
+		public DataHandler Opening;
+		public Action<int> Closing;
+
+		/// <summary>
 		/// The name of the kind of its items (the shader of a material).
 		/// </summary>
 		public string Title;
@@ -323,6 +330,11 @@ namespace Renderer
 			SceneDialog Entry = Find(Dialog);
 			if (Entry == null) { return; }
 			if (Dialog == (XCDialog*)Engine.Instance.WSubInspector.BackForegroundContainer.Inspector) { OpenBackForeground((XCBackForegroundData*)Dialog->Data, (SubInspector.SubInspectorType)Type); }
+			if (Entry.Opening != null)
+			{
+				Entry.Opening(Dialog->Data);
+				Dialog->Sync();
+			}
 			Entry.Opened = Entry.Read();
 			Engine.Instance.WSubInspector.UpdateOpening((SubInspector.SubInspectorType)Type);
 			Entry.Send();
@@ -340,7 +352,8 @@ namespace Renderer
 		}
 
 		/// <summary>
-		/// Closes the dialog; a cancel first applies again the data it had when it opened.
+		/// Closes the dialog; a cancel first applies again the data it had when it opened, then the
+		/// engine does what the dialog's closing does.
 		/// </summary>
 		public static void Close(XCDialog* Dialog, int Action)
 		{
@@ -352,6 +365,7 @@ namespace Renderer
 				Dialog->ValidateChange(Dialog->LastAction);
 			}
 			Entry.Opened = null;
+			if (Entry.Closing != null) { Entry.Closing(Action); }
 			Engine.Instance.WSubInspector.UpdateClosed();
 		}
 
@@ -377,6 +391,15 @@ namespace Renderer
 			SceneItem Item = Step.Item;
 			Item.Values = Undo ? Step.Before : Step.After;
 			Item.Name = Undo ? Step.NameBefore : Step.NameAfter;
+			Changed(Item);
+		}
+
+		/// <summary>
+		/// The item's data changed without its dialog: the dialog that shows it takes and sends it, its
+		/// list tells it again, and the preview shows it when it is the current view.
+		/// </summary>
+		private static void Changed(SceneItem Item)
+		{
 			SceneDialog Entry = Item.Dialog;
 			if (Entry != null && Entry.Shown == Item && Item.Values != null)
 			{

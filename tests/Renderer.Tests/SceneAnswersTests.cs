@@ -10,7 +10,8 @@ namespace Renderer.Tests
 {
     // What the render engine answers the main program besides the changes: the preview's frames,
     // the list of an inspector shown, the relocation of missing media, the reference document,
-    // object files and the views that the batch adds. Each test keeps the scene it found.
+    // object files, the views that the batch adds and the object that create object makes. Each
+    // test keeps the scene it found.
     [Collection("Engine")]
     public class SceneAnswersTests
     {
@@ -241,6 +242,66 @@ namespace Renderer.Tests
                     E.WObjectMgr.OnAddLayerItem -= AddLayer;
                     E.WObjectMgr.OnResetObject -= ResetObjects;
                     E.WObjectMgr.OnAddObjectItem -= AddObject;
+                    E.SetInspector(WEInspectorKind.kWEInspectorPerspective, true);
+                }
+            });
+        }
+
+        [Fact]
+        public void CreateObjectMakesTheObjectOfThePickedFacesInItsLayerAndTheDocumentKeepsIt()
+        {
+            InAFolder(Folder =>
+            {
+                Engine E = Engine.Instance;
+                SubInspector S = E.WSubInspector;
+                List<ObjectNode> Layers = new List<ObjectNode>();
+                List<ObjectNode> Nodes = new List<ObjectNode>();
+                ObjectMgr.OnResetLayerHandler ResetLayers = Layers.Clear;
+                ObjectMgr.OnAddLayerItemHandler AddLayer = Layers.Add;
+                ObjectMgr.OnResetObjectHandler Reset = Nodes.Clear;
+                ObjectMgr.OnAddObjectItemHandler Add = Nodes.Add;
+                WCCreateObjectContainer Dialog = null;
+                SubInspector.UpdateCreateObjectParamHandler Update = Container => Dialog = Container.mIsOpen ? Container : Dialog;
+                E.WObjectMgr.OnResetLayer += ResetLayers;
+                E.WObjectMgr.OnAddLayerItem += AddLayer;
+                E.WObjectMgr.OnResetObject += Reset;
+                E.WObjectMgr.OnAddObjectItem += Add;
+                S.UIUpdateCreateObjectParam += Update;
+                try
+                {
+                    E.SetInspector(WEInspectorKind.kWEInspectorObject, true);
+                    ObjectNode Picked = Nodes.Find(Node => Node.Type == LayerData.WEListItemType.eObject);
+                    E.WObjectMgr.SelectObject(new List<ObjectNode> { Picked }, Nodes.FindAll(Node => Node != Picked));
+                    S.ShowSubInspector(SubInspector.SubInspectorType.CreateObject);
+                    Assert.False(Dialog.Data.mOkState);
+
+                    // As VMDialogCreateObject does: the layer into Data, then a mode picks the
+                    // selected object's faces; OK takes the name and file of the save dialog.
+                    int Layer = Dialog.Data.mLayerList.Count - 1;
+                    Dialog.Data.mLayerListIndex = Layer;
+                    Dialog.SetSelectionMode(CreateObjectData.WESelectionMode.eObject);
+                    Assert.True(Dialog.Data.mOkState);
+                    string Crate = Path.Combine(Folder, "Crate.atlo");
+                    Dialog.Data.mFilePath = Crate;
+                    Dialog.Data.mCurrentName = "Crate";
+                    S.Close(SubInspector.SubInspectorType.CreateObject, SubInspector.WEDialogClosingAction.eOK);
+
+                    ObjectNode Made = Assert.Single(Nodes, Node => Node.Name == "Crate");
+                    Assert.Equal(Dialog.Data.mLayerList[Layer], Layers.Find(Node => Node.ID == Made.ParentID).Name);
+                    Assert.True(File.Exists(Crate));
+                    string House = Path.Combine(Folder, "House.atl");
+                    Assert.True(E.WDocument.SaveAs(House));
+                    Assert.True(E.WDocument.Open(House));
+                    E.SetInspector(WEInspectorKind.kWEInspectorObject, true);
+                    Assert.Single(Nodes, Node => Node.Name == "Crate" && Node.ParentID == Made.ParentID);
+                }
+                finally
+                {
+                    E.WObjectMgr.OnResetLayer -= ResetLayers;
+                    E.WObjectMgr.OnAddLayerItem -= AddLayer;
+                    E.WObjectMgr.OnResetObject -= Reset;
+                    E.WObjectMgr.OnAddObjectItem -= Add;
+                    S.UIUpdateCreateObjectParam -= Update;
                     E.SetInspector(WEInspectorKind.kWEInspectorPerspective, true);
                 }
             });
