@@ -41,6 +41,7 @@ namespace RenderWindow
 			StartShaders();
 			StartObjects();
 			StartDialogs();
+			StartTextures();
 
 			// The first data
 			foreach (SceneDialog Entry in Inspectors)
@@ -296,10 +297,66 @@ namespace RenderWindow
 
 		// The materials: each shader has its inspector, a part of the shader inspector.
 
-		private static SceneDialog Shader<T, D>(out T* Native, SceneDialog.DataHandler Push, string Title, WEUISubMessage? Part) where T : unmanaged where D : unmanaged
+		/// <summary>
+		/// A new item of the kind, named so, holding the kind's first settings (its dialog's data as
+		/// Fill made it), added to the list.
+		/// </summary>
+		private static SceneItem Add(SceneList List, SceneDialog Kind, string Name, int Type, ulong Parent)
 		{
-			SceneDialog.DataHandler Fill = null;
-			if (Part.HasValue) { Fill = Data => ((XCBaseShaderData*)Data)->mActualShader = Part.Value; }
+			return List.Add(XCScene.NewItem(Kind, List, Name, Type, Parent, false));
+		}
+
+		/// <summary>
+		/// The refraction indexes that the refraction popups offer, and the value each stands for.
+		/// </summary>
+		private static readonly string[] Refractions = { "Air (1.00)", "Water (1.33)", "Glass (1.50)", "Crystal (2.00)", "Diamond (2.42)" };
+		private static readonly double[] RefractionValues = { 1, 1.33, 1.5, 2, 2.42 };
+
+		/// <summary>
+		/// The projections of a texture on an object; the last one, the object's own UV mapping.
+		/// </summary>
+		private static ArrayList Projections()
+		{
+			return Popup("Planar", "Cubic", "Cylindrical", "Spherical", "UV");
+		}
+
+		/// <summary>
+		/// The settings that the Dosch, Dosch Fresnel, multi-texture and Wang tiles data begin with,
+		/// each set here at the same place in the four (colour merging, rotation, size, reflection,
+		/// shininess, bump, normal).
+		/// </summary>
+		private static void Texture(void* Data)
+		{
+			XCDoschShaderData* Values = (XCDoschShaderData*)Data;
+			Values->mColorMergingState = Values->mRotationState = Values->mSizeState = true;
+			Values->mSizeMin = 0.01;
+			Values->mSizeMax = 100;
+			Values->mSizeValue = Values->mSizeSliderValue = 1;
+			Values->mReflectionState = Values->mShininessState = Values->mBumpState = Values->mNormalState = true;
+			Values->mReflectionMax = Values->mShininessMax = Values->mBumpMax = Values->mNormalMax = 100;
+			Values->mShininessValue = Values->mShininessSliderValue = Values->mBumpValue = 20;
+		}
+
+		/// <summary>
+		/// The settings that the Fresnel water, Fresnel glazing and transparent Fresnel data begin
+		/// with, in the same order (reflection, shininess, transparency, refraction).
+		/// </summary>
+		private static void Fresnel(void* Data, int Refraction)
+		{
+			XCTransparentFresnelShaderData* Values = (XCTransparentFresnelShaderData*)Data;
+			Values->mReflectionState = Values->mShininessState = Values->mTransparencyState = Values->mRefractionState = true;
+			Values->mShininessMax = 100;
+			Values->mShininessValue = Values->mShininessSliderValue = 80;
+			Values->mTransparencyColorRed = Values->mTransparencyColorGreen = Values->mTransparencyColorBlue = 230;
+			Values->mRefractionPopup.Set(Popup(Refractions));
+			Values->mRefractionIndex = Refraction;
+			Values->mRefractionValue = RefractionValues[Refraction];
+		}
+
+		private static SceneDialog Shader<T, D>(out T* Native, SceneDialog.DataHandler Push, string Title, WEUISubMessage? Part, SceneDialog.DataHandler Settings = null) where T : unmanaged where D : unmanaged
+		{
+			SceneDialog.DataHandler Fill = Settings;
+			if (Part.HasValue) { Fill = Data => { ((XCBaseShaderData*)Data)->mActualShader = Part.Value; if (Settings != null) { Settings(Data); } }; }
 			SceneDialog Entry = Inspector<T, D>(out Native, Push, WEInspectorKind.kWEInspectorShader, Fill);
 			Entry.Title = Title;
 			Entry.GetName = Data => ((XCBaseShaderData*)Data)->mMaterialName.Get();
@@ -315,67 +372,160 @@ namespace RenderWindow
 			XCScene.Shaders = new ShaderList();
 
 			WCDefaultShaderInspector* Default;
-			SceneDialog DefaultEntry = Shader<WCDefaultShaderInspector, XCDefaultShaderData>(out Default, Data => E.UpdateDefaultShaderData((XCDefaultShaderData*)Data), "Default", WEUISubMessage.DefaultShaderInspectorIndex);
+			SceneDialog DefaultEntry = Shader<WCDefaultShaderInspector, XCDefaultShaderData>(out Default, Data => E.UpdateDefaultShaderData((XCDefaultShaderData*)Data), "Default", WEUISubMessage.DefaultShaderInspectorIndex, Data =>
+			{
+				XCDefaultShaderData* Values = (XCDefaultShaderData*)Data;
+				Values->mAmbientState = Values->mShininessState = Values->mRefractionState = true;
+				Values->mAmbientMax = Values->mShininessMax = Values->mNeonPowerMax = 100;
+				Values->mAmbientValue = Values->mShininessValue = Values->mShininessSliderValue = 20;
+				Values->mRefractionPopup.Set(Popup(Refractions));
+				Values->mRefractionValue = RefractionValues[0];
+			});
 			XCScene.MaterialKind = DefaultEntry;
 			E.DefaultShaderContainer = new WCDefaultShaderContainer();
 			E.DefaultShaderContainer.InitInspector(Default, new DefaultShaderData());
 
 			WCDoschShaderInspector* Dosch;
-			Shader<WCDoschShaderInspector, XCDoschShaderData>(out Dosch, Data => E.UpdateDoschShaderData((XCDoschShaderData*)Data), "Dosch", WEUISubMessage.DoschShaderInspectorIndex);
+			SceneDialog DoschEntry = Shader<WCDoschShaderInspector, XCDoschShaderData>(out Dosch, Data => E.UpdateDoschShaderData((XCDoschShaderData*)Data), "Dosch", WEUISubMessage.DoschShaderInspectorIndex, Data =>
+			{
+				XCDoschShaderData* Values = (XCDoschShaderData*)Data;
+				Texture(Data);
+				Values->mTransparencyValueState = Values->mAmbientState = Values->mProjectionState = Values->mUVProjectionState = Values->mReliefState = true;
+				Values->mTransparencyMax = Values->mAmbientMax = Values->mReliefMax = 100;
+				Values->mAmbientValue = 20;
+				Values->mProjection.Set(Projections());
+				Values->mUVProjectionIndex = 4;
+			});
 			E.DoschShaderContainer = new WCDoschShaderContainer();
 			E.DoschShaderContainer.InitInspector(Dosch, new DoschShaderData());
 
 			WCExpertShaderInspector* Expert;
-			Shader<WCExpertShaderInspector, XCExpertShaderData>(out Expert, Data => E.UpdateExpertShaderData((XCExpertShaderData*)Data), "Expert", WEUISubMessage.ExpertShaderInspectorIndex);
+			SceneDialog ExpertEntry = Shader<WCExpertShaderInspector, XCExpertShaderData>(out Expert, Data => E.UpdateExpertShaderData((XCExpertShaderData*)Data), "Expert", WEUISubMessage.ExpertShaderInspectorIndex, Data =>
+			{
+				XCExpertShaderData* Values = (XCExpertShaderData*)Data;
+				Values->mDiffuseColorState = Values->mAmbientState = Values->mReflectionColorState = Values->mShininessState = true;
+				Values->mTransparencyColorState = Values->mRefractionState = Values->mNeonColorState = Values->mNeonPowerState = true;
+				Values->mAmbientMax = Values->mShininessMax = Values->mNeonPowerMax = 100;
+				Values->mAmbientValue = Values->mShininessValue = Values->mShininessSliderValue = 20;
+				Values->mRefractionPopup.Set(Popup(Refractions));
+				Values->mRefractionValue = RefractionValues[0];
+			});
 			E.ExpertShaderContainer = new WCExpertShaderContainer();
 			E.ExpertShaderContainer.InitInspector(Expert, new ExpertShaderData());
 
 			WCFresnelWaterShaderInspector* Water;
-			SceneDialog WaterEntry = Shader<WCFresnelWaterShaderInspector, XCFresnelWaterShaderData>(out Water, Data => E.UpdateFresnelWaterShaderData((XCFresnelWaterShaderData*)Data), "FresnelWater", WEUISubMessage.FresnelWaterShaderInspectorIndex);
+			SceneDialog WaterEntry = Shader<WCFresnelWaterShaderInspector, XCFresnelWaterShaderData>(out Water, Data => E.UpdateFresnelWaterShaderData((XCFresnelWaterShaderData*)Data), "FresnelWater", WEUISubMessage.FresnelWaterShaderInspectorIndex, Data =>
+			{
+				XCFresnelWaterShaderData* Values = (XCFresnelWaterShaderData*)Data;
+				Fresnel(Data, 1);
+				Values->mWaveSizeState = Values->mFlatnessState = Values->mAnimState = true;
+				Values->mWaveSizeMax = Values->mFlatnessMax = Values->mAnimMax = 100;
+				Values->mWaveSize = 20;
+				Values->mFlatnessValue = 50;
+				Values->mAnimValue = 10;
+			});
 			E.FresnelWaterShaderContainer = new WCFresnelWaterShaderContainer();
 			E.FresnelWaterShaderContainer.InitInspector(Water, new FresnelWaterShaderData());
 
 			WCGlazingShaderInspector* Glazing;
-			Shader<WCGlazingShaderInspector, XCGlazingShaderData>(out Glazing, Data => E.UpdateGlazingShaderData((XCGlazingShaderData*)Data), "Glazing", WEUISubMessage.FresnelGlazingShaderInspectorIndex);
+			SceneDialog GlazingEntry = Shader<WCGlazingShaderInspector, XCGlazingShaderData>(out Glazing, Data => E.UpdateGlazingShaderData((XCGlazingShaderData*)Data), "Glazing", WEUISubMessage.FresnelGlazingShaderInspectorIndex, Data =>
+			{
+				XCGlazingShaderData* Values = (XCGlazingShaderData*)Data;
+				Fresnel(Data, 2);
+				Values->mDistortionSizeState = Values->mWindowsPaneAutoDetectionState = Values->mXYProportionState = Values->mFlatnessState = true;
+				Values->mDistorsionSize = 1;
+				Values->mXYProportionMin = 0.1;
+				Values->mXYProportionMax = 10;
+				Values->mXYProportionValue = 1;
+				Values->mFlatnessMax = Values->mFlatnessValue = 100;
+			});
 			E.GlazingShaderContainer = new WCGlazingShaderContainer();
 			E.GlazingShaderContainer.InitInspector(Glazing, new GlazingShaderData());
 
 			WCGranulatedGlassShaderInspector* Granulated;
-			Shader<WCGranulatedGlassShaderInspector, XCGranulatedGlassShaderData>(out Granulated, Data => E.UpdateGranulatedGlassShaderData((XCGranulatedGlassShaderData*)Data), "GranulatedGlass", WEUISubMessage.GranulatedGlassShaderInspectorIndex);
+			SceneDialog GranulatedEntry = Shader<WCGranulatedGlassShaderInspector, XCGranulatedGlassShaderData>(out Granulated, Data => E.UpdateGranulatedGlassShaderData((XCGranulatedGlassShaderData*)Data), "GranulatedGlass", WEUISubMessage.GranulatedGlassShaderInspectorIndex, Data =>
+			{
+				XCGranulatedGlassShaderData* Values = (XCGranulatedGlassShaderData*)Data;
+				Values->mTransparencyColorState = Values->mReflectionColorState = Values->mReflectionShininessSliderState = Values->mRefractionShininessSliderState = true;
+				Values->mReflectionShininessMax = Values->mRefractionShininessMax = 100;
+				Values->mReflectionShininessValue = Values->mReflectionShininessSliderValue = Values->mRefractionShininessValue = Values->mRefractionShininessSliderValue = 50;
+			});
 			E.GranulatedGlassShaderContainer = new WCGranulatedGlassShaderContainer();
 			E.GranulatedGlassShaderContainer.InitInspector(Granulated, new GranulatedGlassShaderData());
 
 			WCNeonGlassShaderInspector* NeonGlass;
-			Shader<WCNeonGlassShaderInspector, XCNeonGlassShaderData>(out NeonGlass, Data => E.UpdateNeonGlassShaderData((XCNeonGlassShaderData*)Data), "NeonGlass", WEUISubMessage.NeonGlassShaderInspectorIndex);
+			SceneDialog NeonGlassEntry = Shader<WCNeonGlassShaderInspector, XCNeonGlassShaderData>(out NeonGlass, Data => E.UpdateNeonGlassShaderData((XCNeonGlassShaderData*)Data), "NeonGlass", WEUISubMessage.NeonGlassShaderInspectorIndex, Data =>
+			{
+				XCNeonGlassShaderData* Values = (XCNeonGlassShaderData*)Data;
+				Values->mColorState = Values->mLightingPowerState = Values->mTransparencyState = Values->mRefractionState = Values->mReflectionState = Values->mShininessState = true;
+				Values->mLightingPowerMax = Values->mReflectionSliderMax = Values->mShininessMax = 100;
+				Values->mLightingPowerValue = Values->mLightingPowerSliderValue = 50;
+				Values->mReflectionValue = Values->mReflectionSliderValue = Values->mShininessValue = Values->mShininessSliderValue = 20;
+				Values->mRefractionPopup.Set(Popup(Refractions));
+				Values->mRefractionIndex = 2;
+				Values->mRefractionValue = RefractionValues[2];
+			});
 			E.NeonGlassShaderContainer = new WCNeonGlassShaderContainer();
 			E.NeonGlassShaderContainer.InitInspector(NeonGlass, new NeonGlassShaderData());
 
 			WCNeonLightShaderInspector* NeonLight;
-			Shader<WCNeonLightShaderInspector, XCNeonLightShaderData>(out NeonLight, Data => E.UpdateNeonLightShaderData((XCNeonLightShaderData*)Data), "NeonLight", WEUISubMessage.NeonLightShaderInspectorIndex);
+			SceneDialog NeonLightEntry = Shader<WCNeonLightShaderInspector, XCNeonLightShaderData>(out NeonLight, Data => E.UpdateNeonLightShaderData((XCNeonLightShaderData*)Data), "NeonLight", WEUISubMessage.NeonLightShaderInspectorIndex, Data =>
+			{
+				XCNeonLightShaderData* Values = (XCNeonLightShaderData*)Data;
+				Values->mColorState = Values->mLightingPowerState = true;
+				Values->mColorRed = Values->mColorGreen = Values->mColorBlue = 255;
+				Values->mLightingPowerMax = 100;
+				Values->mLightingPowerValue = Values->mLightingPowerSliderValue = 50;
+			});
 			E.NeonLightShaderContainer = new WCNeonLightShaderContainer();
 			E.NeonLightShaderContainer.InitInspector(NeonLight, new NeonLightShaderData());
 
 			WCBillboardTextureMappingInspector* Billboard;
-			SceneDialog BillboardEntry = Shader<WCBillboardTextureMappingInspector, XCBillboardTextureMappingData>(out Billboard, Data => E.UpdateBillboardTextureMappingData((XCBillboardTextureMappingData*)Data), "BillboardTextureMapping", WEUISubMessage.BillboardTextureMappingInspectorIndex);
-			XCBillboardTextureMappingData* BillboardValues = (XCBillboardTextureMappingData*)Billboard->Base.Data;
-			BillboardValues->mBrightnessSliderMin = BillboardValues->mContrastSliderMin = -100;
-			BillboardValues->mBrightnessSliderMax = BillboardValues->mContrastSliderMax = 100;
-			BillboardEntry.Write(BillboardEntry.Read());
+			SceneDialog BillboardEntry = Shader<WCBillboardTextureMappingInspector, XCBillboardTextureMappingData>(out Billboard, Data => E.UpdateBillboardTextureMappingData((XCBillboardTextureMappingData*)Data), "BillboardTextureMapping", WEUISubMessage.BillboardTextureMappingInspectorIndex, Data =>
+			{
+				XCBillboardTextureMappingData* Values = (XCBillboardTextureMappingData*)Data;
+				Values->mSizeState = Values->mColorState = Values->mFlipState = Values->mTransparencyState = Values->mWidthHeightLinked = true;
+				Values->mWidth = 1;
+				Values->mHeight = 2;
+				Values->mBrightnessSliderMin = Values->mContrastSliderMin = -100;
+				Values->mBrightnessSliderMax = Values->mContrastSliderMax = Values->mTransparencySliderMax = 100;
+			});
 			E.BillboardTextureMappingContainer = new WCBillboardTextureMappingContainer();
 			E.BillboardTextureMappingContainer.InitInspector(Billboard, new BillboardTextureMappingData());
 
 			WCDiffusFresnelShaderInspector* Diffus;
-			SceneDialog DiffusEntry = Shader<WCDiffusFresnelShaderInspector, XCDiffusFresnelShaderData>(out Diffus, Data => E.UpdateDiffusFresnelShaderData((XCDiffusFresnelShaderData*)Data), "DiffusFresnel", WEUISubMessage.DiffusFresnelShaderInspectorIndex);
+			SceneDialog DiffusEntry = Shader<WCDiffusFresnelShaderInspector, XCDiffusFresnelShaderData>(out Diffus, Data => E.UpdateDiffusFresnelShaderData((XCDiffusFresnelShaderData*)Data), "DiffusFresnel", WEUISubMessage.DiffusFresnelShaderInspectorIndex, Data =>
+			{
+				XCDiffusFresnelShaderData* Values = (XCDiffusFresnelShaderData*)Data;
+				Values->mDiffuseColorState = Values->mReflectionState = Values->mShininessState = Values->mRefractionState = true;
+				Values->mShininessMax = 100;
+				Values->mShininessValue = Values->mShininessSliderValue = 80;
+				Values->mRefractionPopup.Set(Popup(Refractions));
+				Values->mRefractionIndex = 2;
+				Values->mRefractionValue = RefractionValues[2];
+			});
 			E.DiffusFresnelShaderContainer = new WCDiffusFresnelShaderContainer();
 			E.DiffusFresnelShaderContainer.InitInspector(Diffus, new DiffusFresnelShaderData());
 
 			WCTransparentFresnelShaderInspector* Transparent;
-			Shader<WCTransparentFresnelShaderInspector, XCTransparentFresnelShaderData>(out Transparent, Data => E.UpdateTransparentFresnelShaderData((XCTransparentFresnelShaderData*)Data), "TransparentFresnel", WEUISubMessage.TransparentFresnelShaderInspectorIndex);
+			SceneDialog TransparentEntry = Shader<WCTransparentFresnelShaderInspector, XCTransparentFresnelShaderData>(out Transparent, Data => E.UpdateTransparentFresnelShaderData((XCTransparentFresnelShaderData*)Data), "TransparentFresnel", WEUISubMessage.TransparentFresnelShaderInspectorIndex, Data => Fresnel(Data, 2));
 			E.TransparentFresnelShaderContainer = new WCTransparentFresnelShaderContainer();
 			E.TransparentFresnelShaderContainer.InitInspector(Transparent, new TransparentFresnelShaderData());
 
 			WCDoschFresnelShaderInspector* DoschFresnel;
-			Shader<WCDoschFresnelShaderInspector, XCDoschFresnelShaderData>(out DoschFresnel, Data => E.UpdateDoschFresnelShaderData((XCDoschFresnelShaderData*)Data), "DoschFresnel", WEUISubMessage.DoschFresnelShaderInspectorIndex);
+			SceneDialog DoschFresnelEntry = Shader<WCDoschFresnelShaderInspector, XCDoschFresnelShaderData>(out DoschFresnel, Data => E.UpdateDoschFresnelShaderData((XCDoschFresnelShaderData*)Data), "DoschFresnel", WEUISubMessage.DoschFresnelShaderInspectorIndex, Data =>
+			{
+				XCDoschFresnelShaderData* Values = (XCDoschFresnelShaderData*)Data;
+				Texture(Data);
+				Values->mTransparencyValueState = Values->mRefractionState = Values->mAmbientState = Values->mProjectionState = Values->mUVProjectionState = Values->mReliefState = true;
+				Values->mTransparencyMax = Values->mAmbientMax = Values->mReliefMax = 100;
+				Values->mAmbientValue = 20;
+				Values->mRefractionPopup.Set(Popup(Refractions));
+				Values->mRefractionIndex = 2;
+				Values->mRefractionValue = RefractionValues[2];
+				Values->mProjection.Set(Projections());
+				Values->mUVProjectionIndex = 4;
+			});
 			E.DoschFresnelShaderContainer = new WCDoschFresnelShaderContainer();
 			E.DoschFresnelShaderContainer.InitInspector(DoschFresnel, new DoschFresnelShaderData());
 
@@ -385,22 +535,61 @@ namespace RenderWindow
 			E.AltitudeShaderContainer.InitInspector(Altitude, new AltitudeShaderData());
 
 			WCMultiTextureShaderInspector* MultiTexture;
-			Shader<WCMultiTextureShaderInspector, XCMultiTextureShaderData>(out MultiTexture, Data => E.UpdateMultiTextureShaderData((XCMultiTextureShaderData*)Data), "MultiTexture", WEUISubMessage.MultiTextureShaderInspectorIndex);
+			SceneDialog MultiTextureEntry = Shader<WCMultiTextureShaderInspector, XCMultiTextureShaderData>(out MultiTexture, Data => E.UpdateMultiTextureShaderData((XCMultiTextureShaderData*)Data), "MultiTexture", WEUISubMessage.MultiTextureShaderInspectorIndex, Data =>
+			{
+				XCMultiTextureShaderData* Values = (XCMultiTextureShaderData*)Data;
+				Texture(Data);
+				Values->mThreshold1State = Values->mThreshold2State = Values->mTransitionState = true;
+				Values->mThreshold1Max = Values->mThreshold2Max = Values->mTransitionMax = 100;
+				Values->mThreshold1Value = 30;
+				Values->mThreshold2Value = 70;
+				Values->mTransitionValue = 50;
+				Values->mRandomSeedMax = 1000;
+				Values->mRandomSeedValue = 1;
+				Values->mScaleMin = 0.1;
+				Values->mScaleMax = 10;
+				Values->mScaleValue = 1;
+				Values->mProjection.Set(Projections());
+			});
 			E.MultiTextureShaderContainer = new WCMultiTextureShaderContainer();
 			E.MultiTextureShaderContainer.InitInspector(MultiTexture, new MultiTextureShaderData());
 
 			WCWangTilesShaderInspector* WangTiles;
-			Shader<WCWangTilesShaderInspector, XCWangTilesShaderData>(out WangTiles, Data => E.UpdateWangTilesShaderData((XCWangTilesShaderData*)Data), "WangTiles", WEUISubMessage.WangTilesShaderInspectorIndex);
+			SceneDialog WangTilesEntry = Shader<WCWangTilesShaderInspector, XCWangTilesShaderData>(out WangTiles, Data => E.UpdateWangTilesShaderData((XCWangTilesShaderData*)Data), "WangTiles", WEUISubMessage.WangTilesShaderInspectorIndex, Data =>
+			{
+				XCWangTilesShaderData* Values = (XCWangTilesShaderData*)Data;
+				Texture(Data);
+				Values->mTransparencyValueState = Values->mAmbientState = Values->mProjectionState = true;
+				Values->mTransparencyMax = Values->mAmbientMax = 100;
+				Values->mAmbientValue = 20;
+				Values->mProjection.Set(Projections());
+				Values->mRandomSeedMax = 1000;
+				Values->mRandomSeedValue = 1;
+			});
 			E.WangTilesShaderContainer = new WCWangTilesShaderContainer();
 			E.WangTilesShaderContainer.InitInspector(WangTiles, new WangTilesShaderData());
 
 			WCMaxwellShaderInspector* Maxwell;
-			Shader<WCMaxwellShaderInspector, XCMaxwellShaderData>(out Maxwell, Data => E.UpdateMaxwellShaderData((XCMaxwellShaderData*)Data), "Maxwell", WEUISubMessage.MaxwellShaderInspectorIndex);
+			SceneDialog MaxwellEntry = Shader<WCMaxwellShaderInspector, XCMaxwellShaderData>(out Maxwell, Data => E.UpdateMaxwellShaderData((XCMaxwellShaderData*)Data), "Maxwell", WEUISubMessage.MaxwellShaderInspectorIndex, Data =>
+			{
+				XCMaxwellShaderData* Values = (XCMaxwellShaderData*)Data;
+				Values->mDiffuseState = Values->mReflexionState = Values->mTransparencyState = Values->mMetallicityState = true;
+				Values->mGlossyState = Values->mReflexionPercentState = Values->mAttenuationDistanceState = true;
+				Values->mMetallicityMax = Values->mGlossyMax = Values->mReflexionPercentMax = 100;
+				Values->mGlossyValue = Values->mGlossySliderValue = Values->mReflexionPercentValue = Values->mReflexionPercentSliderValue = 50;
+				Values->mAttenuationDistanceValue = 1;
+			});
 			E.MaxwellShaderContainer = new WCMaxwellShaderContainer();
 			E.MaxwellShaderContainer.InitInspector(Maxwell, new MaxwellShaderData());
 
 			WCMatteShadowShaderInspector* MatteShadow;
-			Shader<WCMatteShadowShaderInspector, XCMatteShadowShaderData>(out MatteShadow, Data => E.UpdateMatteShadowShaderData((XCMatteShadowShaderData*)Data), "MatteShadow", WEUISubMessage.MatteShadowShaderInspectorIndex);
+			SceneDialog MatteShadowEntry = Shader<WCMatteShadowShaderInspector, XCMatteShadowShaderData>(out MatteShadow, Data => E.UpdateMatteShadowShaderData((XCMatteShadowShaderData*)Data), "MatteShadow", WEUISubMessage.MatteShadowShaderInspectorIndex, Data =>
+			{
+				XCMatteShadowShaderData* Values = (XCMatteShadowShaderData*)Data;
+				Values->mShadowTransparencyState = true;
+				Values->mShadowTransparencyMax = 100;
+				Values->mShadowTransparencyValue = 50;
+			});
 			E.MatteShadowShaderContainer = new WCMatteShadowShaderContainer();
 			E.MatteShadowShaderContainer.InitInspector(MatteShadow, new MatteShadowShaderData());
 
@@ -409,21 +598,76 @@ namespace RenderWindow
 			E.GrassShaderContainer = new WCGrassShaderContainer();
 			E.GrassShaderContainer.InitInspector(Grass, new GrassShaderData());
 
+			// One material of each kind that the shader inspector shows; the billboard's material
+			// holds its image, a texture that the billboard texture mapping shows.
 			int Material = (int)ShaderData.WEListItemType.eInstance;
-			SceneItem Brick = XCScene.Shaders.Add(XCScene.Item<XCDefaultShaderData>(DefaultEntry, "Brick", Material, 0, Data => ((XCBaseShaderData*)Data)->mActualShader = WEUISubMessage.DefaultShaderInspectorIndex));
-			SceneItem Glass = XCScene.Shaders.Add(XCScene.Item<XCDiffusFresnelShaderData>(DiffusEntry, "Glass", Material, 0, Data => ((XCBaseShaderData*)Data)->mActualShader = WEUISubMessage.DiffusFresnelShaderInspectorIndex));
-			SceneItem Pool = XCScene.Shaders.Add(XCScene.Item<XCFresnelWaterShaderData>(WaterEntry, "Water", Material, 0, Data => ((XCBaseShaderData*)Data)->mActualShader = WEUISubMessage.FresnelWaterShaderInspectorIndex));
+			SceneItem Brick = Add(XCScene.Shaders, DefaultEntry, "Brick", Material, 0);
+			SceneItem Glass = Add(XCScene.Shaders, DiffusEntry, "Glass", Material, 0);
+			SceneItem Pool = Add(XCScene.Shaders, WaterEntry, "Water", Material, 0);
+			SceneItem Person = Add(XCScene.Shaders, DefaultEntry, "Billboard", Material, 0);
+			Hold(Add(XCScene.Shaders, BillboardEntry, "Person", (int)ShaderData.WEListItemType.eTexture, Person.ID));
+			Hold(Add(XCScene.Shaders, DoschEntry, "Tiles", Material, 0));
+			Hold(Add(XCScene.Shaders, DoschFresnelEntry, "Marble", Material, 0));
+			Hold(Add(XCScene.Shaders, ExpertEntry, "Metal", Material, 0));
+			Hold(Add(XCScene.Shaders, GlazingEntry, "Window", Material, 0));
+			Hold(Add(XCScene.Shaders, GranulatedEntry, "Frosted glass", Material, 0));
+			Hold(Add(XCScene.Shaders, MatteShadowEntry, "Shadow catcher", Material, 0));
+			Hold(Add(XCScene.Shaders, MaxwellEntry, "Gold", Material, 0));
+			Hold(Add(XCScene.Shaders, MultiTextureEntry, "Lawn", Material, 0));
+			Hold(Add(XCScene.Shaders, NeonGlassEntry, "Neon tube", Material, 0));
+			Hold(Add(XCScene.Shaders, NeonLightEntry, "Lamp", Material, 0));
+			Hold(Add(XCScene.Shaders, TransparentEntry, "Plastic", Material, 0));
+			Hold(Add(XCScene.Shaders, WangTilesEntry, "Paving", Material, 0));
 			Brick.IsSelected = true;
 			Hold(Brick);
 			Hold(Glass);
 			Hold(Pool);
 		}
 
+		/// <summary>
+		/// The texture of a material: the dimension dialog holds its mapping, which the texture
+		/// mapping part of the shader inspector shows when it is selected.
+		/// </summary>
+		private static void StartTextures()
+		{
+			SceneDialog Entry = XCScene.Find((XCDialog*)Engine.Instance.WSubInspector.TMDimensionContainer.Inspector);
+			Entry.Inspector = WEInspectorKind.kWEInspectorShader;
+			Entry.Title = "TextureMapping";
+			Entry.ShowPart = () => Engine.Instance.UpdateSubShader(WEUISubMessage.TextureMappingInspectorIndex);
+			Hold(XCScene.Shaders.Add(XCScene.Item<XCTextureMappingData>(Entry, "Brick texture", (int)ShaderData.WEListItemType.eTexture, XCScene.Shaders.Items.Find(Item => Item.Name == "Brick").ID, Data =>
+			{
+				XCTextureMappingData* Values = (XCTextureMappingData*)Data;
+				Values->mSizeState = Values->mScaleSliderState = Values->mAutoAdjustState = Values->mRepeatState = true;
+				Values->mXMirrorState = Values->mYMirrorState = Values->mFlipState = Values->mSpacingState = true;
+				Values->mWidth = Values->mHeight = 1;
+				Values->mWidthHeightLinked = Values->mSpacingLinked = Values->mHRepeat = Values->mVRepeat = true;
+				Values->mScaleMin = 0.1;
+				Values->mScaleMax = 10;
+				Values->mScaleValue = 1;
+			})));
+			Entry.Send();
+		}
+
 		// The layers and their objects
 
-		private static SceneDialog Object<T, D>(out T* Native, SceneDialog.DataHandler Push, WEUISubMessage Part) where T : unmanaged where D : unmanaged
+		/// <summary>
+		/// An object of any kind: its coordinates, lock, rotation, size and transparency can be
+		/// changed; then what the kind sets (Settings).
+		/// </summary>
+		private static SceneDialog Object<T, D>(out T* Native, SceneDialog.DataHandler Push, WEUISubMessage Part, SceneDialog.DataHandler Settings = null) where T : unmanaged where D : unmanaged
 		{
-			SceneDialog Entry = Inspector<T, D>(out Native, Push, WEInspectorKind.kWEInspectorObject, Data => ((XCObjectDataBase*)Data)->mActualObject = Part);
+			SceneDialog Entry = Inspector<T, D>(out Native, Push, WEInspectorKind.kWEInspectorObject, Data =>
+			{
+				XCObjectDataBase* Values = (XCObjectDataBase*)Data;
+				Values->mActualObject = Part;
+				Values->mCoordinatesState = Values->mLockerState = Values->mRotationState = Values->mRotationXYState = true;
+				Values->mSizeState = Values->mSizeLinked = Values->mTransparencyState = true;
+				Values->mWidth = Values->mDepth = Values->mHeight = Values->mSliderHeightValue = 1;
+				Values->mSliderHeightMin = 0.1;
+				Values->mSliderHeightMax = 30;
+				Values->mTransparencySliderMax = 100;
+				if (Settings != null) { Settings(Data); }
+			});
 			Entry.GetName = Data => ((XCObjectDataBase*)Data)->mInstanceName.Get();
 			Entry.SetName = (Data, Name) => ((XCObjectDataBase*)Data)->mInstanceName.Set(Name);
 			Entry.Undoable = Data => ((XCObjectDataBase*)Data)->mUndoable;
@@ -445,19 +689,51 @@ namespace RenderWindow
 			E.LayerContainer = new WCLayerContainer();
 			E.LayerContainer.InitInspector(Layer, new LayerData());
 
+			// A person and a billboard stand upright: they turn about the vertical axis only.
 			WCAnimatedObjectInspector* Animated;
-			Object<WCAnimatedObjectInspector, XCAnimatedObjectData>(out Animated, Data => E.UpdateAnimatedObjectData((XCAnimatedObjectData*)Data), WEUISubMessage.InspectorAnimatedObject);
+			SceneDialog AnimatedEntry = Object<WCAnimatedObjectInspector, XCAnimatedObjectData>(out Animated, Data => E.UpdateAnimatedObjectData((XCAnimatedObjectData*)Data), WEUISubMessage.InspectorAnimatedObject, Data =>
+			{
+				XCAnimatedObjectData* Values = (XCAnimatedObjectData*)Data;
+				Values->Base.mIsAlwaysVertical = true;
+				Values->Base.mRotationXYState = false;
+				Values->Base.mHeight = Values->Base.mSliderHeightValue = 1.8;
+				Values->mBehaviourState = Values->mStyleState = true;
+				Values->mBehaviourList.Set(Popup("Walk", "Stand", "Talk"));
+				Values->mStyleList.Set(Popup("Casual", "Business", "Sport"));
+				Values->mSliderFirstFrameMax = 99;
+			});
 			E.AnimatedObjectContainer = new WCAnimatedObjectContainer();
 			E.AnimatedObjectContainer.InitInspector(Animated, new AnimatedObjectData());
 
 			WCBillboardObjectInspector* Billboard;
-			SceneDialog BillboardEntry = Object<WCBillboardObjectInspector, XCBillboardObjectData>(out Billboard, Data => E.UpdateBillboardObjectData((XCBillboardObjectData*)Data), WEUISubMessage.InspectorBillboard);
+			SceneDialog BillboardEntry = Object<WCBillboardObjectInspector, XCBillboardObjectData>(out Billboard, Data => E.UpdateBillboardObjectData((XCBillboardObjectData*)Data), WEUISubMessage.InspectorBillboard, Data =>
+			{
+				XCBillboardObjectData* Values = (XCBillboardObjectData*)Data;
+				Values->Base.mIsAlwaysVertical = true;
+				Values->Base.mRotationXYState = false;
+				Values->Base.mHeight = Values->Base.mSliderHeightValue = 2;
+				Values->mCameraBoxState = Values->mColorPopupState = Values->mShowColorPopup = true;
+				Values->mColorPopup.Set(Popup("Original", "Grey", "Sepia"));
+			});
 			XCScene.BillboardKind = BillboardEntry;
 			E.BillboardObjectContainer = new WCBillboardObjectContainer();
 			E.BillboardObjectContainer.InitInspector(Billboard, new BillboardObjectData());
 
 			WCPlantObjectInspector* Plant;
-			SceneDialog PlantEntry = Object<WCPlantObjectInspector, XCPlantObjectData>(out Plant, Data => E.UpdatePlantObjectData((XCPlantObjectData*)Data), WEUISubMessage.InspectorPlant);
+			SceneDialog PlantEntry = Object<WCPlantObjectInspector, XCPlantObjectData>(out Plant, Data => E.UpdatePlantObjectData((XCPlantObjectData*)Data), WEUISubMessage.InspectorPlant, Data =>
+			{
+				XCPlantObjectData* Values = (XCPlantObjectData*)Data;
+				Values->Base.mHeight = Values->Base.mSliderHeightValue = 5;
+				Values->mDateState = Values->mColorPopupState = Values->mShowColorPopup = Values->mShowSeasonItems = true;
+				Values->mDay = 21;
+				Values->mMonth = 6;
+				Values->mYear = 2020;
+				Values->mDateSliderMin = 1;
+				Values->mDateSliderMax = 365;
+				Values->mDateSliderValue = 172;
+				Values->mDateAsString.Set("21/06/2020");
+				Values->mColorPopup.Set(Popup("Green", "Yellow", "Red"));
+			});
 			E.PlantObjectContainer = new WCPlantObjectContainer();
 			E.PlantObjectContainer.InitInspector(Plant, new PlantObjectData());
 
@@ -470,16 +746,25 @@ namespace RenderWindow
 
 			int LayerType = (int)LayerData.WEListItemType.eLayer;
 			int ObjectType = (int)LayerData.WEListItemType.eObject;
-			SceneDialog.DataHandler Active = Data => ((XCLayerData*)Data)->mIsActive = ((XCLayerData*)Data)->mVisibleForCurrentView = true;
+			SceneDialog.DataHandler Active = Data =>
+			{
+				XCLayerData* Values = (XCLayerData*)Data;
+				Values->mIsActive = Values->mVisibleForCurrentView = true;
+				Values->mLayerInfoState = Values->mIsActiveState = Values->mShowHideButtonState = Values->mDefaultForTypeState = true;
+			};
 			SceneItem Furniture = XCScene.Objects.Add(XCScene.Item<XCLayerData>(LayerEntry, "Layer 1", LayerType, 0, Active));
 			SceneItem Garden = XCScene.Objects.Add(XCScene.Item<XCLayerData>(LayerEntry, "Layer 2", LayerType, 0, Active));
-			SceneItem Chair = XCScene.Objects.Add(XCScene.Item<XCStandardOrLightObjectData>(StandardEntry, "Chair", ObjectType, Furniture.ID, Data => ((XCObjectDataBase*)Data)->mActualObject = WEUISubMessage.InspectorStandardOrLight));
-			SceneItem Tree = XCScene.Objects.Add(XCScene.Item<XCPlantObjectData>(PlantEntry, "Tree", ObjectType, Garden.ID, Data => ((XCObjectDataBase*)Data)->mActualObject = WEUISubMessage.InspectorPlant));
-			SceneItem Person = XCScene.Objects.Add(XCScene.Item<XCBillboardObjectData>(BillboardEntry, "Person", ObjectType, Garden.ID, Data => ((XCObjectDataBase*)Data)->mActualObject = WEUISubMessage.InspectorBillboard));
+			SceneItem Chair = Add(XCScene.Objects, StandardEntry, "Chair", ObjectType, Furniture.ID);
+			SceneItem Tree = Add(XCScene.Objects, PlantEntry, "Tree", ObjectType, Garden.ID);
+			SceneItem Person = Add(XCScene.Objects, BillboardEntry, "Person", ObjectType, Garden.ID);
+			SceneItem Walker = Add(XCScene.Objects, AnimatedEntry, "Walker", ObjectType, Garden.ID);
+			// The billboard shows the image of its material.
+			Person.MaterialID = XCScene.Shaders.Items.Find(Item => Item.Name == "Billboard").ID;
 			Chair.IsSelected = true;
 			Hold(Furniture);
 			Hold(Tree);
 			Hold(Person);
+			Hold(Walker);
 			Hold(Chair);
 		}
 

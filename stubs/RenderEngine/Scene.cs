@@ -232,7 +232,7 @@ namespace Renderer
 			return Entry;
 		}
 
-		private static SceneDialog Find(XCDialog* Dialog)
+		public static SceneDialog Find(XCDialog* Dialog)
 		{
 			SceneDialog Entry;
 			return Dialogs.TryGetValue((IntPtr)Dialog, out Entry) ? Entry : null;

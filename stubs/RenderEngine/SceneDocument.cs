@@ -161,7 +161,7 @@ namespace Renderer
 		/// A new item of the dialog's kind, holding what it holds now, renamed (or, without Rename,
 		/// named so).
 		/// </summary>
-		private static SceneItem NewItem(SceneDialog Kind, SceneList List, string Name, int Type, ulong Parent, bool Rename = true)
+		public static SceneItem NewItem(SceneDialog Kind, SceneList List, string Name, int Type, ulong Parent, bool Rename = true)
 		{
 			SceneItem Item = new SceneItem { ID = NewID(), ParentID = Parent, Name = Rename ? List.NewName(Name) : Name, Type = Type, Dialog = Kind, Values = Kind.Read() };
 			if (Kind.SetName != null)
