@@ -239,7 +239,7 @@ namespace Renderer
 			return Entry;
 		}
 
-		private static SceneDialog Find(XCDialog* Dialog)
+		public static SceneDialog Find(XCDialog* Dialog)
 		{
 			SceneDialog Entry;
 			return Dialogs.TryGetValue((IntPtr)Dialog, out Entry) ? Entry : null;
