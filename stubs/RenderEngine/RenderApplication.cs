@@ -607,7 +607,7 @@ namespace RenderWindow
 			SceneItem Person = Add(XCScene.Shaders, DefaultEntry, "Billboard", Material, 0);
 			Hold(Add(XCScene.Shaders, BillboardEntry, "Person", (int)ShaderData.WEListItemType.eTexture, Person.ID));
 			Hold(Add(XCScene.Shaders, DoschEntry, "Tiles", Material, 0));
-			Hold(Add(XCScene.Shaders, DoschFresnelEntry, "Marble", Material, 0));
+			Hold(Add(XCScene.Shaders, DoschFresnelEntry, "Granite", Material, 0));
 			Hold(Add(XCScene.Shaders, ExpertEntry, "Metal", Material, 0));
 			Hold(Add(XCScene.Shaders, GlazingEntry, "Window", Material, 0));
 			Hold(Add(XCScene.Shaders, GranulatedEntry, "Frosted glass", Material, 0));
