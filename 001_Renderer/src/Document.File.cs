@@ -57,6 +57,19 @@ namespace Renderer
             }
         }
 
+        /// <summary>
+        /// Tells how far the reading of a media file of the document is, in percent; an empty
+        /// file name tells that none is read.
+        /// </summary>
+        public void UpdateProgressFileLoading(int inProgressValue, string inFileURL)
+        {
+            UpdateProgressFileLoadingHandler handler = this.UIUpdateProgressFileLoading;
+            if (handler != null)
+            {
+                handler(inProgressValue, inFileURL);
+            }
+        }
+
         [return: MarshalAs(UnmanagedType.U1)]
         public bool Close()
         {

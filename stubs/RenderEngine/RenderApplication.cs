@@ -126,6 +126,11 @@ namespace RenderWindow
 			return new ArrayList(Items);
 		}
 
+		/// <summary>
+		/// The towns that the location dialog starts with, and the preferences' default location.
+		/// </summary>
+		private static readonly string[] Towns = { "Paris", "London", "New York", "Tokyo" };
+
 		private static void StartPreferences()
 		{
 			Engine E = Engine.Instance;
@@ -136,8 +141,17 @@ namespace RenderWindow
 				Values->mEditFieldUnits = WEUnit.WE_UNIT_METER;
 				Values->mUnitsPopup.Set(Popup("-", "mm", "cm", "m", "inch", "foot"));
 				Values->mListDefaultOrderMenu.Set(Popup("Standard", "Alphabetical"));
+				Values->mLocationPopup.Set(Popup(Towns));
+				Values->mLocationTownName.Set(Towns[0]);
+				// The types of image that a rendering is written to.
+				Values->mFileTypePopup.Set(Popup(XCScene.Extensions(ExtensionTool.GetImageExtensionOut(false))));
+				Values->mFileType.Set(Values->mFileTypePopup.Get()[0].ToString());
+				Values->mOpenGLDisplayModes.Set(Popup("Fast", "Standard", "High quality"));
+				Values->mOpenGLDisplayMode = 1;
 				Values->mAutoSaveFrequency = 10;
+				Values->mAutoSaveFrequencies.Set(Popup("5", "10", "15", "30", "60"));
 				Values->mAutoSaveNbrFile = 3;
+				Values->mAutoSaveNbrFiles.Set(Popup("1", "2", "3", "5", "10"));
 			});
 			// The unit of the edit fields is the unit manager's.
 			Entry.Applied = Data => Preferences->UnitManager.Unit = (av_UnitManager.EUnit)((XCPreferencesData*)Data)->mEditFieldUnits;
@@ -156,6 +170,20 @@ namespace RenderWindow
 			Entry.GetName = Data => ((XCViewDataBase*)Data)->mViewNameString.Get();
 			Entry.SetName = (Data, Name) => ((XCViewDataBase*)Data)->mViewNameString.Set(Name);
 			Entry.Undoable = Data => ((XCViewDataBase*)Data)->mUndoable;
+			Entry.Derive = XCScene.ViewChoices;
+			Entry.Change = XCScene.ChooseBackground;
+		}
+
+		/// <summary>
+		/// A view's position can be typed and locked.
+		/// </summary>
+		private static void Place(void* Data, double X, double Y)
+		{
+			XCViewDataBase* View = (XCViewDataBase*)Data;
+			View->mCoordinatesState = View->mLockerState = true;
+			View->mPositionX = X;
+			View->mPositionY = Y;
+			View->mPositionZ = 1.7;
 		}
 
 		private static void Camera(void* Data, double X, double Y)
@@ -165,10 +193,7 @@ namespace RenderWindow
 			View->mFocalMin = 10;
 			View->mFocalMax = 200;
 			View->mFocalValue = 35;
-			View->mCoordinatesState = true;
-			View->mPositionX = X;
-			View->mPositionY = Y;
-			View->mPositionZ = 1.7;
+			Place(Data, X, Y);
 		}
 
 		private static void StartViews()
@@ -203,7 +228,8 @@ namespace RenderWindow
 			E.VRObjectContainer.InitInspector(VRObject, new VRObjectData());
 
 			WCInsertionInspector* Insertion;
-			SceneDialog InsertionEntry = Inspector<WCInsertionInspector, XCInsertionViewData>(out Insertion, Data => E.UpdateInsertionViewData((XCInsertionViewData*)Data), WEInspectorKind.kWEInspectorPerspective, null);
+			// No view of the document is an insertion yet: its inspector holds a camera of its own.
+			SceneDialog InsertionEntry = Inspector<WCInsertionInspector, XCInsertionViewData>(out Insertion, Data => E.UpdateInsertionViewData((XCInsertionViewData*)Data), WEInspectorKind.kWEInspectorPerspective, Data => Camera(Data, 0, -10));
 			View(InsertionEntry);
 			E.InsertionContainer = new WCInsertionViewContainer();
 			E.InsertionContainer.InitInspector(Insertion, new InsertionViewData());
@@ -211,6 +237,11 @@ namespace RenderWindow
 			WCPanoramaV2Inspector* Panorama;
 			SceneDialog PanoramaEntry = Inspector<WCPanoramaV2Inspector, XCPanoramaV2Data>(out Panorama, Data => E.UpdatePanoramaV2Data((XCPanoramaV2Data*)Data), WEInspectorKind.kWEInspectorPanorama, null);
 			View(PanoramaEntry);
+			PanoramaEntry.Derive = Data =>
+			{
+				XCScene.ViewChoices(Data);
+				XCScene.PanoramaChoices(PanoramaEntry.Shown, Data);
+			};
 			E.PanoramaV2Container = new WCPanoramaV2Container();
 			E.PanoramaV2Container.InitInspector(Panorama, new PanoramaV2Data());
 
@@ -219,15 +250,31 @@ namespace RenderWindow
 			HeliodonEntry.GetName = Data => ((XCHeliodonData*)Data)->mName.Get();
 			HeliodonEntry.SetName = (Data, Name) => ((XCHeliodonData*)Data)->mName.Set(Name);
 			HeliodonEntry.Undoable = Data => ((XCHeliodonData*)Data)->mUndoable;
+			HeliodonEntry.Derive = XCScene.SunChoices;
+			HeliodonEntry.Change = XCScene.ChangeSunDate;
 			E.HeliodonContainer = new WCHeliodonContainer();
 			E.HeliodonContainer.InitInspector(Heliodon, new HeliodonData());
 
 			int PerspectiveType = (int)WEInspectorKind.kWEInspectorPerspective;
 			SceneItem First = XCScene.Views.Add(XCScene.Item<XCPerspectiveData>(PerspectiveEntry, "Perspective 1", PerspectiveType, 0, Data => Camera(Data, 0, -10)));
 			SceneItem Second = XCScene.Views.Add(XCScene.Item<XCPerspectiveData>(PerspectiveEntry, "Perspective 2", PerspectiveType, 0, Data => Camera(Data, 10, -10)));
-			SceneItem Front = XCScene.Views.Add(XCScene.Item<XCParallelViewData>(ParallelEntry, "Parallel 1", (int)WEInspectorKind.kWEInspectorOrtho, 0, Data => ((XCParallelViewData*)Data)->mModelWidth = 20));
+			SceneItem Front = XCScene.Views.Add(XCScene.Item<XCParallelViewData>(ParallelEntry, "Parallel 1", (int)WEInspectorKind.kWEInspectorOrtho, 0, Data =>
+			{
+				XCParallelViewData* Values = (XCParallelViewData*)Data;
+				Place(Data, 0, -30);
+				Values->mProjectedViewTypeState = Values->mModelWidthState = Values->mZAxisRotationState = true;
+				Values->mModelWidth = 20;
+			}));
 			SceneItem Walk = XCScene.Views.Add(XCScene.Item<XCAnimationData>(AnimationEntry, "Animation 1", (int)WEInspectorKind.kWEInspectorAnimation, 0, Data => Camera(Data, 0, -20)));
-			SceneItem Turn = XCScene.Views.Add(XCScene.Item<XCVRObjectData>(VRObjectEntry, "VR Object 1", (int)WEInspectorKind.kWEInspectorObjectVR, 0, Data => ((XCVRObjectData*)Data)->mRadius = 15));
+			SceneItem Turn = XCScene.Views.Add(XCScene.Item<XCVRObjectData>(VRObjectEntry, "VR Object 1", (int)WEInspectorKind.kWEInspectorObjectVR, 0, Data =>
+			{
+				XCVRObjectData* Values = (XCVRObjectData*)Data;
+				Camera(Data, 0, -15);
+				Values->mNavigationState = Values->mHpanStepState = Values->mVpanStepState = true;
+				Values->mHpanStep = 36;
+				Values->mVpanStep = 1;
+				Values->mRadius = 15;
+			}));
 			First.IsSelected = true;
 			XCScene.CurrentView = Hold(First);
 			Hold(Front);
@@ -235,9 +282,14 @@ namespace RenderWindow
 			Hold(Turn);
 
 			int Node = (int)PanoramaV2Data.WEListItemType.ePanoramaV2Node;
-			SceneItem Pano = XCScene.Panoramas.Add(XCScene.Item<XCPanoramaV2Data>(PanoramaEntry, "Panorama 1", (int)PanoramaV2Data.WEListItemType.ePanoramaV2, 0, null));
-			SceneItem Station = XCScene.Panoramas.Add(XCScene.Item<XCPanoramaV2Data>(PanoramaEntry, "Node 1", Node, Pano.ID, Data => ((XCPanoramaV2Data*)Data)->mIsPanoNode = true));
-			XCScene.Panoramas.Add(XCScene.Item<XCPanoramaV2Data>(PanoramaEntry, "Node 2", Node, Pano.ID, Data => ((XCPanoramaV2Data*)Data)->mIsPanoNode = true));
+			SceneDialog.DataHandler AtNode = Data =>
+			{
+				Place(Data, 0, 0);
+				((XCPanoramaV2Data*)Data)->mIsPanoNode = true;
+			};
+			SceneItem Pano = XCScene.Panoramas.Add(XCScene.Item<XCPanoramaV2Data>(PanoramaEntry, "Panorama 1", (int)PanoramaV2Data.WEListItemType.ePanoramaV2, 0, Data => Place(Data, 0, 0)));
+			SceneItem Station = XCScene.Panoramas.Add(XCScene.Item<XCPanoramaV2Data>(PanoramaEntry, "Node 1", Node, Pano.ID, AtNode));
+			XCScene.Panoramas.Add(XCScene.Item<XCPanoramaV2Data>(PanoramaEntry, "Node 2", Node, Pano.ID, AtNode));
 			Station.IsSelected = true;
 			Hold(Station);
 
@@ -248,6 +300,11 @@ namespace RenderWindow
 				Values->mDateDay = 21;
 				Values->mDateMonth = 6;
 				Values->mDateYear = 2020;
+				Values->mDayTimeValue = 12 * 60;
+				Values->mSunPowerMax = Values->mSkyPowerMax = Values->mLensflareSizeMax = Values->mGodRayMax = 100;
+				Values->mSunSaturationMax = Values->mSkySaturationMax = 2;
+				Values->mSunPowerValue = Values->mSkyPowerValue = Values->mLensflareSizeValue = 50;
+				Values->mSunSaturationValue = Values->mSkySaturationValue = 1;
 			};
 			int ViewNode = (int)HeliodonData.WEHeliodonNodeType.eViewNode;
 			SceneItem Summer = XCScene.Heliodons.Add(XCScene.Item<XCHeliodonData>(HeliodonEntry, "Heliodon 1", (int)HeliodonData.WEHeliodonNodeType.eHeliodonNode, 0, Sun));
@@ -273,25 +330,57 @@ namespace RenderWindow
 			E.LightContainer = new WCLightContainer();
 			E.LightContainer.InitInspector(Light, new LightData());
 
-			SceneDialog.DataHandler Lamp = Data =>
-			{
-				XCLightData* Values = (XCLightData*)Data;
-				Values->mNameState = Values->mOnOffState = Values->mOnOff = true;
-				Values->mLightColorState = true;
-				Values->mLightColorRed = Values->mLightColorGreen = Values->mLightColorBlue = 255;
-				Values->mPowerState = true;
-				Values->mPowerMin = Values->mPowerSliderMin = 0;
-				Values->mPowerMax = Values->mPowerSliderMax = 100;
-				Values->mPowerValue = Values->mPowerSliderValue = 50;
-				Values->mShadowBoxState = Values->mShadowBox = true;
-				// One flag per control: a single light leaves none undefined.
-				Values->mUseUndefinedValue.Set(new bool[System.Enum.GetValues(typeof(WELightControl)).Length]);
-			};
+			Entry.Derive = XCScene.LightChoices;
 			SceneItem Group = XCScene.Lights.Add(XCScene.Item<XCLightData>(null, "Group 1", (int)LightData.WEListItemType.eLightGroup, 0, null));
-			SceneItem First = XCScene.Lights.Add(XCScene.Item<XCLightData>(Entry, "Light 1", (int)LightData.WEListItemType.eLight, Group.ID, Lamp));
-			XCScene.Lights.Add(XCScene.Item<XCLightData>(Entry, "Light 2", (int)LightData.WEListItemType.eLight, Group.ID, Lamp));
+			SceneItem First = XCScene.Lights.Add(XCScene.Item<XCLightData>(Entry, "Light 1", (int)LightData.WEListItemType.eLight, Group.ID, Data => Lamp(Data, true)));
+			XCScene.Lights.Add(XCScene.Item<XCLightData>(Entry, "Light 2", (int)LightData.WEListItemType.eLight, Group.ID, Data => Lamp(Data, false)));
 			First.IsSelected = true;
 			Hold(First);
+		}
+
+		/// <summary>
+		/// A light of the scene: a spot aims at a target, within an angle, with a fall-off and a
+		/// visible cone; the other lights shine all around, through a photometric file if one is
+		/// given.
+		/// </summary>
+		private static void Lamp(void* Data, bool Spot)
+		{
+			XCLightData* Values = (XCLightData*)Data;
+			Values->mNameState = Values->mOnOffState = Values->mOnOff = true;
+			Values->mLightColorState = true;
+			Values->mLightColorRed = Values->mLightColorGreen = Values->mLightColorBlue = 255;
+			Values->mPowerState = true;
+			Values->mPowerMin = Values->mPowerSliderMin = 0;
+			Values->mPowerMax = Values->mPowerSliderMax = 100;
+			Values->mPowerValue = Values->mPowerSliderValue = 50;
+			Values->mShadowBoxState = Values->mShadowBox = true;
+			Values->mShadowDensityState = true;
+			Values->mShadowDensityMax = 100;
+			Values->mShadowDensityValue = 100;
+			Values->mLensflareFlagState = Values->mLensflareState = true;
+			Values->mLensflareSizeMax = 100;
+			Values->mLensflareSizeValue = 50;
+			Values->mPositionState = Values->mLockerState = true;
+			Values->mPositionX = Spot ? 2 : -2;
+			Values->mPositionZ = 3;
+			Values->mNearFarDistanceState = true;
+			Values->mNearDistance = 0.1;
+			Values->mFarDistance = 20;
+			Values->mSpotAngleState = Values->mFallofState = Values->mTargetState = Values->mLightConeBoxState = Values->mLightConeState = Spot;
+			Values->mAIESConfigurationState = !Spot;
+			if (Spot)
+			{
+				Values->mSpotAngleSliderMin = 1;
+				Values->mSpotAngleSliderMax = 179;
+				Values->mSpotAngleValue = Values->mSpotAngleSlider = 45;
+				Values->mFallofMax = 100;
+				Values->mFallofValue = 20;
+				Values->mLightConeMax = 100;
+				Values->mLightConeValue = 50;
+				Values->mTargetX = 2;
+			}
+			// One flag per control: a single light leaves none undefined.
+			Values->mUseUndefinedValue.Set(new bool[System.Enum.GetValues(typeof(WELightControl)).Length]);
 		}
 
 		// The materials: each shader has its inspector, a part of the shader inspector.
@@ -495,7 +584,32 @@ namespace RenderWindow
 			S.AnimationParameterContainer.InitInspector(AnimationParameter, new AnimationParameterData());
 
 			WCBackForegroundDialog* BackForeground;
-			Dialog<WCBackForegroundDialog, XCBackForegroundData>(out BackForeground, Data => S.UpdateBackForegroundParam((XCBackForegroundData*)Data), null);
+			SceneDialog BackForegroundEntry = Dialog<WCBackForegroundDialog, XCBackForegroundData>(out BackForeground, Data => S.UpdateBackForegroundParam((XCBackForegroundData*)Data), Data =>
+			{
+				XCBackForegroundData* Values = (XCBackForegroundData*)Data;
+				// A sky: blue above the horizon, grey below.
+				Values->mGradientColorARed = 70;
+				Values->mGradientColorAGreen = 120;
+				Values->mGradientColorABlue = 200;
+				Values->mGradientColorBRed = Values->mGradientColorBGreen = 220;
+				Values->mGradientColorBBlue = 240;
+				Values->mGradientColorCRed = Values->mGradientColorCGreen = Values->mGradientColorCBlue = 180;
+				Values->mGradientColorDRed = Values->mGradientColorDGreen = Values->mGradientColorDBlue = 110;
+				Values->mBackgroundBrightnessMax = Values->mBackgroundBrightnessSliderMax = Values->mForegroundBrightnessMax = 200;
+				Values->mBackgroundBrightnessValue = Values->mBackgroundBrightnessSliderValue = Values->mForegroundBrightnessValue = 100;
+				Values->mHDRILightingMax = 100;
+				Values->mHDRILightingValue = 50;
+				Values->mBackgroundPositionState = Values->mForegroundPositionState = Values->mForegroundSizeState = true;
+				Values->mBackgroundSizeKeepProportions = Values->mForegroundSizeKeepProportions = true;
+			});
+			// The size buttons need an image, the lighting by the background an HDR one.
+			BackForegroundEntry.Derive = Data =>
+			{
+				XCBackForegroundData* Values = (XCBackForegroundData*)Data;
+				Values->mBackgroundOriginalSizeButtonState = Values->mBackgroundAdjustRenderingSizeButtonState = Values->mBackgroundUrl.Get().Length > 0;
+				Values->mForegroundOriginalSizeButtonState = Values->mForegroundAdjustRenderingSizeButtonState = Values->mForegroundUrl.Get().Length > 0;
+				Values->mHDRILightingState = Values->mBackgroundType == BackForegroundData.WEBackgroundType.kBackgroundTypeHDRImage || System.IO.Path.GetExtension(Values->mBackgroundUrl.Get()).ToLowerInvariant() == ".hdr";
+			};
 			S.BackForegroundContainer = new WCBackForegroundContainer();
 			S.BackForegroundContainer.InitInspector(BackForeground, new BackForegroundData());
 
@@ -506,13 +620,39 @@ namespace RenderWindow
 			S.CreateObjectContainer.InitInspector(CreateObject, new CreateObjectData());
 
 			WCCreateShaderDialog* CreateShader;
-			SceneDialog CreateShaderEntry = Dialog<WCCreateShaderDialog, XCCreateShaderDialogData>(out CreateShader, Data => S.UpdateCreateShaderParam((XCCreateShaderDialogData*)Data), null);
+			SceneDialog CreateShaderEntry = Dialog<WCCreateShaderDialog, XCCreateShaderDialogData>(out CreateShader, Data => S.UpdateCreateShaderParam((XCCreateShaderDialogData*)Data), Data =>
+			{
+				XCCreateShaderDialogData* Values = (XCCreateShaderDialogData*)Data;
+				Values->mSaveState = Values->mUVMappingBoxState = Values->mReliefState = true;
+				Values->mBumpSliderMax = Values->mNormalSliderMax = Values->mReflectionSliderMax = Values->mSpecularSliderMax = Values->mShininessSliderMax = Values->mReliefSliderMax = 100;
+				Values->mBumpMaxEdit = Values->mNormalMaxEdit = Values->mReflectionMaxEdit = Values->mSpecularMaxEdit = Values->mShininessMaxEdit = Values->mReliefMaxEdit = 100;
+				Values->mBumpSliderValue = Values->mNormalSliderValue = Values->mShininessSliderValue = Values->mReliefSliderValue = 50;
+				Values->mBumpValueEdit = Values->mNormalValueEdit = Values->mShininessValueEdit = Values->mReliefValueEdit = 50;
+			});
 			CreateShaderEntry.InHistory = false;
 			S.CreateShaderContainer = new WCCreateShaderContainer();
 			S.CreateShaderContainer.InitInspector(CreateShader, new CreateShaderData());
 
 			WCFilterDialog* Filter;
-			Dialog<WCFilterDialog, XCFilterData>(out Filter, Data => S.UpdateFilterParam((XCFilterData*)Data), null);
+			Dialog<WCFilterDialog, XCFilterData>(out Filter, Data => S.UpdateFilterParam((XCFilterData*)Data), Data =>
+			{
+				XCFilterData* Values = (XCFilterData*)Data;
+				Values->mDofState = Values->mImageSettingsState = Values->mExposureState = Values->mVignettingState = Values->mHatchingState = true;
+				Values->mDofSliderMax = 100;
+				Values->mDofSliderValue = 50;
+				Values->mSaturationMax = Values->mContrastMax = Values->mBrightnessMax = 200;
+				Values->mSaturationValue = Values->mContrastValue = Values->mBrightnessValue = 100;
+				Values->mExposureMin = -5;
+				Values->mExposureMax = 5;
+				Values->mExposureSizeMax = Values->mVignettingMax = Values->mLUTMax = 100;
+				Values->mExposureSizeValue = 50;
+				Values->mLUTValue = 100;
+				Values->mHatchingLineMin = 1;
+				Values->mHatchingLineMax = 10;
+				Values->mHatchingLineValue = 2;
+				Values->mHatchingTresholdMax = Values->mHatchingTransparencyMax = 100;
+				Values->mHatchingTresholdValue = 50;
+			});
 			S.FilterContainer = new WCFilterContainer();
 			S.FilterContainer.InitInspector(Filter, new FilterData());
 
@@ -563,12 +703,50 @@ namespace RenderWindow
 				Values->mHeight = 600;
 				Values->mHWLinked = Values->mHWLinkedState = true;
 				Values->mDPI = 72;
+				Values->mPredefinedDimensions.Set(Popup("640 x 480", "800 x 600", "1024 x 768", "1280 x 720", "1920 x 1080", "3840 x 2160"));
+				Values->mEasyRenderingSizes.Set(Values->mPredefinedDimensions.Get());
+				Values->mPredefinedDimensionIndex = Values->mEasyRenderingSizeIndex = 1;
+				Values->mAntialiasPopup.Set(Popup("2 x 2", "4 x 4", "8 x 8"));
+				Values->mAntialiasFlag = Values->mAntialiasPopupState = true;
+				Values->mScaleCombo.Set(Popup("20", "50", "100", "200", "500", "1000"));
+				Values->mScaleValue = 100;
+				Values->mPanoRenderedImageSize.Set(Popup("2048 x 1024", "4096 x 2048", "8192 x 4096"));
+				Values->mAmbiancePopup.Set(Popup("Interior", "Exterior"));
+				Values->mSettingsPopup.Set(Popup("Draft", "Medium", "High", "Custom"));
+				Values->mSettingsPopupIndex = 1;
+				Values->mAccuracyMin = Values->mHemisphereSamplingMin = Values->mInterpolationMin = Values->mLightsSamplingMin = Values->mMaterialsSamplingMin = 1;
+				Values->mAccuracyMax = Values->mHemisphereSamplingMax = Values->mInterpolationMax = Values->mLightsSamplingMax = Values->mMaterialsSamplingMax = 100;
+				Values->mAccuracy = Values->mHemisphereSampling = Values->mInterpolation = Values->mLightsSampling = Values->mMaterialsSampling = 50;
+				Values->mAmbientOcclusionState = Values->mAmbientOcclusionSizeState = Values->mAmbientOcclusionIntensityState = true;
+				Values->mAmbientOcclusionSizeMin = 1;
+				Values->mAmbientOcclusionSizeMax = 100;
+				Values->mAmbientOcclusionIntensityMax = 100;
+				Values->mAmbientOcclusionSize = 10;
+				Values->mAmbientOcclusionIntensity = 50;
+				Values->mUseWhiteBalanceState = Values->mExposureState = true;
+				Values->mExposureMin = -5;
+				Values->mExposureMax = 5;
+				// The physical camera's ISO and shutter speed, as the preview's.
+				Values->mISOMin = 50;
+				Values->mISOMax = 3200;
+				Values->mISOValue = Values->mISOSliderValue = 100;
+				Values->mShutterSpeedMin = 1;
+				Values->mShutterSpeedMax = 4000;
+				Values->mShutterSpeedValue = Values->mShutterSpeedSliderValue = 125;
 			});
 			S.RenderParamContainer = new WCRenderParamContainer();
 			S.RenderParamContainer.InitInspector(Render, new RenderParamData());
 
 			WCModelInfoDialog* ModelInfo;
-			Dialog<WCModelInfoDialog, XCModelInfoDialogData>(out ModelInfo, Data => S.UpdateModelInfoDialogParam((XCModelInfoDialogData*)Data), null);
+			SceneDialog ModelInfoEntry = Dialog<WCModelInfoDialog, XCModelInfoDialogData>(out ModelInfo, Data => S.UpdateModelInfoDialogParam((XCModelInfoDialogData*)Data), Data =>
+			{
+				XCModelInfoDialogData* Values = (XCModelInfoDialogData*)Data;
+				Values->mSizeState = Values->mSizeLinked = Values->mSizeLinkedState = Values->mModelOriginState = Values->mEnableQuickAnchorPointSetUp = true;
+				// The origins of ModelInfoDialogData.WEModelOrigin, from the first set one.
+				Values->mModelOriginPopup.Set(Popup("Centre, bottom", "Centre, top", "Centre", "Camera target"));
+				Values->mModelOrigin = ModelInfoDialogData.WEModelOrigin.kCenterXYBottom;
+			});
+			ModelInfoEntry.Derive = XCScene.SceneCounts;
 			S.ModelInfoDialogContainer = new WCModelInfoDialogContainer();
 			S.ModelInfoDialogContainer.InitInspector(ModelInfo, new ModelInfoDialogData());
 
@@ -576,8 +754,8 @@ namespace RenderWindow
 			Dialog<WCLocationDialog, XCLocationData>(out Location, Data => S.UpdateLocationParam((XCLocationData*)Data), Data =>
 			{
 				XCLocationData* Values = (XCLocationData*)Data;
-				Values->mTownPopup.Set(Popup("Paris", "London"));
-				Values->mTown.Set("Paris");
+				Values->mTownPopup.Set(Popup(Towns));
+				Values->mTown.Set(Towns[0]);
 				Values->mDeleteAvailable = true;
 			});
 			S.LocationContainer = new WCLocationContainer();
@@ -602,6 +780,9 @@ namespace RenderWindow
 				Values->mWidth = Values->mHeight = 1;
 				Values->mScaleMax = 10;
 				Values->mScaleValue = 1;
+				Values->mSizeState = Values->mScaleSliderState = Values->mAutoAdjustState = Values->mRepeatState = true;
+				Values->mXMirrorState = Values->mYMirrorState = Values->mFlipState = Values->mSpacingState = true;
+				Values->mHRepeat = Values->mVRepeat = Values->mWidthHeightLinked = true;
 			});
 			S.TMDimensionContainer = new WCTMDimensionContainer();
 			S.TMDimensionContainer.InitInspector(Dimension, new TMDimensionData());
@@ -609,7 +790,12 @@ namespace RenderWindow
 			Engine.Instance.UpdateTextureMappingData((XCTextureMappingData*)Dimension->Base.Data);
 
 			WCToneSettingsDialog* Tone;
-			Dialog<WCToneSettingsDialog, XCToneSettingsData>(out Tone, Data => S.UpdateToneSettingDialogParam((XCToneSettingsData*)Data), null);
+			Dialog<WCToneSettingsDialog, XCToneSettingsData>(out Tone, Data => S.UpdateToneSettingDialogParam((XCToneSettingsData*)Data), Data =>
+			{
+				XCToneSettingsData* Values = (XCToneSettingsData*)Data;
+				Values->mLightTonesMax = Values->mDarkTonesMax = 100;
+				Values->mLightTonesValue = Values->mDarkTonesValue = 50;
+			});
 			S.ToneSettingContainer = new WCToneSettingsContainer();
 			S.ToneSettingContainer.InitInspector(Tone, new ToneSettingsData());
 
@@ -630,12 +816,23 @@ namespace RenderWindow
 			S.ViewCoordinateContainer.InitInspector(ViewCoordinate, new ViewCoordinateData());
 
 			WCLaserDialog* Laser;
-			Dialog<WCLaserDialog, XCLaserData>(out Laser, Data => S.UpdateLaserParam((XCLaserData*)Data), null);
+			Dialog<WCLaserDialog, XCLaserData>(out Laser, Data => S.UpdateLaserParam((XCLaserData*)Data), Data =>
+			{
+				XCLaserData* Values = (XCLaserData*)Data;
+				Values->mEditEnableState = Values->mPickingPlaneState = Values->mPickingDistanceState = true;
+				Values->mDistanceToPlane = 1;
+			});
 			S.LaserContainer = new WCLaserContainer();
 			S.LaserContainer.InitInspector(Laser, new LaserData());
 
 			WCInsertionDialog* Insertion;
-			Dialog<WCInsertionDialog, XCInsertionData>(out Insertion, Data => S.UpdateInsertionParam((XCInsertionData*)Data), null);
+			Dialog<WCInsertionDialog, XCInsertionData>(out Insertion, Data => S.UpdateInsertionParam((XCInsertionData*)Data), Data =>
+			{
+				XCInsertionData* Values = (XCInsertionData*)Data;
+				Values->mScaleDefinedByState = Values->mBackgroundPositionState = true;
+				Values->mBackgroundBrightnessMax = Values->mBackgroundBrightnessSliderMax = 200;
+				Values->mBackgroundBrightnessValue = Values->mBackgroundBrightnessSliderValue = 100;
+			});
 			S.InsertionContainer = new WCInsertionContainer();
 			S.InsertionContainer.InitInspector(Insertion, new InsertionData());
 

@@ -62,6 +62,7 @@ namespace Renderer
 		public delegate bool FlagHandler(void* Data);
 		public delegate string NameHandler(void* Data);
 		public delegate void RenameHandler(void* Data, string Name);
+		public delegate void ChangeHandler(void* Data, int Action);
 
 		public readonly XCDialog* Dialog;
 
@@ -95,6 +96,18 @@ namespace Renderer
 		/// What the engine does besides, once a change is applied.
 		/// </summary>
 		public DataHandler Applied;
+
+		/// <summary>
+		/// What the engine works out from a validated change (its Action) before it takes it: a
+		/// date from its text, the kind of background that a choice names...
+		/// </summary>
+		public ChangeHandler Change;
+
+		/// <summary>
+		/// What the engine works out from the scene and the data each time it sends them: the
+		/// popups that name the document's items, a date as text...
+		/// </summary>
+		public DataHandler Derive;
 
 		/// <summary>
 		/// The name of the kind of its items (the shader of a material).
@@ -139,6 +152,12 @@ namespace Renderer
 
 		public void Send()
 		{
+			if (Derive != null)
+			{
+				// Into the applied copy too: what the engine works out is no change of the user's.
+				Derive(Dialog->Data);
+				Derive(Dialog->Current);
+			}
 			if (Push != null) { Push(Dialog->Data); }
 		}
 
@@ -269,6 +288,11 @@ namespace Renderer
 			if (Entry == null || !Changed) { return Changed; }
 			SceneItem Item = Entry.Shown;
 			byte[] Before = Item.Values;
+			if (Entry.Change != null)
+			{
+				Entry.Change(Dialog->Data, Action);
+				Dialog->Sync();
+			}
 			byte[] After = Entry.Read();
 			string NameBefore = Item.Name;
 			Item.Values = After;

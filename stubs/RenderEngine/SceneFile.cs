@@ -191,6 +191,10 @@ namespace Renderer
 			Dictionary<ulong, SceneItem> ByID = new Dictionary<ulong, SceneItem>();
 			List<KeyValuePair<SceneItem, XmlElement>> Links = new List<KeyValuePair<SceneItem, XmlElement>>();
 			List<KeyValuePair<SceneItem, XmlElement>> Shown = new List<KeyValuePair<SceneItem, XmlElement>>();
+			// The progress of the reading: its items, and the media files that they name.
+			Document Progress = Engine.Instance.WDocument;
+			int Count = Root.GetElementsByTagName("Item").Count, Done = 0;
+			Progress.UpdateProgress(0, Count);
 			foreach (XmlElement Element in Root.GetElementsByTagName("List"))
 			{
 				EList Kind;
@@ -208,8 +212,11 @@ namespace Renderer
 					LastID = Math.Max(LastID, Pair.Key.ID);
 					if (Pair.Value.GetAttribute("Link") != "0") { Links.Add(Pair); }
 					if (Pair.Value.GetAttribute("Shown") == "true" && Pair.Key.Values != null) { Shown.Add(Pair); }
+					if (Pair.Key.Media != null) { Progress.UpdateProgressFileLoading(100, Pair.Key.Media); }
+					Progress.UpdateProgress(++Done, Count);
 				}
 			}
+			Progress.UpdateProgressFileLoading(100, string.Empty);
 			foreach (KeyValuePair<SceneItem, XmlElement> Pair in Links)
 			{
 				ulong Link;
