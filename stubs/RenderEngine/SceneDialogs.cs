@@ -314,8 +314,8 @@ namespace Renderer
 
 		/// <summary>
 		/// The dialog opens on the current view: its position (the Z shown from the dialog's
-		/// altitude), lock and target with its menu (its values, or on an animation's path its angles
-		/// and distance).
+		/// altitude), lock and target with its menu (a free point or an object; its values, or on an
+		/// animation's path its angles and distance).
 		/// </summary>
 		private static void OpenViewCoordinates(XCViewCoordinatesDialogData* Values)
 		{
@@ -332,8 +332,9 @@ namespace Renderer
 				Values->mUseOnPathTargetValues = View->mUseOnPathTargetValues;
 				Values->mShowTargetValues = Values->mShowTargetMenu = true;
 				Values->mShowTargetLabel = View->mShowTargetLabel;
-				Values->mTargetPopupFirstItems = View->mTargetPopupFirstItems;
-				Values->mTargetPopup = View->mTargetPopup;
+				// Its target: a free point, or one of the document's objects.
+				Values->mTargetPopupFirstItems.Set(new ArrayList { "Free target" });
+				Values->mTargetPopup.Set(Names(Objects, (int)LayerData.WEListItemType.eObject));
 				Values->mTargetTypeIndex = View->mTargetTypeIndex;
 				Values->mTargetX = View->mTargetX;
 				Values->mTargetY = View->mTargetY;
