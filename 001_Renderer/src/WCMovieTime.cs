@@ -75,9 +75,10 @@ namespace Renderer
         /// </summary>
         protected virtual unsafe void Dispose(bool disposing)
         {
-            if (disposing)
+            if (disposing && time != null)
             {
                 RendererWrapper.CInterface.XCMovieTime_dealloc(time);
+                time = null;
             }
         }
 
