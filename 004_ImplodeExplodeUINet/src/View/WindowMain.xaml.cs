@@ -230,7 +230,7 @@ namespace ImplodeExplodeUINet.View
 
                     if (e.ProgressPercentage == 0 /* MSG */)
                         Text_PartWait.Text = String.Format("Processing {0}/{1}", ReportMsg.Index, ReportMsg.Total);
-                    else if (e.ProgressPercentage == 1 /* OPENICO/RESULT */) { }
+                    else if (e.ProgressPercentage == 1 /* OPENICO/RESULT */) { if (!ReportMsg.Result) ThisMessage = "An Error Occured"; }
                     else if (e.ProgressPercentage == -2 /* ERROR */) ThisMessage = "An Error Occured";
 
                     if (!String.IsNullOrEmpty(ThisMessage))
