@@ -164,9 +164,8 @@ namespace Common.ViewModel.Items
 
         public int IndexOf(T XmlFolderToFind)
         {
-            // Passes the item's Path, which is matched against FullPath, so items whose Path still
-            // holds a placeholder are not found.
-            return IndexOf(XmlFolderToFind.Path);
+            // Passes the item's FullPath, which is what the string overload matches against.
+            return IndexOf(XmlFolderToFind.FullPath);
         }
 
         public bool Contains(string Path)
@@ -180,7 +179,7 @@ namespace Common.ViewModel.Items
 
         public bool Contains(T XmlFolderToFind)
         {
-            return Contains(XmlFolderToFind.Path);
+            return Contains(XmlFolderToFind.FullPath);
         }
 
         public bool Remove(string PathToRemove)
@@ -198,7 +197,7 @@ namespace Common.ViewModel.Items
 
         public bool Remove(T XmlFolderToDelete)
         {
-            return Remove(XmlFolderToDelete.Path);
+            return Remove(XmlFolderToDelete.FullPath);
         }
 
         #region ICloneable Members
