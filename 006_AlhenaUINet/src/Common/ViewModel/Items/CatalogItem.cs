@@ -41,7 +41,7 @@ namespace Common.ViewModel.Items
         public event PropertyChangedEventHandler PropertyChanged;
         /// <summary>
         /// Because the event is static, each subscribed item stays reachable until it unsubscribes,
-        /// which happens only once it starts loading its image.
+        /// which happens once it starts loading its image or is unloaded.
         /// </summary>
         private static event EventHandler<EventArgs> Refresh;
 
@@ -77,6 +77,9 @@ namespace Common.ViewModel.Items
                 {
                     _Loaded = true;
                     _DesiredSize = 250;
+                    CatalogItem.Refresh -= new EventHandler<EventArgs>(CatalogItem_Refresh);
+                    if (!_Locked)
+                        CatalogItem.Refresh += new EventHandler<EventArgs>(CatalogItem_Refresh);
                 });
             }
         }
@@ -91,6 +94,7 @@ namespace Common.ViewModel.Items
                 return new RelayCommand((x) =>
                 {
                     _Loaded = false;
+                    CatalogItem.Refresh -= new EventHandler<EventArgs>(CatalogItem_Refresh);
                 });
             }
         }
@@ -101,7 +105,6 @@ namespace Common.ViewModel.Items
         /// </summary>
         public CatalogItem(string Path)
         {
-            CatalogItem.Refresh += new EventHandler<EventArgs>(CatalogItem_Refresh);
             this._Loaded = false;
             this.Path = Path;
            
