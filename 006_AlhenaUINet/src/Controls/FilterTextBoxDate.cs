@@ -1,5 +1,6 @@
 using System.Linq;
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls.Primitives;
@@ -49,12 +50,12 @@ namespace AlhenaUINet.Controls
         {
         }
         /// <summary>
-        /// Turns a number into the slash form through its current-culture text. With a comma
-        /// separator, 3.12 gives "3,12", then "3/12", then the added leading zero gives "03/12".
+        /// Turns a number into the slash form through its invariant-culture text. 3.12 gives
+        /// "3.12", then "3/12", then the added leading zero gives "03/12".
         /// </summary>
         protected override bool FTBTryFilter(out string Value, double EnterValue)
         {
-            string Buffer = EnterValue.ToString().Replace(',', '/');
+            string Buffer = EnterValue.ToString(CultureInfo.InvariantCulture).Replace('.', '/');
 
             if(string.IsNullOrEmpty(Buffer))
                 Buffer = "0";
@@ -68,21 +69,21 @@ namespace AlhenaUINet.Controls
             }
             if (Buffer.Length < 5)
             {
-                Buffer = "/0";
+                Buffer = Buffer.PadRight(5, '0');
             }
             Value = Buffer;
             return true;
         }
         /// <summary>
-        /// Reverse of FTBTryFilter: "03/12" becomes "03,12", which is parsed in the current culture
+        /// Reverse of FTBTryFilter: "03/12" becomes "03.12", which is parsed in the invariant culture
         /// and rounded to two decimals.
         /// </summary>
         protected override bool FTBTryFilterBack(out double Value, string EnterValue)
         {
-            string Buffer = EnterValue.Replace('/', ',');
+            string Buffer = EnterValue.Replace('/', '.');
             double Result = 0.0;
             
-            if(Double.TryParse(Buffer, out Result))
+            if(Double.TryParse(Buffer, NumberStyles.Float, CultureInfo.InvariantCulture, out Result))
             {
                 Value = Math.Round(Result, 2);
                 return true; 
@@ -101,7 +102,7 @@ namespace AlhenaUINet.Controls
             string Buffer;
 
             if (!string.IsNullOrEmpty(SelectionText))
-                Buffer = Text.Replace(SelectionText, Char_string);
+                Buffer = Text.Remove(SelectionStart, SelectionLength).Insert(SelectionStart, Char_string);
             else
                 Buffer = Text.Insert(SelectionStart, Char_string);
 
