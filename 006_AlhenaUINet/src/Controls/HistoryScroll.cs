@@ -47,6 +47,7 @@ namespace AlhenaUINet.Controls
         private double _InternalWidth = 0;
         private double _InternalHeight = 0;
         private int _CurrentPage = 1;
+        private RecentFilesCollection _PendingFiles = null;
 
         #endregion
 
@@ -75,10 +76,12 @@ namespace AlhenaUINet.Controls
 
             Messager<EActionType>.Subscribe(EActionType.EndOpenDocument, this, (arg) =>
             {
-                // Assumes the template is applied; _Button_Part is null until OnApplyTemplate
-                // finds Button_Part.
+                // _Button_Part is null until OnApplyTemplate finds Button_Part; a list waiting
+                // for the template is dropped.
                 Items.Clear();
-                _Button_Part.Children.Clear();
+                _PendingFiles = null;
+                if (_Button_Part != null)
+                    _Button_Part.Children.Clear();
             });
 
             Messager<EActionType>.Subscribe(EActionType.CloseDocument, this, (arg) =>
@@ -138,6 +141,13 @@ namespace AlhenaUINet.Controls
             // run yet.
             _InternalWidth = this.ActualWidth;
             _InternalHeight = this.ActualHeight;
+
+            if (_PendingFiles != null)
+            {
+                RecentFilesCollection pending = _PendingFiles;
+                _PendingFiles = null;
+                AddHistory(pending);
+            }
         }
 
         protected override void OnPreviewMouseWheel(MouseWheelEventArgs e)
@@ -410,6 +420,12 @@ namespace AlhenaUINet.Controls
         {
             if (FilesCollection != null)
             {
+                if (_Button_Part == null || _Scroll_Part == null)
+                {
+                    _PendingFiles = FilesCollection;
+                    return;
+                }
+
                 Items.Clear();
                 _Button_Part.Children.Clear();
 
@@ -454,8 +470,8 @@ namespace AlhenaUINet.Controls
                     _Button_Part.Children.Add(newRadioButton);
                 }
 
-                // Needs the template applied; _Button_Part and _Scroll_Part are used without null
-                // checks here.
+                // Reached only with the template applied; _Button_Part and _Scroll_Part were
+                // checked above.
                 GotoPage(true);
             }
         }
