@@ -219,7 +219,7 @@ namespace AlhenaUINet.Controls
             
             if (obj != null)
             {
-                string newValue = e.NewValue.ToString();
+                string newValue = Convert.ToString(e.NewValue);
                 string[] splittedValues = newValue.Split(new[] { obj.SeparatorChar }, StringSplitOptions.None);
                 
                 // Values that do not split into exactly two parts leave both halves unchanged.
@@ -242,7 +242,7 @@ namespace AlhenaUINet.Controls
             Undoable = true; 
             string value = string.Format("{0}{1}{2}", TextBefore, SeparatorChar, TextAfter);
             
-            if (!EnterText.Equals(value))
+            if (!string.Equals(EnterText, value))
             {
                 EnterText = value;
 
