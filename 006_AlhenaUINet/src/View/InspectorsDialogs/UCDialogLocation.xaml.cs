@@ -58,8 +58,8 @@ namespace AlhenaUINet.View.InspectorsDialogs
                 Point newPoint = e.GetPosition(SViewer);
                 // The offset moves by the same amount as the cursor, so the map follows the mouse.
                 // Dragging 10 px right lowers HorizontalOffset by 10.
-                double dX = _LastPoint.X - newPoint.X;
-                double dY = _LastPoint.Y - newPoint.Y;
+                double dX = newPoint.X - _LastPoint.X;
+                double dY = newPoint.Y - _LastPoint.Y;
                 SViewer.ScrollToHorizontalOffset(SViewer.HorizontalOffset - dX);
                 SViewer.ScrollToVerticalOffset(SViewer.VerticalOffset - dY);
                 _LastPoint = newPoint;
