@@ -66,7 +66,7 @@ namespace AlhenaUINet.View.InspectorsLists
             {
                 Engine.Instance.WShaderMgr.DropItem(Item.ID, -1, e.Copying);
             }
-            else
+            else if (e.DragArgs != null && Item != null)
             {
                 #region From OS
                 // Outside drops are checked in priority order: file list, then plain text, then a
