@@ -113,11 +113,12 @@ namespace AlhenaUINet.View
         #region Evenements
 
         /// <summary>
-        /// Subscribes on every Loaded; Dispose removes the Loaded handler but not this
+        /// Subscribes on Loaded, at most once at a time; Dispose removes the Loaded handler and this
         /// SourceUpdated subscription.
         /// </summary>
         void WindowCatalog_Loaded(object sender, RoutedEventArgs e)
         {
+            VMBase.GetInstance<VMCatalog>().SourceUpdated -= _CurrentContext_SourceUpdated;
             VMBase.GetInstance<VMCatalog>().SourceUpdated += _CurrentContext_SourceUpdated;
         }  
       
@@ -183,10 +184,12 @@ namespace AlhenaUINet.View
         #region Events
 
         /// <summary>
-        /// Only the first selected folder becomes current. An empty selection would throw here.
+        /// Only the first selected folder becomes current. An empty selection is ignored.
         /// </summary>
         private void MultiTreeView_SelectedItemsChanged(object sender, MultiTreeViewSelectedItemsChangedEventArgs e)
         {
+            if (e.SelectedItems == null || e.SelectedItems.Count == 0)
+                return;
             VMBase.GetInstance<VMCatalog>().CurrentCatalogFolder = (CatalogFolder) e.SelectedItems[0];
         }
 
@@ -252,12 +255,12 @@ namespace AlhenaUINet.View
 
         /// <summary>
         /// Each item template grid registers itself as a drag source when it loads. This relies on
-        /// _DWindowTools still existing, so it must not run after Dispose.
+        /// _DWindowTools still existing, so it does nothing after Dispose.
         /// </summary>
         private void Grid_Loaded(object sender, RoutedEventArgs e)
         {
             Grid grid = sender as Grid;
-            if (grid == null)
+            if (grid == null || this._DWindowTools == null)
                 return;
             this._DWindowTools.AddDragItem(grid);
         }
@@ -415,7 +418,7 @@ namespace AlhenaUINet.View
             UIElement ucBtn2 = this.List.ContextMenu.Items[3] as UIElement;
             // Reveal applies to a single item, so it is shown only when exactly one item is
             // selected.
-            ucBtn2.Visibility = this.List.SelectedItems.Count == 1 ? Visibility.Visible : Visibility.Collapsed;
+            ucBtn2.Visibility = this.ListBox.SelectedItems.Count == 1 ? Visibility.Visible : Visibility.Collapsed;
         }
 
         private void RecentItems_MouseDown(object sender, MouseButtonEventArgs e)
@@ -473,6 +476,7 @@ namespace AlhenaUINet.View
             }
 
             this.Loaded -= WindowCatalog_Loaded;
+            VMBase.GetInstance<VMCatalog>().SourceUpdated -= _CurrentContext_SourceUpdated;
             this.ResizeExpanderLeft.Expand -= ResizeExpanderLeft_Expand;
         }
 
