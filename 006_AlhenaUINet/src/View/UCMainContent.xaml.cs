@@ -256,7 +256,7 @@ namespace AlhenaUINet.View
                                Visibility.Visible));
             animations.Start();
             DoubleRenderAnimation animation2 = new DoubleRenderAnimation();
-            animation2.Initialize(TBarHeader.RenderTransform, "Y");
+            animation2.Initialize(TBarFooter.RenderTransform, "Y");
             animation2.StartAnimation(TimeSpan.FromSeconds(0.8), TimeSpan.FromSeconds(0.4), 100, 0);
         }
 
