@@ -243,7 +243,7 @@ namespace AlhenaUINet.View.Windows
                 _MouseMiddleDown = true;
                 Renderer.Engine.Instance.WCamera2D.MouseDown(Renderer.EventWatcher.MouseButton.Middle, _Point, e.ClickCount);
             }
-            if (e.MiddleButton != MouseButtonState.Pressed && e.LeftButton != MouseButtonState.Pressed && e.RightButton == MouseButtonState.Pressed)
+            if (e.MiddleButton != MouseButtonState.Pressed && e.LeftButton != MouseButtonState.Pressed && e.RightButton == MouseButtonState.Pressed && e.ClickCount != 2)
             {
                 
 				System.Windows.Input.Mouse.Capture(Image2D, CaptureMode.SubTree);
