@@ -40,7 +40,8 @@ namespace AlhenaUINet.View.Windows
         /// </summary>
         private void LayoutRoot_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            this.DragMove();
+            if (e.ChangedButton == MouseButton.Left)
+                this.DragMove();
         }
 
         /// <summary>
