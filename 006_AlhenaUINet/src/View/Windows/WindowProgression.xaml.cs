@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using WindowsStyle.Controls;
 using System.ComponentModel;
+using System.Collections.ObjectModel;
 
 namespace AlhenaUINet.View.Windows
 {
@@ -25,16 +26,16 @@ namespace AlhenaUINet.View.Windows
         public void AddItem(ProgressItem AddedItem)
         {
             if (List.ItemsSource == null)
-                List.ItemsSource = new List<ProgressItem>();
+                List.ItemsSource = new ObservableCollection<ProgressItem>();
 
-            List<ProgressItem> ProgressItems = List.ItemsSource as List<ProgressItem>;
+            ObservableCollection<ProgressItem> ProgressItems = List.ItemsSource as ObservableCollection<ProgressItem>;
             if (ProgressItems != null && !ProgressItems.Contains(AddedItem))
                 ProgressItems.Add(AddedItem);
         }
 
         public void RemoveItem(ProgressItem RemovedItem)
         {
-            List<ProgressItem> ProgressItems = List.ItemsSource as List<ProgressItem>;
+            ObservableCollection<ProgressItem> ProgressItems = List.ItemsSource as ObservableCollection<ProgressItem>;
             // Does nothing if the item is absent or no item was ever added.
             if (ProgressItems != null && ProgressItems.Contains(RemovedItem))
                 ProgressItems.Remove(RemovedItem);
@@ -45,7 +46,7 @@ namespace AlhenaUINet.View.Windows
         /// </summary>
         public bool IsEmpty()
         {
-            List<ProgressItem> ProgressItems = List.ItemsSource as List<ProgressItem>;
+            ObservableCollection<ProgressItem> ProgressItems = List.ItemsSource as ObservableCollection<ProgressItem>;
             if (ProgressItems != null && ProgressItems.Count > 0)
                 return false;
 
