@@ -192,7 +192,7 @@ namespace AlhenaUINet.View.Windows
                 //IE9
                 if (e.Uri.OriginalString.StartsWith("res://ieframe.dll/") && (e.Uri.OriginalString.Contains("download")))
                 {
-                    if (UseIFrame) { StartDownload(e.Uri.OriginalString); }
+                    if (UseIFrame) { StartDownload(e.Uri.OriginalString.Substring(Math.Max(0, e.Uri.OriginalString.IndexOf("http")))); }
                     e.Cancel = true;
                 }
                 else if (e.Uri.OriginalString.Contains("download"))
@@ -349,6 +349,7 @@ namespace AlhenaUINet.View.Windows
         private int _CurrentProgress;
         private String _UUID;
         private String _Cookie;
+        private System.Threading.ManualResetEvent _DownloadDone = new System.Threading.ManualResetEvent(false);
         #endregion
 
         #region Public
@@ -409,6 +410,7 @@ namespace AlhenaUINet.View.Windows
         private void webClient_DownloadCompleted(Object sender, ComponentModel.AsyncCompletedEventArgs e)
         {
             String status = String.Empty;
+            Boolean Retry = false;
             if (CurrentWebClient.ResponseHeaders != null) { status = CurrentWebClient.ResponseHeaders["Status"]; }
 
             if (e.Error != null)
@@ -432,6 +434,7 @@ namespace AlhenaUINet.View.Windows
             {
                 if (_TryCount++ < 2)
                 {
+                    Retry = true;
                     LaunchDownload();
                 }
                 else
@@ -442,6 +445,7 @@ namespace AlhenaUINet.View.Windows
             }
 
             Progress(100);
+            if (!Retry) { _DownloadDone.Set(); }
             // Fin du webClient_DownloadCompleted
         }
 
@@ -457,6 +461,7 @@ namespace AlhenaUINet.View.Windows
         {
             // On lance la réception du fichier
             LaunchDownload();
+            _DownloadDone.WaitOne();
         }
         #endregion
 
@@ -496,15 +501,21 @@ namespace AlhenaUINet.View.Windows
 
         private void SendResult(DownloadFile.DFileErrorType ErrorType)
         {
+            String StatutBase = _DownloadUrl.AbsoluteUri.Replace("download", "downloaded");
+            if (!StatutBase.EndsWith("/")) { StatutBase += "/"; }
             String ErrorCode = String.Format("{0}statut/{1}/code/{2}",
-                    _DownloadUrl.AbsoluteUri.Replace("download", "downloaded"),
+                    StatutBase,
                     ErrorType == DownloadFile.DFileErrorType.Sucess ? "down" : "error",
                     (int)ErrorType);
 
             Uri UrlStatut = new Uri(ErrorCode);
             
-            CurrentWebClient = new WebClientWithCookies(_Cookie);
-            CurrentWebClient.DownloadData(UrlStatut);
+            try
+            {
+                CurrentWebClient = new WebClientWithCookies(_Cookie);
+                CurrentWebClient.DownloadData(UrlStatut);
+            }
+            catch { }
         }
 
         private void SendProgress(int Progress)
