@@ -235,28 +235,29 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
             // The object container is set before DisplayType is assigned, because case 3 reads
             // ZAxisRotationState from it to decide AnimEnabled; swapping these lines would use the
             // previous selection's rotation state.
-            SetOData(Container.ObjectContainer);   
+            _OContainer = Container.ObjectContainer;
             _BOContainer = Container;
             DisplayType = 3;         
+            SetOData(Container.ObjectContainer);   
         }
         /// <summary>
         /// Animated objects show the animation controls and disable AnimEnabled, as set for display
         /// type 2.
         /// </summary>
         void Instance_UIUpdateAnimatedObjectData(WCAnimatedObjectContainer Container) {            
-            SetOData(Container.ObjectContainer);            
             DisplayType = 2;
+            SetOData(Container.ObjectContainer);            
         }
         void Instance_UIUpdatePlantObjectData(WCPlantObjectContainer Container) {            
-            SetOData(Container.ObjectContainer);           
             DisplayType = 1;
+            SetOData(Container.ObjectContainer);           
         }
         /// <summary>
         /// Standard, light and plant objects share display type 1 and therefore the same layout.
         /// </summary>
         void Instance_UIUpdateStandardOrLightObjectData(WCStandardOrLightObjectContainer Container) {            
-            SetOData(Container.ObjectContainer);            
             DisplayType = 1;
+            SetOData(Container.ObjectContainer);            
         }
         private void SetOData(WCObjectBaseContainer Container) {
             // While _UpdateInProgress is set, the base view model can tell the refresh comes from
