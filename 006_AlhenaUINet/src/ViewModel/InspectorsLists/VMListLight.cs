@@ -214,11 +214,15 @@ namespace AlhenaUINet.ViewModel.InspectorsLists
             {
                 return new RelayCommand(x =>
                 {
-                    // Deletes the light even when only the group is deletable; the engine decides
-                    // what gets removed.
-                    if (CanDeleteLightGroup || CanDeleteLight)
+                    // Deletes the light when it is deletable, otherwise the group when that is
+                    // deletable.
+                    if (CanDeleteLight)
                     {
                         Renderer.Engine.Instance.WLightMgr.Delete();
+                    }
+                    else if (CanDeleteLightGroup)
+                    {
+                        Renderer.Engine.Instance.WLightMgr.DeleteGrp();
                     }
                 }
                 );
