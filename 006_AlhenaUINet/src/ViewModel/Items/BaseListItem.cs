@@ -341,6 +341,7 @@ namespace AlhenaUINet.ViewModel.Items
                     if (Found != null)
                         return Found;
                 }
+                Previous = Current;
             }
 
             return FindFromParent(SearchIndex);
@@ -484,6 +485,7 @@ namespace AlhenaUINet.ViewModel.Items
                     if (OldCollection.Contains(Item))
                         OldCollection.Remove(Item);
                     NewCollection.Add(Item);
+                    Item._Parent = NewParentItem;
                 }
             }
         }
@@ -681,7 +683,7 @@ namespace AlhenaUINet.ViewModel.Items
             {
                 if (Main.Count > Modified.Count)
                 {
-                    for (int iMod = Modified.Count; iMod < Main.Count; iMod++)
+                    for (int iMod = Main.Count - 1; iMod >= Modified.Count; iMod--)
                         Main.RemoveAt(iMod);
                 }
                 else
