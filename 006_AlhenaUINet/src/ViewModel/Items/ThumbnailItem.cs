@@ -87,9 +87,9 @@ namespace AlhenaUINet.ViewModel.Items
             {
                 try
                 {
-                    // Both sizes are Int32, so this is integer division and the fraction is lost.
-                    // For example, 1920 / 1080 gives 1.0, not 1.78.
-                    this.RatioSize = ((ThumbnailNode)Node).Width / ((ThumbnailNode)Node).Height;
+                    // Both sizes are Int32, so the division is done in Decimal to keep the fraction.
+                    // For example, 1920 / 1080 gives 1.78.
+                    this.RatioSize = (Double)((Decimal)((ThumbnailNode)Node).Width / ((ThumbnailNode)Node).Height);
                     // These notifications sit inside the try. When Height is 0 the division
                     // throws, RatioSize keeps its old value, and Height, Width and RatioSize are
                     // not announced.
