@@ -73,9 +73,10 @@ namespace AlhenaUINet.ViewModel.Medias
 
                 if (CurrentPicture.Image == null)
                 {
-                    Picture.LoadPicture(CurrentPicture.Thumbnail, true, (x) =>
+                    Picture picture = CurrentPicture;
+                    Picture.LoadPicture(picture.Thumbnail, true, (x) =>
                         {
-                            CurrentPicture.Image = x;
+                            picture.Image = x;
                             OnPropertyChanged("CurrentPicture");
                         });
                 }
@@ -210,8 +211,8 @@ namespace AlhenaUINet.ViewModel.Medias
             if (_PicturesList != null && _PicturesList.Count > 0)
                 Index = 0;
 
-            // A null result throws here, since only the Index assignment above is guarded against
-            // null.
+            // A null result queues no thumbnail loads.
+            if (_PicturesList != null)
             foreach (var item in _PicturesList)
             {
                 // Each picture's thumbnail is loaded on a pool thread. CurrentPicture is re-raised
