@@ -709,7 +709,7 @@ namespace AlhenaUINet.ViewModel
                                     return;
                                 if (Engine.Instance.WDocument.WCatalogManager.IsMediaCompatible(FilePath))
                                 {
-                                    _BWorkerSearchImages.ReportProgress(0, new CatalogItem(FilePath));
+                                    BStruct2.MainWorker.ReportProgress(0, new CatalogItem(FilePath));
                                 }
                             }
                         });
