@@ -495,6 +495,11 @@ namespace AlhenaUINet.ViewModel
 							CurrentInspector = InspectorType;
 							break;
 					}
+
+					// Without ShowInspector the view type setter leaves the inspector alone, so the
+					// field is kept in step with the engine here without calling back into it.
+					if (!ShowInspector && InspectorType != WEInspectorKind.kWEInspectorNo)
+						_CurrentInspector = InspectorType;
 				}
 
 				_ShowInspector = true;
