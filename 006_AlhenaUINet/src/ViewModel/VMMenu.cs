@@ -882,7 +882,7 @@ namespace AlhenaUINet.ViewModel
 
             // Subscribes to the wrapper
 
-            Renderer.Engine.Instance.WUndoRedo.UIUpdateUndoRedo += delegate() { _UndoRedoTimer.Start(); };
+            Renderer.Engine.Instance.WUndoRedo.UIUpdateUndoRedo += OnUIUpdateUndoRedo;
 
             Messager<EActionType>.Subscribe(EActionType.StartOpenDocument, this, arg =>
             {
@@ -900,6 +900,14 @@ namespace AlhenaUINet.ViewModel
             // Shortcut labels are read once here. Call ResetShortcut again whenever the shortcut
             // assignments change, or the menu shows stale labels.
             ResetShortcut();
+        }
+
+        /// <summary>
+        /// Starts the one-shot refresh timer when the engine reports an undo/redo change.
+        /// </summary>
+        private void OnUIUpdateUndoRedo()
+        {
+            _UndoRedoTimer.Start();
         }
 
         /// <summary>
@@ -932,6 +940,8 @@ namespace AlhenaUINet.ViewModel
         public override void Dispose()
         {
             base.Dispose();
+
+            Renderer.Engine.Instance.WUndoRedo.UIUpdateUndoRedo -= OnUIUpdateUndoRedo;
 
             // The timer is stopped and released so no tick reaches this view model after disposal.
             _UndoRedoTimer.Tick -= new EventHandler(UpdateUndoRedoState);
