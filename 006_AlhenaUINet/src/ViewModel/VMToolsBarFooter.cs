@@ -458,6 +458,10 @@ namespace AlhenaUINet.ViewModel
                 {
                     // This flips the flag in the engine's data object and then tells the camera
                     // what changed. It needs the data to have been received.
+                    if (_PCameraData == null)
+                    {
+                        return;
+                    }
                     _PCameraData.mUsePhysicalCamera = !_PCameraData.mUsePhysicalCamera;
                     Engine.Instance.WCamera.ViewChangedPhysicalCameraData(WCPhysicalCameraData.WEChangedWhat.eChangedUsePhysicalCamera);
                 });
