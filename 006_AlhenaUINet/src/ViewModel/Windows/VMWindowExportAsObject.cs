@@ -234,7 +234,13 @@ namespace AlhenaUINet.ViewModel.Windows
                         Engine.Instance.WDocument.UIInitialiseFileConversionInterface -= WDocument_UIInitialiseFileConversionInterface;
                         Engine.Instance.WDocument.UIProgressFileConversionInterface -= WDocument_UIProgressFileConversionInterface;
                         Engine.Instance.WDocument.UITerminateFileConversionInterface -= WDocument_UITerminateFileConversionInterface;
-                        LogTools.Write("Save Completed!");
+                        if (e.Error != null)
+                        {
+                            LogTools.Write(String.Format("Save Failed: {0}", e.Error.Message));
+                            WDocument_UITerminateFileConversionInterface();
+                        }
+                        else
+                            LogTools.Write("Save Completed!");
                     };
                 Worker.RunWorkerAsync();
                 // The dialog closes right after the worker starts, without waiting for the export.
