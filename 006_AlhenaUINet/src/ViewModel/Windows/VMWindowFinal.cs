@@ -369,9 +369,9 @@ namespace AlhenaUINet.ViewModel.Windows
 							 {
 								// Create file in temp directory
 								 
-								 var tmpFilePath = Path.Combine(System.IO.Path.GetTempPath(), Path.GetTempFileName());
+								 var tmpFilePath = Path.Combine(System.IO.Path.GetTempPath(), Path.GetRandomFileName());
 
-								 tmpFilePath = string.Format(tmpFilePath, ".tga");
+								 tmpFilePath = Path.ChangeExtension(tmpFilePath, ".tga");
 
 								 _CamFinal.Start(tmpFilePath, true);
 							 }
