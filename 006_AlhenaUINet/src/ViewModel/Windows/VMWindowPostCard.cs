@@ -348,7 +348,8 @@ namespace AlhenaUINet.ViewModel.Windows
                 }
                 foreach (var item in _LastFolderSelection)
                 {
-                    _PostCardFoldersList[item].IsChecked = true;
+                    if (item < _PostCardFoldersList.Count)
+                        _PostCardFoldersList[item].IsChecked = true;
                 }
             }
             CalculFolder();
