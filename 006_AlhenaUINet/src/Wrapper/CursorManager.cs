@@ -56,9 +56,8 @@ namespace AlhenaUINet.Wrapper {
                 case Renderer.WEPreviewCursors.kTextureMove: HotSpotX = 7; HotSpotY = 1; CursorName = "curs_texture_move"; break;
                 case Renderer.WEPreviewCursors.kGotoLight: HotSpotX = 27; HotSpotY = 26; CursorName = "curs_goto_light"; break;
                 case Renderer.WEPreviewCursors.kRenderWindowCrop: HotSpotX = 7; HotSpotY = 1; CursorName = "curs_render_crop"; break;
-                // This returns before _CurrentCursor is updated, so a later request for the hand
-                // cursor is applied again.
-                case Renderer.WEPreviewCursors.kHand: System.Windows.Input.Mouse.OverrideCursor = Cursors.Hand; return;
+                // The hand uses the system cursor, so the type is recorded and no image is loaded.
+                case Renderer.WEPreviewCursors.kHand: _CurrentCursor = ECursorType; System.Windows.Input.Mouse.OverrideCursor = Cursors.Hand; return;
                 // Unlisted types fall back to the plain pointer image.
                 default: HotSpotX = 1; HotSpotY = 1; CursorName = "curs_point_1"; break;
             }
