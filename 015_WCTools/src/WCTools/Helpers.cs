@@ -168,7 +168,7 @@ namespace WCTools
 				{
 					try
 					{
-						// Files sitting directly in a failing folder are not collected; only its
+						// Files sitting directly in a failing folder are collected here, and its
 						// subfolders are retried.
 						string[] directories = Directory.GetDirectories(FolderPath);
 						int i = 0;
@@ -177,6 +177,7 @@ namespace WCTools
 							queue.Enqueue(directories[i]);
 							i++;
 						}
+						list.AddRange(Directory.GetFiles(FolderPath, Pattern, SearchOption.TopDirectoryOnly));
 					}
 					catch (Exception)
 					{
