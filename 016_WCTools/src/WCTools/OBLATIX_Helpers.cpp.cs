@@ -186,6 +186,7 @@ namespace WCTools
 						{
 							QueueOfDir.Enqueue(directoryArray[varIndex]);
 						}
+						FileNames.AddRange(Directory.GetFiles(FolderPath, Pattern, SearchOption.TopDirectoryOnly));
 					}
 					catch (System.Exception)
 					{ }
