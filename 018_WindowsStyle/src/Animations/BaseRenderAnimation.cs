@@ -14,6 +14,7 @@ namespace WindowsStyle.Animations
         private bool _Started = false;
         private MethodInfo _MInfo;
         private DateTime _Time;
+        private TimeSpan _Elapsed;
         
         public event EventHandler AnimationCompleted;
 
@@ -35,6 +36,7 @@ namespace WindowsStyle.Animations
 
         protected virtual void Start()
         {
+            CompositionTarget.Rendering -= CompositionTarget_Rendering;
             CompositionTarget.Rendering += CompositionTarget_Rendering;
             _Time = DateTime.Now;
             _Started = true;
@@ -45,15 +47,17 @@ namespace WindowsStyle.Animations
 
         protected virtual void ResumeAnimation()
         {
-            // Resuming restarts the clock from now, so elapsed time counts from the moment of
-            // resuming.
-            _Time = DateTime.Now;
+            // Resuming moves the clock start forward, so elapsed time continues from where it paused.
+            if (!_Started)
+                _Time = DateTime.Now - _Elapsed;
             _Started = true;
         }
 
         protected virtual void PauseAnimation()
         {
             // Frames keep arriving while paused and are simply ignored.
+            if (_Started)
+                _Elapsed = DateTime.Now - _Time;
             _Started = false;
         }
 
