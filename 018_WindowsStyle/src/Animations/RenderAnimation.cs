@@ -57,6 +57,13 @@ namespace WindowsStyle.Animations
 
         protected override bool GetValueForTime(TimeSpan CurrentTime, out T NewValue)
         {
+            // Until the begin delay has elapsed, the start value is kept.
+            if (CurrentTime < _Begin)
+            {
+                NewValue = _ValueTmp;
+                return false;
+            }
+            CurrentTime -= _Begin;
             // The percentage is computed in integer ticks, so it moves in whole steps up to 99
             // before the last frame reaches 100. Example: a 0.2 s duration at 73 ms gives 36. A
             // zero duration goes straight to 100, so no division by zero occurs.
