@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
@@ -125,6 +126,26 @@ namespace WindowsStyle.Controls
         {
             base.OnItemsSourceChanged(oldValue, newValue);
             CheckItemSource(newValue);
+        }
+
+        protected override void OnItemsChanged(NotifyCollectionChangedEventArgs e)
+        {
+            base.OnItemsChanged(e);
+            if (this.ItemsSource == null)
+                return;
+
+            Dictionary<object, KeyValuePair<int, bool>> Previous = _InternalDictionary != null ? new Dictionary<object, KeyValuePair<int, bool>>(_InternalDictionary) : null;
+            CheckItemSource(this.ItemsSource);
+            if (Previous != null)
+            {
+                // Items already in the map keep the checked state they had before the change.
+                foreach (KeyValuePair<object, KeyValuePair<int, bool>> item in Previous)
+                {
+                    if (_InternalDictionary.ContainsKey(item.Key))
+                        _InternalDictionary[item.Key] = new KeyValuePair<int, bool>(_InternalDictionary[item.Key].Key, item.Value.Value);
+                }
+            }
+            CalculText();
         }
 
         /// <summary>
