@@ -131,7 +131,7 @@ namespace WindowsStyle.Controls
                     // and keeps its live content.
                     if (this.ActualWidth != 0 && this.ActualHeight != 0)
                     {
-                        RenderTargetBitmap rtb = new RenderTargetBitmap((int)(this.ActualWidth < 1 ? 1 : this.ActualWidth), (int)(this.ActualHeight < 1 ? 1 : this.ActualHeight), dpiX, dpiY, PixelFormats.Pbgra32);
+                        RenderTargetBitmap rtb = new RenderTargetBitmap((int)Math.Max(1d, Math.Ceiling(this.ActualWidth * dpiX / 96d)), (int)Math.Max(1d, Math.Ceiling(this.ActualHeight * dpiY / 96d)), dpiX, dpiY, PixelFormats.Pbgra32);
                         rtb.Render(_SnapShot);
 
 
