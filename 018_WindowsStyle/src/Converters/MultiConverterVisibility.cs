@@ -17,10 +17,10 @@ namespace WindowsStyle.Converters
         {
             if (values != null && values.Length >=1 && values[0] is Visibility)
             {
-                Visibility vis = (Visibility) values[0];
+                Visibility vis = parameter != null && parameter.Equals("XOr") ? Visibility.Collapsed : (Visibility) values[0];
 
                 // The loop also visits values[0], so the first value is first combined with
-                // itself. For "XOr" that first step always yields Collapsed.
+                // itself. For "XOr" vis starts as Collapsed, so the first value counts once.
                 foreach (var value in values)
                 {
                     if (value is Visibility)
