@@ -179,9 +179,8 @@ namespace WindowsStyle.EventCommunication {
                 if (Messager<T>.Instance.GlobalDictionary.ContainsKey(Instance)) {
                     List<int> Deletes = new List<int>();
                     for (int i = 0; i < Messager<T>.Instance.GlobalDictionary[Instance].Count(); i++) {
-                        // Reference.Equals throws when a stored Reference is null, which the catch
-                        // turns into false mid-scan.
-                        if (Messager<T>.Instance.GlobalDictionary[Instance][i].ActionType.Equals(ActionType) && Messager<T>.Instance.GlobalDictionary[Instance][i].Reference.Equals(Reference)) {
+                        // A stored Reference may be null, so the static comparison is used.
+                        if (Messager<T>.Instance.GlobalDictionary[Instance][i].ActionType.Equals(ActionType) && object.Equals(Messager<T>.Instance.GlobalDictionary[Instance][i].Reference, Reference)) {
                             Deletes.Add(i);
                         }
                     }
@@ -235,7 +234,12 @@ namespace WindowsStyle.EventCommunication {
                 // also called in this pass.
                 for (int i = 0; i < Messager<T>.Instance.GlobalDictionary[Instance].Count(); i++) {
                     if (Messager<T>.Instance.GlobalDictionary[Instance][i].ActionType.Equals(Arg.ActionType)) {
-                        Messager<T>.Instance.GlobalDictionary[Instance][i].Action(Arg);
+                        MessagerArgDuo<T> Current = Messager<T>.Instance.GlobalDictionary[Instance][i];
+                        Current.Action(Arg);
+                        // A handler that unsubscribed itself shifted the list; step back so the
+                        // next entry is not skipped.
+                        if (!Messager<T>.Instance.GlobalDictionary[Instance].Contains(Current))
+                            i--;
                     }
                 }
             }
