@@ -46,7 +46,7 @@ namespace WindowsStyle
         {
             _IsInitialized = false;
             _IsDisposed = false;
-            _Rendering = new EventHandler(CompositionTarget_Rendering);
+            _Rendering = CreateWeakRenderingHandler(new WeakReference(this));
             CompositionTarget.Rendering+=_Rendering;
             _Property = new Queue();
         }
@@ -85,6 +85,8 @@ namespace WindowsStyle
             if (!CanInitialize()) return;
             if (_IsInitialized) return;
             _IsInitialized = true;
+            if (_IsDisposed && _Rendering != null)
+                CompositionTarget.Rendering += _Rendering;
             _IsDisposed = false;
         }
 
@@ -108,6 +110,22 @@ namespace WindowsStyle
             _IsInitialized = false;
             if (_IsDisposed) return;
             _IsDisposed = true;
+            if (_Rendering != null)
+                CompositionTarget.Rendering -= _Rendering;
+        }
+
+        private static EventHandler CreateWeakRenderingHandler(WeakReference weak)
+        {
+            EventHandler handler = null;
+            handler = (s, e) =>
+            {
+                Notifier target = weak.Target as Notifier;
+                if (target != null)
+                    target.CompositionTarget_Rendering(s, e);
+                else
+                    CompositionTarget.Rendering -= handler;
+            };
+            return handler;
         }
 
         #region Property Changed Callback
