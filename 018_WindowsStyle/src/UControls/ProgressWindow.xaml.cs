@@ -9,7 +9,7 @@ namespace WindowsStyle.UControls
     /// </summary>
     public partial class ProgressWindow : Window
     {
-        public static readonly DependencyProperty TitleProperty = DependencyProperty.Register("Title", typeof(string), typeof(ProgressWindow), new PropertyMetadata(""));
+        public static readonly DependencyProperty TitleProperty = Window.TitleProperty;
         public static readonly DependencyProperty DescriptionProperty = DependencyProperty.Register("Description", typeof(string), typeof(ProgressWindow), new PropertyMetadata(""));
 
         public static readonly DependencyProperty MinimumProperty = DependencyProperty.Register("Minimum", typeof(double), typeof(ProgressWindow), new PropertyMetadata(0.0));
