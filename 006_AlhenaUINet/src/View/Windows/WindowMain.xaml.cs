@@ -203,10 +203,10 @@ namespace AlhenaUINet.View.Windows
                 if (Args.Length == 2)
                 {
                     string File = Args[1];
-                    URL URL;
+                    Uri URL;
                     // The file must exist on disk and be accepted by PluginManager before the open
                     // animation is published.
-                    if (URL.TryCreate(File, UriKind.RelativeOrAbsolute, out URL) && System.IO.File.Exists(File) == true)
+                    if (Uri.TryCreate(File, UriKind.RelativeOrAbsolute, out URL) && System.IO.File.Exists(File) == true)
                     {
                         RecentFile Fi = PluginManager.GetValidRecentFile(File);
                         if (Fi != null)

@@ -424,7 +424,7 @@ namespace AlhenaUINet.ViewModel.Windows {
                 if (langfile.Length == 2) {
                     // OnLoad caching reads the whole image at once, so the file is not kept open
                     // after decoding.
-                    BitmapDecoder BitmapDecoder = BitmapDecoder.Create((Uri)new URL(file), BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
+                    BitmapDecoder BitmapDecoder = BitmapDecoder.Create(new Uri(file), BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
                     BitmapMetadata metadata = (BitmapMetadata)BitmapDecoder.Frames[0].Metadata;
                     string name = langfile;
                     if (metadata != null) {

@@ -376,7 +376,7 @@ namespace Common.ViewModel.Items
                 CatalogTool.WEMediaType cat = CatalogTool.WEMediaType.kUndefinedCode;
                 CatalogTool.WEMediaType SubCat = CatalogTool.WEMediaType.kUndefinedCode;
 
-                System.Windows.Media.Imaging.BitmapDecoder t = System.Windows.Media.Imaging.BitmapDecoder.Create(new WindowsStyle.Tools.URL(ImageFile), System.Windows.Media.Imaging.BitmapCreateOptions.None, System.Windows.Media.Imaging.BitmapCacheOption.OnLoad);
+                System.Windows.Media.Imaging.BitmapDecoder t = System.Windows.Media.Imaging.BitmapDecoder.Create(new Uri(ImageFile), System.Windows.Media.Imaging.BitmapCreateOptions.None, System.Windows.Media.Imaging.BitmapCacheOption.OnLoad);
                 System.Windows.Media.Imaging.BitmapMetadata Metadata = (System.Windows.Media.Imaging.BitmapMetadata)t.Frames[0].Metadata;
 
                 object objSplit = Metadata.GetQuery("/app13/irb/8bimiptc/iptc/Category");
