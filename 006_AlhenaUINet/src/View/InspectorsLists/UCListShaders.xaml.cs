@@ -78,10 +78,10 @@ namespace AlhenaUINet.View.InspectorsLists
                     ArrayList alPath = new ArrayList();
                     // Each dropped path is applied to the target shader and then recorded together
                     // as recent catalog items.
-                    foreach (string virgule in s)
+                    foreach (string FilePath in s)
                     {
-                        Engine.Instance.WShaderMgr.Drop(virgule, ((ShaderItem)e.DropItem).ID);
-                        alPath.Add(virgule);
+                        Engine.Instance.WShaderMgr.Drop(FilePath, ((ShaderItem)e.DropItem).ID);
+                        alPath.Add(FilePath);
                     }
                     AppManager.Instance.AddRecentCatalogItems(alPath);
                     Messager<EActionType>.Publish(new MessagerArg<EActionType>(EActionType.RefreshRecent));
