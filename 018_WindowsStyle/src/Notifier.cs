@@ -85,7 +85,7 @@ namespace WindowsStyle
             if (!CanInitialize()) return;
             if (_IsInitialized) return;
             _IsInitialized = true;
-            if (_IsDisposed && _Rendering != null)
+            if (_IsDisposed)
                 CompositionTarget.Rendering += _Rendering;
             _IsDisposed = false;
         }
@@ -110,8 +110,7 @@ namespace WindowsStyle
             _IsInitialized = false;
             if (_IsDisposed) return;
             _IsDisposed = true;
-            if (_Rendering != null)
-                CompositionTarget.Rendering -= _Rendering;
+            CompositionTarget.Rendering -= _Rendering;
         }
 
         private static EventHandler CreateWeakRenderingHandler(WeakReference weak)
