@@ -80,7 +80,7 @@ namespace AlhenaUINet.View.InspectorsLists
                     // as recent catalog items.
                     foreach (string FilePath in s)
                     {
-                        Engine.Instance.WShaderMgr.Drop(FilePath, ((ShaderItem)e.DropItem).ID);
+                        Engine.Instance.WShaderMgr.Drop(FilePath, Item.ID);
                         alPath.Add(FilePath);
                     }
                     AppManager.Instance.AddRecentCatalogItems(alPath);
@@ -89,7 +89,7 @@ namespace AlhenaUINet.View.InspectorsLists
                 else if (data.GetDataPresent(typeof(string)))
                 {
                     string s = data.GetData(typeof(string)) as string;
-                    Engine.Instance.WShaderMgr.Drop(s, ((ShaderItem)e.DropItem).ID);
+                    Engine.Instance.WShaderMgr.Drop(s, Item.ID);
                     AppManager.Instance.AddRecentCatalogItems(s);
                     Messager<EActionType>.Publish(new MessagerArg<EActionType>(EActionType.RefreshRecent));
                 }
@@ -98,9 +98,9 @@ namespace AlhenaUINet.View.InspectorsLists
                 if (data.GetDataPresent(typeof(PostcardDnDData)))
                 {
                     PostcardDnDData d = data.GetData(typeof(PostcardDnDData)) as PostcardDnDData;
-                    Engine.Instance.WShaderMgr.DropFromPostcard(d.PostcardPath, d.PostcardPoint , ((ShaderItem)e.DropItem).ID);
+                    Engine.Instance.WShaderMgr.DropFromPostcard(d.PostcardPath, d.PostcardPoint , Item.ID);
                 }
-                else if (Item != null)
+                else
                 {
                     Engine.Instance.WShaderMgr.DropItem(Item.ID, -1, e.Copying);
                 }
