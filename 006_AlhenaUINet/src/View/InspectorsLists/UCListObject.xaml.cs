@@ -148,13 +148,6 @@ namespace AlhenaUINet.View.InspectorsLists
 
 		void MultiTreeView_PreviewEditItems(object sender, MultiTreeViewItemsChangedEventArgs e)
 		{
-			// Single-item edits are always allowed; only multi-item edits are checked with the
-			// manager.
-			if (!e.IsMulti)
-			{
-				e.Cancel = false;
-				return;
-			}
 			ObjectItem itemData = e.Item as ObjectItem;
 			if (itemData != null)
 				e.Cancel = !Engine.Instance.WObjectMgr.ShouldEditItem(itemData.ID);
