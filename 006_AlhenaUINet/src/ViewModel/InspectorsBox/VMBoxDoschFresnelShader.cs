@@ -140,6 +140,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox {
                     _DFSContainer.Data.mSizeValue = value;
                     _DFSContainer.Data.mUndoable = Undoable;
                     _DFSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeSizeValue);
+                    _SizeValueSave = _DFSContainer.Data.mSizeValue; // a typed size is the slider's new base
                 }
             }
         }

@@ -182,6 +182,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     _MTSContainer.Data.mSizeValue = value;
                     _MTSContainer.Data.mUndoable = Undoable;
                     _MTSContainer.ValidateChange(ShaderData.WEShaderAction.kChangeSizeValue);
+                    _SizeValueSave = _MTSContainer.Data.mSizeValue; // a typed size is the slider's new base
                 }
             }
         }

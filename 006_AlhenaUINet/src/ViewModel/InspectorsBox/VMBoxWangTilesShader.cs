@@ -139,6 +139,7 @@ namespace AlhenaUINet.ViewModel.InspectorsBox
                     _WTSContainer.Data.mSizeValue = value;
                     _WTSContainer.Data.mUndoable = true;
                     _WTSContainer.ValidateChange((ShaderData.WEShaderAction.kChangeSizeValue));
+                    _SizeValueSave = _WTSContainer.Data.mSizeValue; // a typed size is the slider's new base
                 }
             }
         }

@@ -88,6 +88,8 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 {
                     _TMDContainer.Data.mScaleValue = value;
                     _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.kChangeTMScaleValue);
+                    // A typed scale is the new base of the slider, which sits at its centre.
+                    _ScaleValueSave = _TMDContainer.Data.mScaleValue;
                 }
             }
         }
@@ -100,11 +102,11 @@ namespace AlhenaUINet.ViewModel.InspectorsDialogs
                 {
                     _ScaleValuePercent = value;
                     // The slider works on a log scale, and its position is relative to the scale
-                    // saved when the last drag ended. The neutral position is Log(2), where Exp
-                    // gives 2 and 2 * 50 / 100 = 1, so the saved scale is kept unchanged. The
-                    // slider ends are Log(1) and Log(4), which give half and double the saved
-                    // scale. For example, a saved scale of 3 with the slider at Log(4) gives 4 *
-                    // 50 * 3 / 100 = 6.
+                    // saved when the last drag ended or a scale was typed. The neutral position is
+                    // Log(2), where Exp gives 2 and 2 * 50 / 100 = 1, so the saved scale is kept
+                    // unchanged. The slider ends are Log(1) and Log(4), which give half and double
+                    // the saved scale. For example, a saved scale of 3 with the slider at Log(4)
+                    // gives 4 * 50 * 3 / 100 = 6.
                     _TMDContainer.Data.mScaleValue = Math.Exp(_ScaleValuePercent) * 50 * _ScaleValueSave / 100;
                     _TMDContainer.ValidateChange(TMDimensionData.WETextureAction.kChangeTMScaleSlider);
                 }
