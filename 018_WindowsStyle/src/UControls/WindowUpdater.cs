@@ -9,7 +9,7 @@ namespace WindowsStyle.UControls
     public partial class WindowUpdater : CustomWindow
     {
         public delegate void ApplicationQuitEventHandler();
-        public const string siteWeb = "http://update.solrator.example/win_v9_5/";
+        public const string siteWeb = "https://update.solrator.example/win_v9_5/";
         public const string versionFile = "Version";
         public const string historyFile1 = "History_";
         public const string historyFile2 = ".html";
